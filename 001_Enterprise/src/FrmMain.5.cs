@@ -144,8 +144,8 @@ namespace Enterprise
                     DialogResult dlgRet = MessageBox.Show("是否退出系统？", "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (dlgRet == DialogResult.Yes)
                     {
-                        for (int i = 0; i < this.MdiChildren.Length; i++)
-                            this.MdiChildren[i].Close();
+                        foreach (Form child in this.MdiChildren)
+                            child.Close();
 
                         // Children are closed before the shared connection goes, then the process
                         // is killed so nothing else can keep it alive after a confirmed exit.
