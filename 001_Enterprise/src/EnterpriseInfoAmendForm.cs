@@ -5,7 +5,6 @@ namespace Enterprise
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraEditors.Repository;
-    using ICSharpCode.SharpZipLib.Checksums;
     using ICSharpCode.SharpZipLib.Zip;
     using System;
     using System.ComponentModel;

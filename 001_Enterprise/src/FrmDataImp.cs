@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using SparkSoft.Windows;
 using SparkSoft.Data;
 using DevExpress.XtraEditors;
-using Download;
 
 namespace Enterprise
 {

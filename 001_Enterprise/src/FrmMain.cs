@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using SparkSoft.Security;
-using Enterprise.EpData;
 using System.IO;
 using System.Threading;
 using System.Diagnostics;

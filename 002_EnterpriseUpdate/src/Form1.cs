@@ -8,7 +8,6 @@ using System.Reflection;
 using Microsoft.Win32;
 using ICSharpCode.SharpZipLib.Zip;
 using ICSharpCode.SharpZipLib.GZip;
-using ICSharpCode.SharpZipLib.Checksums;
 using ICSharpCode.SharpZipLib.Tar;
 using SparkSoft.Data;
 
