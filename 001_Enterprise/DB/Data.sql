@@ -80,6 +80,8 @@ INSERT INTO d_jldw VALUES('平方米', '01'), ('米', '02'), ('公里', '03'), (
 CREATE TABLE d_spbm(spbm TEXT, spbm_com TEXT PRIMARY KEY);
 INSERT INTO d_spbm VALUES('国务院', '1'), ('国务院有关部门', '2'), ('省级人民政府', '3'), ('省级有关部门', '4'), ('其他', '9');
 -- 主营行业：《国民经济行业分类》建筑业小类
+CREATE TABLE d_zzlb(zzlb TEXT, zzlb_com TEXT PRIMARY KEY);
+INSERT INTO d_zzlb VALUES('施工总承包', '01'), ('专业承包', '02'), ('施工劳务', '03');
 CREATE TABLE d_xhydm(xhydm TEXT, xhydm_com TEXT PRIMARY KEY);
 INSERT INTO d_xhydm VALUES('房屋工程建筑', '4710'), ('铁路、道路、隧道和桥梁工程建筑', '4721'), ('水利和港口工程建筑', '4722'),
 	('工矿工程建筑', '4723'), ('架线和管道工程建筑', '4724'), ('建筑安装业', '4800'), ('建筑装饰业', '4900'), ('其他建筑业', '5090');
