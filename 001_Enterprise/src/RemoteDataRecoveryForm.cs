@@ -532,7 +532,7 @@ namespace Enterprise
 				}
 				//文件名
 				string newName = dr["FjNewName"].ToString();
-				string url = string.Format("http://www.reports.example/WebCenter/UploadFile/{0}/{1}/{2}",fjlx,p_nd, newName);
+				string url = string.Format(ConfigurationSettings.AppSettings["UploadFile"] + "{0}/{1}/{2}",fjlx,p_nd, newName);
 				System.Net.WebClient wc = new System.Net.WebClient();
 				byte[] bfile = wc.DownloadData(url);
 
