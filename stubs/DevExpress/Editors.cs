@@ -372,15 +372,14 @@ namespace DevExpress.XtraEditors
 	/// <summary>A button editor whose drop-down button opens the list Properties.Items.</summary>
 	public class ComboBoxEdit : ButtonEdit
 	{
-		ToolStripDropDown drop;
-		ToolStripControlHost host;
-		ListBox list;
+		ListBox list;  // the drop-down list, shown on the editor's form so that the keys stay with the editor
 		int lastIndex = -1;
 
 		public ComboBoxEdit() : this(new RepositoryItemComboBox()) { }
 		internal ComboBoxEdit(RepositoryItemComboBox p) : base(p)
 		{
 			box.MouseDown += delegate { if (Properties.TextEditStyle != TextEditStyles.Standard) ShowPopup(); };
+			box.LostFocus += delegate { CheckFocus(); };
 		}
 		public new RepositoryItemComboBox Properties { get { return (RepositoryItemComboBox)props; } }
 		public event EventHandler SelectedIndexChanged { add { Properties.SelectedIndexChanged += value; } remove { Properties.SelectedIndexChanged -= value; } }
@@ -416,15 +415,26 @@ namespace DevExpress.XtraEditors
 			if (raise) Properties.RaiseSelectedIndexChanged(this);
 		}
 
-		internal override bool PopupOpen { get { return drop != null && drop.Visible; } }
+		internal override bool PopupOpen { get { return list != null && list.Visible; } }
 		internal override void OnButton(EditorButton b)
 		{
 			if (b.Kind == ButtonPredefines.Ellipsis) base.OnButton(b);
-			else if (PopupOpen) drop.Close();
+			else if (PopupOpen) ClosePopup();
 			else ShowPopup();
 		}
 		internal override void OnBoxKey(KeyEventArgs e)
 		{
+			if (PopupOpen)
+			{
+				// the keys stay with the editor while the list is open
+				int k = list.SelectedIndex;
+				if (e.KeyCode == Keys.Up && k > 0) list.SelectedIndex = k - 1;
+				else if (e.KeyCode == Keys.Down && k < list.Items.Count - 1) list.SelectedIndex = k + 1;
+				else if (e.KeyCode == Keys.Enter) Pick(k);
+				else if (e.KeyCode == Keys.Escape || e.KeyCode == Keys.F4) ClosePopup();
+				e.Handled = true;
+				return;
+			}
 			if (e.KeyCode == Keys.F4 || (e.Alt && e.KeyCode == Keys.Down)) { ShowPopup(); e.Handled = true; return; }
 			int n = Properties.Items.Count, i = SelectedIndex;
 			if (!ReadOnlyNow && n > 0 && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down))
@@ -438,41 +448,47 @@ namespace DevExpress.XtraEditors
 
 		void ShowPopup()
 		{
-			if (ReadOnlyNow || !props.Enabled || PopupOpen) return;
-			if (drop == null)
+			Form form = FindForm();
+			if (ReadOnlyNow || !props.Enabled || PopupOpen || form == null || Properties.Items.Count == 0) return;
+			if (list == null)
 			{
 				list = new ListBox();
-				list.BorderStyle = BorderStyle.None;
 				list.IntegralHeight = false;
-				list.MouseUp += delegate (object s, MouseEventArgs e) { Pick(list.IndexFromPoint(e.Location)); };
-				list.KeyDown += delegate (object s, KeyEventArgs e)
-				{
-					if (e.KeyCode == Keys.Enter) Pick(list.SelectedIndex);
-					else if (e.KeyCode == Keys.Escape) drop.Close();
-				};
-				host = new ToolStripControlHost(list);
-				host.AutoSize = false;
-				host.Margin = Padding.Empty;
-				host.Padding = Padding.Empty;
-				drop = new ToolStripDropDown();
-				drop.Padding = Padding.Empty;
-				drop.Items.Add(host);
+				list.Visible = false;
+				list.MouseUp += delegate (object s, MouseEventArgs e) { int i = list.IndexFromPoint(e.Location); if (i >= 0) Pick(i); };
+				list.LostFocus += delegate { CheckFocus(); };
 			}
+			if (list.Parent != form) form.Controls.Add(list);
 			list.Font = Font;
 			list.Items.Clear();
 			foreach (object o in Properties.Items) list.Items.Add(o ?? "");
-			if (list.Items.Count == 0) return;
 			list.SelectedIndex = SelectedIndex;
 			int rows = Math.Min(list.Items.Count, Math.Max(1, Properties.DropDownRows));
-			host.Size = new Size(Math.Max(Width, 60), rows * list.ItemHeight + 4);
-			drop.Show(this, new Point(0, Height));
-			list.Focus();
+			Point p = form.PointToClient(PointToScreen(new Point(0, Height)));
+			Size size = new Size(Math.Max(Width, 60), rows * list.ItemHeight + 4);
+			if (p.Y + size.Height > form.ClientSize.Height && p.Y - Height - size.Height >= 0) p.Y -= Height + size.Height;
+			list.Bounds = new Rectangle(p, size);
+			list.Visible = true;
+			list.BringToFront();
+			box.Focus();
+		}
+		void ClosePopup() { if (list != null) list.Visible = false; }
+		// closes the list once the focus is neither in the editor nor in the list
+		void CheckFocus()
+		{
+			if (!IsHandleCreated) return;
+			BeginInvoke(new MethodInvoker(delegate { if (PopupOpen && !box.Focused && !list.Focused) ClosePopup(); }));
 		}
 		void Pick(int i)
 		{
-			drop.Close();
+			ClosePopup();
 			if (i >= 0 && i < Properties.Items.Count) EditValue = Properties.Items[i];
 			box.Focus();
+		}
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && list != null) list.Dispose();
+			base.Dispose(disposing);
 		}
 	}
 

@@ -1,6 +1,7 @@
 // Stand-in for the DevExpress UI suite (DevExpress.XtraGrid with its Columns and Views namespaces):
-// a grid control built on a DataGridView bound to a DataTable or DataView. Row handles are the
-// positions in the bound view; combo and button editors open over the cell; summaries show in a footer.
+// a grid control built on a DataGridView in virtual mode over a DataTable or DataView: row handles are
+// the positions in the view, edits go straight into the data rows. Combo and button editors open over
+// the cell; summaries show in a footer.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -107,13 +108,19 @@ namespace DevExpress.XtraGrid
 			MultiSelect = false;
 			SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			EditMode = DataGridViewEditMode.EditOnEnter;
+			VirtualMode = true;
 			BackgroundColor = SystemColors.Window;
 			RowHeadersWidthSizeMode = DataGridViewRowHeadersWidthSizeMode.DisableResizing;
 		}
+		// keys for an editor open over a cell stay with that editor
 		protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
 		{
 			if (View != null && View.ProcessKey(keyData)) return true;
-			return base.ProcessCmdKey(ref msg, keyData);
+			return View != null && View.EditorOpen ? false : base.ProcessCmdKey(ref msg, keyData);
+		}
+		protected override bool ProcessDialogKey(Keys keyData)
+		{
+			return View != null && View.EditorOpen ? false : base.ProcessDialogKey(keyData);
 		}
 	}
 }
@@ -324,7 +331,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		int focused = GridControl.InvalidRowHandle;
 		GridColumn focusedColumn;
 		int quiet;          // > 0 while the view moves the DataGridView itself
-		bool inDgvEvent;    // inside a DataGridView event: move its current cell later
+		int dgvEvent;       // > 0 inside a DataGridView event: change the DataGridView itself later
 		readonly Dictionary<RepositoryItem, BaseEdit> editors = new Dictionary<RepositoryItem, BaseEdit>();
 		BaseEdit editor;    // the editor open over a cell
 		int editRow;
@@ -422,7 +429,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 		{
 			DataRow r = GetDataRow(rowHandle);
 			if (r == null || column == null || !r.Table.Columns.Contains(column.FieldName)) return;
-			EndRowEdit(rowHandle);
 			DataColumn dc = r.Table.Columns[column.FieldName];
 			if (value == null || (value is string && ((string)value).Length == 0 && dc.DataType != typeof(string))) value = DBNull.Value;
 			try { r[dc] = value; }
@@ -435,7 +441,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (rowHandle == editRow) HideEditor(false);
 			DataRowView v = list[rowHandle] as DataRowView;
 			if (v != null) v.Delete(); else list.RemoveAt(rowHandle);
-			CheckFocus();
+			if (!(list is IBindingList)) CheckFocus();
 		}
 		public GridHitInfo CalcHitInfo(Point pt)
 		{
@@ -477,7 +483,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 		void SyncDgv()
 		{
 			if (dgv == null || quiet > 0) return;
-			if (inDgvEvent && dgv.IsHandleCreated) { dgv.BeginInvoke(new MethodInvoker(SyncDgv)); return; }
+			if (Later(SyncDgv)) return;
 			if (focused < 0 || focused >= dgv.Rows.Count || dgv.Columns.Count == 0) return;
 			int col = focusedColumn != null && focusedColumn.DgvColumn != null && focusedColumn.DgvColumn.DataGridView == dgv ? focusedColumn.DgvColumn.Index
 				: dgv.CurrentCell != null ? dgv.CurrentCell.ColumnIndex : 0;
@@ -485,7 +491,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (cur != null && cur.RowIndex == focused && cur.ColumnIndex == col) return;
 			quiet++;
 			try { dgv.CurrentCell = dgv.Rows[focused].Cells[col]; }
-			catch (InvalidOperationException) { }
+			catch (Exception) { }  // the DataGridView may refuse the move; the focus stays with the view
 			finally { quiet--; }
 		}
 
@@ -493,19 +499,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 		public void CloseEditor()
 		{
 			HideEditor(true);
-			if (dgv != null && dgv.IsCurrentCellInEditMode && !inDgvEvent) dgv.EndEdit();
-			EndRowEdit(focused);
+			if (dgv != null && dgv.IsCurrentCellInEditMode && dgvEvent == 0) dgv.EndEdit();
 		}
 		public void PostEditor() { CloseEditor(); }
 		public void HideEditor() { HideEditor(false); }
 		public bool UpdateCurrentRow() { CloseEditor(); return true; }
 		public void RefreshData() { if (dgv != null) dgv.Refresh(); grid.Footer.Invalidate(); }
-		void EndRowEdit(int h)
-		{
-			if (list == null || h < 0 || h >= list.Count) return;
-			DataRowView v = list[h] as DataRowView;
-			if (v != null && v.IsEdit) v.EndEdit();
-		}
 		bool CanEdit(GridColumn c)
 		{
 			if (c == null || !OptionsBehavior.Editable || !c.OptionsColumn.AllowEdit) return false;
@@ -562,17 +561,19 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (CellValueChanged != null) CellValueChanged(this, new CellValueChangedEventArgs(row, c, value));
 		}
 
+		internal bool EditorOpen { get { return editor != null; } }
 		// Enter commits and goes to KeyDown (the forms turn it into Tab); Tab, Esc and Up/Down leave an open editor
 		internal bool ProcessKey(Keys k)
 		{
 			Keys code = k & Keys.KeyCode;
+			if (editor != null && editor.PopupOpen) return false;
 			if (code == Keys.Enter && (k & (Keys.Alt | Keys.Control)) == 0)
 			{
 				CloseEditor();
 				if (KeyDown != null) KeyDown(this, new KeyEventArgs(k));
 				return true;
 			}
-			if (editor == null || editor.PopupOpen) return false;
+			if (editor == null) return false;
 			if (code == Keys.Escape) { HideEditor(false); return true; }
 			if (code == Keys.Tab || code == Keys.Up || code == Keys.Down)
 			{
@@ -597,7 +598,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 		internal void Rebuild()
 		{
-			if (dgv == null || Initializing) return;
+			if (dgv == null || Initializing || Later(Rebuild)) return;
 			HideEditor(true);
 			quiet++;
 			try
@@ -618,7 +619,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 					dc.Frozen = c.Fixed == FixedStyle.Left;
 					if (!c.OptionsColumn.AllowSize) dc.Resizable = DataGridViewTriState.False;
 					if (c.OptionsColumn.FixedWidth) dc.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
-					dc.SortMode = c.OptionsColumn.AllowSort == DefaultBoolean.False ? DataGridViewColumnSortMode.NotSortable : DataGridViewColumnSortMode.Automatic;
+					dc.SortMode = c.OptionsColumn.AllowSort == DefaultBoolean.False ? DataGridViewColumnSortMode.NotSortable : DataGridViewColumnSortMode.Programmatic;
+					DataView dv = list as DataView;
+					if (dv != null && dv.Table.Columns.Contains(c.FieldName)) dc.ValueType = dv.Table.Columns[c.FieldName].DataType;
 					c.AppearanceCell.ApplyTo(dc.DefaultCellStyle);
 					c.AppearanceHeader.ApplyTo(dc.HeaderCell.Style);
 					if (c.ColumnEdit is RepositoryItemMemoEdit) dc.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
@@ -628,6 +631,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				ApplyLook();
 			}
 			finally { quiet--; }
+			SetRowCount(true);
 			if (focusedColumn == null && shown0() != null) focusedColumn = shown0();
 			SyncDgv();
 		}
@@ -676,18 +680,49 @@ namespace DevExpress.XtraGrid.Views.Grid
 			list = src is DataTable ? ((DataTable)src).DefaultView : src is IListSource ? ((IListSource)src).GetList() : src as IList;
 			IBindingList bl = list as IBindingList;
 			if (bl != null) bl.ListChanged += OnListChanged;
-			quiet++;
-			try { dgv.DataSource = src; }
-			finally { quiet--; }
 			focused = GridControl.InvalidRowHandle;
+			Rebuild();
 			if (RowCount > 0) FocusRow(0);
-			grid.Footer.Invalidate();
+		}
+		// a header click sorts the view by that column, ascending then descending
+		void SortBy(GridColumn c)
+		{
+			DataView dv = list as DataView;
+			if (c == null || dv == null || c.OptionsColumn.AllowSort == DefaultBoolean.False || !dv.Table.Columns.Contains(c.FieldName)) return;
+			CloseEditor();
+			bool asc = c.DgvColumn.HeaderCell.SortGlyphDirection != SortOrder.Ascending;
+			dv.Sort = "[" + c.FieldName + "]" + (asc ? " ASC" : " DESC");
+			c.DgvColumn.HeaderCell.SortGlyphDirection = asc ? SortOrder.Ascending : SortOrder.Descending;
 		}
 		void OnListChanged(object sender, ListChangedEventArgs e)
 		{
+			bool reset = e.ListChangedType == ListChangedType.Reset;
+			if (!Later(delegate { SetRowCount(reset); SyncDgv(); })) SetRowCount(reset);
+			CheckFocus();
+			SyncDgv();
+		}
+		// the DataGridView shows as many rows as the list has; values come from CellValueNeeded
+		void SetRowCount(bool reset)
+		{
 			grid.Footer.Invalidate();
-			if (e.ListChangedType == ListChangedType.ItemAdded || e.ListChangedType == ListChangedType.ItemDeleted || e.ListChangedType == ListChangedType.Reset)
-				CheckFocus();
+			if (dgv.Columns.Count == 0) return;
+			int n = RowCount;
+			quiet++;
+			try
+			{
+				if (reset) dgv.RowCount = 0;
+				if (dgv.RowCount != n) dgv.RowCount = n;
+			}
+			finally { quiet--; }
+			dgv.Invalidate();
+		}
+
+		// inside a DataGridView event the change waits until the event is over
+		bool Later(MethodInvoker m)
+		{
+			if (dgvEvent == 0 || !dgv.IsHandleCreated) return false;
+			dgv.BeginInvoke(m);
+			return true;
 		}
 
 		GridColumn ColumnOf(int dgvIndex) { return dgvIndex >= 0 && dgvIndex < dgv.Columns.Count ? (GridColumn)dgv.Columns[dgvIndex].Tag : null; }
@@ -698,7 +733,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			{
 				DataGridViewCell cur = dgv.CurrentCell;
 				if (quiet > 0 || cur == null) return;
-				inDgvEvent = true;
+				dgvEvent++;
 				try
 				{
 					if (editor != null && (cur.RowIndex != editRow || ColumnOf(cur.ColumnIndex) != editColumn)) HideEditor(true);
@@ -706,7 +741,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 					GridColumn c = ColumnOf(cur.ColumnIndex);
 					if (c != focusedColumn && cur.RowIndex == focused) SetFocusedColumn(c);
 				}
-				finally { inDgvEvent = false; }
+				finally { dgvEvent--; }
 			};
 			dgv.CellBeginEdit += delegate (object s, DataGridViewCellCancelEventArgs e)
 			{
@@ -719,13 +754,23 @@ namespace DevExpress.XtraGrid.Views.Grid
 					if (dgv.IsHandleCreated) dgv.BeginInvoke(new MethodInvoker(delegate { if (focused == row && focusedColumn == c && editor == null) ShowEditor(row, c); }));
 				}
 			};
-			dgv.CellValueChanged += delegate (object s, DataGridViewCellEventArgs e)
+			dgv.CellValueNeeded += delegate (object s, DataGridViewCellValueEventArgs e)
 			{
-				if (quiet > 0 || e.RowIndex < 0) return;
-				EndRowEdit(e.RowIndex);
-				GridColumn c = ColumnOf(e.ColumnIndex);
-				RaiseCellValueChanged(e.RowIndex, c, GetRowCellValue(e.RowIndex, c));
+				object v = GetRowCellValue(e.RowIndex, ColumnOf(e.ColumnIndex));
+				e.Value = v is DBNull ? null : v;
 			};
+			// an edit typed into a cell; Mono's DataGridView pushes unchanged values too
+			dgv.CellValuePushed += delegate (object s, DataGridViewCellValueEventArgs e)
+			{
+				GridColumn c = ColumnOf(e.ColumnIndex);
+				object old = GetRowCellValue(e.RowIndex, c), v = e.Value;
+				if (Equals(v, old) || (v == null || "".Equals(v)) && (old is DBNull || "".Equals(old))) return;
+				if (v != null && old != null && !(old is DBNull) && v.ToString() == old.ToString()) return;
+				dgvEvent++;
+				try { SetRowCellValue(e.RowIndex, c, v); }
+				finally { dgvEvent--; }
+			};
+			dgv.ColumnHeaderMouseClick += delegate (object s, DataGridViewCellMouseEventArgs e) { SortBy(ColumnOf(e.ColumnIndex)); };
 			dgv.DataError += delegate (object s, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
 			dgv.KeyDown += delegate (object s, KeyEventArgs e) { if (KeyDown != null) KeyDown(this, e); };
 			dgv.DoubleClick += delegate (object s, EventArgs e) { if (DoubleClick != null) DoubleClick(this, e); };
