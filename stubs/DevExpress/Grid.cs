@@ -43,7 +43,9 @@ namespace DevExpress.XtraGrid
 			Controls.Add(Footer);
 			Controls.Add(GroupPanel);
 			ContextMenuChanged += delegate { Dgv.ContextMenu = ContextMenu; };
+			SetStyle(ControlStyles.Selectable, false);
 		}
+		public new bool Focus() { return Dgv.Focus(); }
 		protected override Size DefaultSize { get { return new Size(400, 200); } }
 		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
 		public GridEmbeddedNavigator EmbeddedNavigator { get; } = new GridEmbeddedNavigator();
@@ -121,6 +123,29 @@ namespace DevExpress.XtraGrid
 		protected override bool ProcessDialogKey(Keys keyData)
 		{
 			return View != null && View.EditorOpen ? false : base.ProcessDialogKey(keyData);
+		}
+		// Mono's DataGridView puts its current cell on the first cell when its handle or binding context
+		// comes; the view's focus stays
+		internal int Own;
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			Own++;
+			try { base.OnHandleCreated(e); }
+			finally { Own--; }
+			Resync();
+		}
+		protected override void OnBindingContextChanged(EventArgs e)
+		{
+			Own++;
+			try { base.OnBindingContextChanged(e); }
+			finally { Own--; }
+			Resync();
+		}
+		void Resync()
+		{
+			if (View == null) return;
+			if (IsHandleCreated) BeginInvoke(new MethodInvoker(View.SyncDgv));
+			else View.SyncDgv();
 		}
 	}
 }
@@ -373,7 +398,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				dgv = grid.Dgv;
 				dgv.View = this;
 				Hook();
-				Rebuild();
+				Bind();
 			}
 		}
 
@@ -480,7 +505,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			if (FocusedColumnChanged != null) FocusedColumnChanged(this, new FocusedColumnChangedEventArgs(prev, c));
 		}
 		// puts the DataGridView's current cell on the focused row and column
-		void SyncDgv()
+		internal void SyncDgv()
 		{
 			if (dgv == null || quiet > 0) return;
 			if (Later(SyncDgv)) return;
@@ -603,6 +628,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 			quiet++;
 			try
 			{
+				if (dgv.Columns.Count > 0) dgv.RowCount = 0;  // Mono fails clearing columns under rows
 				dgv.Columns.Clear();
 				List<GridColumn> shown = VisibleColumns;
 				for (int i = 0; i < shown.Count; i++)
@@ -736,6 +762,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 				dgvEvent++;
 				try
 				{
+					// a move the DataGridView makes by itself (not the user's) gives way to the view's focus
+					if (dgv.Own > 0 || !dgv.ContainsFocus) { SyncDgv(); return; }
 					if (editor != null && (cur.RowIndex != editRow || ColumnOf(cur.ColumnIndex) != editColumn)) HideEditor(true);
 					if (cur.RowIndex != focused) FocusRow(cur.RowIndex);
 					GridColumn c = ColumnOf(cur.ColumnIndex);
