@@ -79,15 +79,20 @@ namespace Enterprise
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
+			this.AcceptButton = this.btnOk;
 			this.Name = "FrmLogin";
 			this.StartPosition = FormStartPosition.CenterScreen;
 			this.Text = "用户登录";
 			this.ResumeLayout(false);
 		}
 
-		private static string SqlText(string value)
+		//表中 strField 列等于 strValue 的第一行（本企业库只有本企业的行）
+		private static DataRow FindRow(DataTable dt, string strField, string strValue)
 		{
-			return value.Replace("'", "''");
+			foreach (DataRow dr in dt.Rows)
+				if (dr[strField].ToString() == strValue)
+					return dr;
+			return null;
 		}
 
 		private void btnOk_Click(object sender, EventArgs e)
@@ -137,10 +142,9 @@ namespace Enterprise
 			Global.gstrConnTjbb = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Application.StartupPath + "\\db\\" + strCode + strZdm + ".mdb";
 			GlobalDB.DBOpen(Global.gstrConnTjbb);
 
-			DataSet ds = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM qyyhb1 WHERE EntpCode = '" + SqlText(strCode)
-				+ "' AND p_qyzdm = '" + SqlText(strZdm) + "'", "qyyhb1");
-			DataRow dr;
-			if (ds.Tables["qyyhb1"].Rows.Count == 0)
+			DataSet ds = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM qyyhb1", "qyyhb1");
+			DataRow dr = FindRow(ds.Tables["qyyhb1"], "p_qyzdm", strZdm);
+			if (dr == null)
 			{
 				// 首次登录：以企业代码作企业标识，默认单机
 				dr = ds.Tables["qyyhb1"].NewRow();
@@ -152,14 +156,10 @@ namespace Enterprise
 				ds.Tables["qyyhb1"].Rows.Add(dr);
 				Global.ConnTjbb.Update("SELECT * FROM qyyhb1 WHERE 1 = 2", "qyyhb1", ds);
 			}
-			else
+			else if (dr["passwd"].ToString() != strPwd)
 			{
-				dr = ds.Tables["qyyhb1"].Rows[0];
-				if (dr["passwd"].ToString() != strPwd)
-				{
-					Global.ConnTjbb.Close();
-					return false;
-				}
+				Global.ConnTjbb.Close();
+				return false;
 			}
 
 			Global.gstrEntpCode = strCode;
@@ -168,15 +168,14 @@ namespace Enterprise
 			Global.gstrQydm = dr["p_qydm"].ToString();
 			Global.gstrQymc = dr["qymc"].ToString();
 			Global.gstrLw = dr["lw"].ToString() == "1" ? "1" : "0";
-			string strQydm = SqlText(Global.gstrQydm);
 
 			// 企业名称与子企业、集团标志取自法人单位信息；新企业尚无此行
-			DataSet dsFr = Global.ConnTjbb.ExeSqlForDataSet("SELECT qymc, sfyzqy_com, sfjtqy_com FROM frdwxx WHERE p_qydm = '" + strQydm + "'", "frdwxx");
+			DataSet dsFr = Global.ConnTjbb.ExeSqlForDataSet("SELECT p_qydm, qymc, sfyzqy_com, sfjtqy_com FROM frdwxx", "frdwxx");
 			Global.gstrSubEp = "0";
 			Global.gstrGroup = "0";
-			if (dsFr.Tables["frdwxx"].Rows.Count > 0)
+			dr = FindRow(dsFr.Tables["frdwxx"], "p_qydm", Global.gstrQydm);
+			if (dr != null)
 			{
-				dr = dsFr.Tables["frdwxx"].Rows[0];
 				if (dr["qymc"].ToString().Length > 0)
 					Global.gstrQymc = dr["qymc"].ToString();
 				if (dr["sfyzqy_com"].ToString() == "1")
@@ -185,14 +184,14 @@ namespace Enterprise
 					Global.gstrGroup = "1";
 			}
 			// 有集团概况（qyjtgk）的是集团公司本身，否则是集团成员
-			Global.gstrGroupM = Global.ConnTjbb.ExeSqlForString("SELECT p_qydm FROM qyjtgk WHERE p_qydm = '" + strQydm + "'").Length > 0 ? "1" : "0";
+			Global.gstrGroupM = FindRow(Global.ConnTjbb.ExeSqlForDataSet("SELECT p_qydm FROM qyjtgk", "qyjtgk").Tables["qyjtgk"], "p_qydm", Global.gstrQydm) != null ? "1" : "0";
 
 			// 主管部门代码：报表代码取地市代码，地市为空时取省代码
-			DataSet dsZg = Global.ConnTjbb.ExeSqlForDataSet("SELECT TOP 1 qxdm, dsdm, sjdm FROM qyzgbm WHERE p_qydm = '" + strQydm + "' ORDER BY p_nd DESC, p_yf DESC", "qyzgbm");
+			DataSet dsZg = Global.ConnTjbb.ExeSqlForDataSet("SELECT p_qydm, qxdm, dsdm, sjdm FROM qyzgbm ORDER BY p_nd DESC, p_yf DESC", "qyzgbm");
 			Global.gstrQxdm = Global.gstrDsdm = Global.gstrSjdm = Global.gstrRptDm = Global.gstrTransC = string.Empty;
-			if (dsZg.Tables["qyzgbm"].Rows.Count > 0)
+			dr = FindRow(dsZg.Tables["qyzgbm"], "p_qydm", Global.gstrQydm);
+			if (dr != null)
 			{
-				dr = dsZg.Tables["qyzgbm"].Rows[0];
 				Global.gstrQxdm = dr["qxdm"].ToString();
 				Global.gstrDsdm = dr["dsdm"].ToString();
 				Global.gstrSjdm = dr["sjdm"].ToString();

@@ -30,24 +30,24 @@ namespace Enterprise
 		public FrmQyjcxx()
 		{
 			InitializeComponent();
-			dsFrdwxx = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM frdwxx WHERE p_qydm = '" + Global.gstrQydm.Replace("'", "''") + "'", "frdwxx");
+			dsFrdwxx = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM frdwxx", "frdwxx");
 			dsZzlb = Global.ConnTjbb.ExeSqlForDataSet("SELECT zzlb, zzlb_com FROM d_zzlb", "d_zzlb");
 			string strZzlb = string.Empty;
 			txtQymc.Text = Global.gstrQymc;
-			if (dsFrdwxx.Tables["frdwxx"].Rows.Count > 0)
+			DataRow dr = FindRow(dsFrdwxx.Tables["frdwxx"]);
+			if (dr != null)
 			{
-				DataRow dr = dsFrdwxx.Tables["frdwxx"].Rows[0];
 				if (dr["qymc"].ToString().Length > 0)
 					txtQymc.Text = dr["qymc"].ToString();
 				strZzlb = dr["zzlb_com"].ToString();
 				txtZjlxm.Text = dr["zjlxm"].ToString();
 				txtQyxydm.Text = dr["qyxydm"].ToString();
 			}
-			foreach (DataRow dr in dsZzlb.Tables["d_zzlb"].Rows)
+			foreach (DataRow drZzlb in dsZzlb.Tables["d_zzlb"].Rows)
 			{
-				cmbZzlb.Properties.Items.Add(dr["zzlb"].ToString());
-				if (dr["zzlb_com"].ToString() == strZzlb)
-					cmbZzlb.Text = dr["zzlb"].ToString();
+				cmbZzlb.Properties.Items.Add(drZzlb["zzlb"].ToString());
+				if (drZzlb["zzlb_com"].ToString() == strZzlb)
+					cmbZzlb.Text = drZzlb["zzlb"].ToString();
 			}
 		}
 
@@ -139,16 +139,14 @@ namespace Enterprise
 			}
 
 			DataTable dt = dsFrdwxx.Tables["frdwxx"];
-			DataRow drFr;
-			if (dt.Rows.Count == 0)
+			DataRow drFr = FindRow(dt);
+			if (drFr == null)
 			{
 				drFr = dt.NewRow();
 				drFr["p_qydm"] = Global.gstrQydm;
 				drFr["EntpCode"] = Global.gstrEntpCode;
 				dt.Rows.Add(drFr);
 			}
-			else
-				drFr = dt.Rows[0];
 			drFr["qymc"] = txtQymc.Text.Trim();
 			drFr["zzlb_com"] = strZzlb;
 			drFr["zjlxm"] = txtZjlxm.Text.Trim();
@@ -166,6 +164,15 @@ namespace Enterprise
 			bEmptyFlg = true;
 			MessageBox.Show("数据保存成功！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			this.DialogResult = DialogResult.OK;
+		}
+
+		//本企业的 frdwxx 行
+		private static DataRow FindRow(DataTable dt)
+		{
+			foreach (DataRow dr in dt.Rows)
+				if (dr["p_qydm"].ToString() == Global.gstrQydm)
+					return dr;
+			return null;
 		}
 
 		private void btnCancel_Click(object sender, EventArgs e)
