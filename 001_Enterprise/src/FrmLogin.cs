@@ -87,7 +87,7 @@ namespace Enterprise
 		}
 
 		//表中 strField 列等于 strValue 的第一行（本企业库只有本企业的行）
-		private static DataRow FindRow(DataTable dt, string strField, string strValue)
+		internal static DataRow FindRow(DataTable dt, string strField, string strValue)
 		{
 			foreach (DataRow dr in dt.Rows)
 				if (dr[strField].ToString() == strValue)

@@ -34,7 +34,7 @@ namespace Enterprise
 			dsZzlb = Global.ConnTjbb.ExeSqlForDataSet("SELECT zzlb, zzlb_com FROM d_zzlb", "d_zzlb");
 			string strZzlb = string.Empty;
 			txtQymc.Text = Global.gstrQymc;
-			DataRow dr = FindRow(dsFrdwxx.Tables["frdwxx"]);
+			DataRow dr = FrmLogin.FindRow(dsFrdwxx.Tables["frdwxx"], "p_qydm", Global.gstrQydm);
 			if (dr != null)
 			{
 				if (dr["qymc"].ToString().Length > 0)
@@ -139,7 +139,7 @@ namespace Enterprise
 			}
 
 			DataTable dt = dsFrdwxx.Tables["frdwxx"];
-			DataRow drFr = FindRow(dt);
+			DataRow drFr = FrmLogin.FindRow(dt, "p_qydm", Global.gstrQydm);
 			if (drFr == null)
 			{
 				drFr = dt.NewRow();
@@ -164,15 +164,6 @@ namespace Enterprise
 			bEmptyFlg = true;
 			MessageBox.Show("数据保存成功！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			this.DialogResult = DialogResult.OK;
-		}
-
-		//本企业的 frdwxx 行
-		private static DataRow FindRow(DataTable dt)
-		{
-			foreach (DataRow dr in dt.Rows)
-				if (dr["p_qydm"].ToString() == Global.gstrQydm)
-					return dr;
-			return null;
 		}
 
 		private void btnCancel_Click(object sender, EventArgs e)
