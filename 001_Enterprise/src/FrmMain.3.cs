@@ -388,13 +388,13 @@ namespace Enterprise
 
 			try
 			{
-				System.Diagnostics.Process.Start(
+				LocalFunc.StartProcess(
 					System.Configuration.ConfigurationSettings.AppSettings["LoginNet"] +
 					"?username=" + Global.gstrEntpCode + "&password="+
 					SparkSoft.Security.Algorithm.common_MD5(Global.gstrPwd)
 					+ "&p_nd=" + iYear + 
 					"&p_yf=" + iMonth + 
-					"&kind = Enterprise "
+					"&kind=Enterprise"
 					);
 			}
 			catch
@@ -415,32 +415,32 @@ namespace Enterprise
 
 		private void barButtonItem8_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://www.stats-center.example/");		    
+			LocalFunc.StartProcess("http://www.stats-center.example/");		    
 		}
 
 		private void barButtonItem9_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://203.0.113.10:7001/creditportal/faces/public/default.jsp");		    
+			LocalFunc.StartProcess(System.Configuration.ConfigurationSettings.AppSettings["CreditPortal"]);		    
 		}
 
 		private void barButtonItem10_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://www.mohurd.gov.cn/");
+			LocalFunc.StartProcess("http://www.mohurd.gov.cn/");
 		}
 
 		private void barButtonItem12_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://www.stats-center.example/WebCenter/EntpHelp.htm");		    
+			LocalFunc.StartProcess("http://www.stats-center.example/WebCenter/EntpHelp.htm");		    
 		}
 
 		private void barButtonItem13_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://www.software-vendor.example");		    
+			LocalFunc.StartProcess("http://www.software-vendor.example");		    
 		}
 
 		private void Menu_CinMonthRpt_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			System.Diagnostics.Process.Start(System.Configuration.ConfigurationSettings.AppSettings["CinMonthRpt"]);	
+			LocalFunc.StartProcess(System.Configuration.ConfigurationSettings.AppSettings["CinMonthRpt"]);	
 		}
 
 		// 集团成员月报

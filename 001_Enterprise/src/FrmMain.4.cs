@@ -513,7 +513,7 @@ namespace Enterprise
 						// The notice page address is the "Gwtz" app setting followed by the
 						// company code; if launching it fails, the user is told to install a
 						// browser.
-						System.Diagnostics.Process.Start(System.Configuration.ConfigurationSettings.AppSettings["Gwtz"]+Global.gstrQydm);
+						LocalFunc.StartProcess(System.Configuration.ConfigurationSettings.AppSettings["Gwtz"]+Global.gstrQydm);
 					}
 					catch
 					{

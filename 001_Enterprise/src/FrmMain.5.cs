@@ -350,7 +350,7 @@ namespace Enterprise
 		{
 			try
 			{	
-				System.Diagnostics.Process.Start(ConfigurationSettings.AppSettings["Gwtz"]+Global.gstrQydm);
+				LocalFunc.StartProcess(ConfigurationSettings.AppSettings["Gwtz"]+Global.gstrQydm);
 			}
 			catch
 			{

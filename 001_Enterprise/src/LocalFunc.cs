@@ -1,6 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
+using System.IO;
 using System.Net;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -21,10 +23,23 @@ namespace Enterprise
 			bar.Position = 0;
 		}
 
-		//打开文档或启动程序
+		//打开文档、网页或启动程序；文件不存在时提示
 		public static void StartProcess(string path)
 		{
-			Process.Start(path);
+			if (path.IndexOf("://") < 0 && !File.Exists(path))
+			{
+				MessageBox.Show("没有找到文件“" + path + "”！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				return;
+			}
+			try
+			{
+				Process.Start(path);
+			}
+			catch (Win32Exception) when (Environment.OSVersion.Platform == PlatformID.Unix)
+			{
+				//Mono 不把文档和网页交给系统：由 xdg-open 打开
+				Process.Start("xdg-open", "\"" + path.Replace('\\', '/') + "\"");
+			}
 		}
 
 		//四舍五入取整
