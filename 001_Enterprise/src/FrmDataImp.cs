@@ -371,7 +371,7 @@ namespace Enterprise
 			strSqlArr[6] = " DELETE FROM gcjssr_jw WHERE p_gcbh IN (SELECT p_gcbh FROM gck_jw IN '" + argFile + "')";
 			strSqlArr[7] = " DELETE FROM gck_jw WHERE p_gcbh IN (SELECT p_gcbh FROM gck_jw IN '" + argFile + "')";
 
-			for(int i = 0;i < 5;i++)
+			for(int i = 0;i < strSqlArr.Length;i++)
 			{
 				try
 				{
@@ -456,7 +456,7 @@ namespace Enterprise
                     }
                     try
                     {
-                        System.IO.File.Delete(strFileArr[i - 1]);
+                        System.IO.File.Delete(strFileArr[i]);
                     }
                     catch
                     {

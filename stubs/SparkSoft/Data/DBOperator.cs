@@ -103,6 +103,19 @@ namespace SparkSoft.Data
 			Fill(sql, dt);
 		}
 
+		// The same with values for the ? placeholders of sql, in their order (as OleDb's parameters).
+		public int ExeSql(string sql, params object[] args)
+		{
+			return Run(sql, delegate(SqliteCommand cmd) { return cmd.ExecuteNonQuery(); }, args);
+		}
+
+		public DataSet ExeSqlForDataSet(string sql, string tableName, params object[] args)
+		{
+			DataSet ds = new DataSet();
+			Fill(sql, ds.Tables.Add(tableName), args);
+			return ds;
+		}
+
 		// Writes the Added, Modified and Deleted rows of ds.Tables[tableName] into the table named in
 		// selectSql ("SELECT * FROM t WHERE 1 = 2"). Columns of the DataTable that the table lacks are
 		// left out; rows are found by the primary key, or by all original values when there is none.
@@ -214,7 +227,7 @@ namespace SparkSoft.Data
 		}
 
 		// Runs Jet SQL: files named by "IN 'file'" are attached for the statement.
-		private T Run<T>(string sql, Func<SqliteCommand, T> work)
+		private T Run<T>(string sql, Func<SqliteCommand, T> work, params object[] args)
 		{
 			List<string> files = new List<string>();
 			string text = JetSql.Translate(sql, files);
@@ -229,7 +242,11 @@ namespace SparkSoft.Data
 						cmd.ExecuteNonQuery();
 					}
 				using (SqliteCommand cmd = Command(text))
+				{
+					foreach (object a in args)
+						cmd.Parameters.Add(new SqliteParameter { Value = a ?? DBNull.Value });
 					return work(cmd);
+				}
 			}
 			finally
 			{
@@ -240,7 +257,7 @@ namespace SparkSoft.Data
 		}
 
 		// Loads the result of sql into dt; column types follow the declared SQLite types (JetSql.TypeOf).
-		private void Fill(string sql, DataTable dt)
+		private void Fill(string sql, DataTable dt, params object[] args)
 		{
 			Run(sql, delegate(SqliteCommand cmd)
 			{
@@ -291,7 +308,7 @@ namespace SparkSoft.Data
 					dt.AcceptChanges();
 				}
 				return 0;
-			});
+			}, args);
 		}
 	}
 }
