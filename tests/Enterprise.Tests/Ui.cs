@@ -91,5 +91,43 @@ namespace Enterprise.Tests
 		{
 			return Path.Combine(Application.StartupPath, "DB", code + "00.mdb");
 		}
+
+		public static void Set(object o, string name, object value)
+		{
+			for (Type t = o.GetType(); t != null; t = t.BaseType)
+			{
+				FieldInfo f = t.GetField(name, Any);
+				if (f != null)
+				{
+					f.SetValue(o, value);
+					return;
+				}
+			}
+			throw new MissingFieldException(o.GetType().Name, name);
+		}
+
+		// As Run, but every message box is answered Yes (a question is agreed to).
+		public static List<string> RunYes(Action action)
+		{
+			List<string> messages = new List<string>();
+			Timer timer = new Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				List<Form> forms = new List<Form>();
+				foreach (Form f in Application.OpenForms)
+					forms.Add(f);
+				foreach (Form f in forms)
+					if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+					{
+						messages.Add((string)Get(f, "msgbox_text"));
+						f.DialogResult = DialogResult.Yes;
+						f.Close();
+					}
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Dispose(); }
+			return messages;
+		}
 	}
 }
