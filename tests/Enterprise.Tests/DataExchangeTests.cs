@@ -47,7 +47,7 @@ namespace Enterprise.Tests
 			{
 				zip = ((Control)Ui.Get(exp, "btePath")).Text;
 				Action ok = () => Ui.Call(exp, "splBtn_qd_Click", exp, EventArgs.Empty);
-				return overwrite ? Ui.RunYes(ok) : Ui.Run(ok);
+				return Ui.Run(ok, null, overwrite ? DialogResult.Yes : DialogResult.OK);
 			}
 		}
 
@@ -200,7 +200,7 @@ namespace Enterprise.Tests
 				Assert.Equal(new[] { "是否删除当前的行？" }, Ui.Run(() => qyk.OnDeleteClick(EventArgs.Empty)));
 				Assert.Equal(2, view.RowCount);
 				view.FocusedRowHandle = 1;
-				Assert.Equal(new[] { "是否删除当前的行？" }, Ui.RunYes(() => qyk.OnDeleteClick(EventArgs.Empty)));
+				Assert.Equal(new[] { "是否删除当前的行？" }, Ui.Run(() => qyk.OnDeleteClick(EventArgs.Empty), null, DialogResult.Yes));
 				Assert.Equal(new[] { "数据保存成功！" }, Ui.Run(() => qyk.OnSaveClick(EventArgs.Empty)));
 				DataTable zqyk = Global.ConnTjbb.ExeSqlForDataSet("SELECT p_qyzdm, zqymc FROM zqyk", "zqyk").Tables[0];
 				Assert.Equal(new object[] { "02", "第二分公司" }, ((DataRow)Assert.Single(zqyk.Rows)).ItemArray);

@@ -17,9 +17,9 @@ namespace Enterprise.Tests
 	{
 		const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
 
-		// Runs action on this thread; every message box it shows is recorded and closed, and
-		// every other form for which onForm returns true is taken as handled.
-		public static List<string> Run(Action action, Func<Form, bool> onForm = null)
+		// Runs action on this thread; every message box it shows is recorded and answered (OK unless
+		// told otherwise), and every other form for which onForm returns true is taken as handled.
+		public static List<string> Run(Action action, Func<Form, bool> onForm = null, DialogResult answer = DialogResult.OK)
 		{
 			List<string> messages = new List<string>();
 			Timer timer = new Timer { Interval = 100 };
@@ -33,7 +33,7 @@ namespace Enterprise.Tests
 					if (f.GetType().Name == "MessageBoxForm" && f.Visible)
 					{
 						messages.Add((string)Get(f, "msgbox_text"));
-						f.DialogResult = DialogResult.OK;
+						f.DialogResult = answer;
 						f.Close();
 					}
 					else if (onForm != null)
@@ -104,30 +104,6 @@ namespace Enterprise.Tests
 				}
 			}
 			throw new MissingFieldException(o.GetType().Name, name);
-		}
-
-		// As Run, but every message box is answered Yes (a question is agreed to).
-		public static List<string> RunYes(Action action)
-		{
-			List<string> messages = new List<string>();
-			Timer timer = new Timer { Interval = 100 };
-			timer.Tick += delegate
-			{
-				List<Form> forms = new List<Form>();
-				foreach (Form f in Application.OpenForms)
-					forms.Add(f);
-				foreach (Form f in forms)
-					if (f.GetType().Name == "MessageBoxForm" && f.Visible)
-					{
-						messages.Add((string)Get(f, "msgbox_text"));
-						f.DialogResult = DialogResult.Yes;
-						f.Close();
-					}
-			};
-			timer.Start();
-			try { action(); }
-			finally { timer.Dispose(); }
-			return messages;
 		}
 	}
 }
