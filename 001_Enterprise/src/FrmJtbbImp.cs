@@ -380,7 +380,7 @@ namespace Enterprise
 				}
 				try
 				{
-					File.Delete(strInputFile[i-1]);
+					File.Delete(strInputFile[i]);
 				}
 				catch
 				{}

@@ -167,7 +167,7 @@ namespace Enterprise
 					btnExpToExcel.Enabled=true;
 					break;
 				} 
-				case "FrmJtbbHz":
+				case "GroupReportSummaryForm":
 				{
 					//'联合体情况（汇总）
 					btnQuery.Enabled=true;

@@ -281,9 +281,7 @@ namespace Enterprise
 				bool bflag = true;
 				for (int i = 0; i < this.MdiChildren.Length; i++) 
 				{
-					// Looks for a child named FrmJtbbHz but creates GroupReportSummaryForm, so
-					// reuse only happens if that form carries this name.
-					if( this.MdiChildren[i].Name == "FrmJtbbHz")  
+					if( this.MdiChildren[i].Name == "GroupReportSummaryForm")  
 					{
 						this.MdiChildren[i].Activate();						
 						bflag = false;

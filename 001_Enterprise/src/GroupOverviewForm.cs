@@ -375,6 +375,7 @@ namespace Enterprise
 				catch(Exception err)
 				{
 					MessageBox.Show(err.ToString());
+					return;
 				}
 				
 				MessageBox.Show("数据保存成功！","系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
