@@ -91,5 +91,14 @@ namespace Enterprise.Tests
 		{
 			return Path.Combine(Application.StartupPath, "DB", code + "00.mdb");
 		}
+
+		// Changes a setting of the program's appSettings in memory.
+		public static void Setting(string key, string value)
+		{
+			System.Collections.Specialized.NameValueCollection settings = System.Configuration.ConfigurationSettings.AppSettings;
+			PropertyInfo readOnly = typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", Any);
+			readOnly.SetValue(settings, false);
+			settings[key] = value;
+		}
 	}
 }
