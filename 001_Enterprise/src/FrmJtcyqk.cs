@@ -134,6 +134,7 @@ namespace Enterprise
 			// 
 			this.btnSave.Location = new System.Drawing.Point(160, 10);
 			this.btnSave.Name = "btnSave";
+			this.btnSave.Size = new System.Drawing.Size(75, 25);
 			this.btnSave.TabIndex = 2;
 			this.btnSave.Text = "保存";
 			this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
