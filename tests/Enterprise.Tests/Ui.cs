@@ -105,5 +105,14 @@ namespace Enterprise.Tests
 			}
 			throw new MissingFieldException(o.GetType().Name, name);
 		}
+
+		// Changes a setting of the program's appSettings in memory.
+		public static void Setting(string key, string value)
+		{
+			System.Collections.Specialized.NameValueCollection settings = System.Configuration.ConfigurationSettings.AppSettings;
+			PropertyInfo readOnly = typeof(System.Collections.Specialized.NameObjectCollectionBase).GetProperty("IsReadOnly", Any);
+			readOnly.SetValue(settings, false);
+			settings[key] = value;
+		}
 	}
 }
