@@ -1182,7 +1182,7 @@ namespace Enterprise
             this.btn_statYM.Id = 97;
             this.btn_statYM.ImageIndex = 73;
             this.btn_statYM.Name = "btn_statYM";
-            this.btn_statYM.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.barBtnItem_cktz_ItemClick);
+            this.btn_statYM.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.Menu_StatTime_ItemClick_1);
             // 
             // btn_Qyygqkb
             // 

@@ -225,7 +225,7 @@ namespace Enterprise
 			radioGroup_RptCycle.Properties.Items.Add(new RadioGroupItem("NB", "年报"));
 			radioGroup_RptCycle.Properties.Items.Add(new RadioGroupItem("JB", "季报"));
 			DataSet dataSet=Global.ConnConfig.ExeSqlForDataSet("SELECT DISTINCT p_Month FROM a_EpRptSortInfo WHERE p_EntpType = '1'", "a_EpRptSortInfo");
-			if (Global.giStatMonth == 12 && Global.gstrStatRptCycle == "YB" && (DateTime.Now.Month == 1 && DateTime.Now.Day > 10) || (DateTime.Now.Month == 2 || DateTime.Now.Month == 3 && DateTime.Now.Day <= 10))
+			if (Global.giStatMonth == 12 && Global.gstrStatRptCycle == "YB" && ((DateTime.Now.Month == 1 && DateTime.Now.Day > 10) || (DateTime.Now.Month == 2 || DateTime.Now.Month == 3 && DateTime.Now.Day <= 10)))
 				radioGroup_RptCycle.EditValue = "NB";
 			else if (Global.gstrStatRptCycle == "YB")
 				radioGroup_RptCycle.EditValue = "JB";
