@@ -26,7 +26,9 @@ CREATE TABLE qyygqkb(p_qydm TEXT, p_nd INT, p_rylx INT,
 -- 集团概况（一行）
 CREATE TABLE qyjtgk(p_qydm TEXT PRIMARY KEY, xxmc TEXT, clsjn INT, clsjy INT, spbm_com TEXT, hylb_com TEXT, sfhbbb_com TEXT);
 -- 报表数据：p_RptCycle 为 'NB' 年报、'JB' 季报、'YB' 月报
-CREATE TABLE RptData(p_qydm TEXT, p_nd INT, p_yf INT, p_RptCycle TEXT, sc10354 INT, PRIMARY KEY(p_qydm, p_nd, p_yf, p_RptCycle));
+-- 指标列名为报表代码加指标号（如 sc10354），指标名称见配置库 a_EpRptItem
+CREATE TABLE RptData(p_qydm TEXT, p_nd INT, p_yf INT, p_RptCycle TEXT, sc10101 INT, sc10102 INT, sc10103 INT,
+	sc10301 INT, sc10302 INT, sc10303 INT, sc10304 INT, sc10305 INT, sc10306 INT, sc10354 INT, PRIMARY KEY(p_qydm, p_nd, p_yf, p_RptCycle));
 CREATE TABLE UserRptData(p_qydm TEXT, p_nd INT, p_yf INT, p_RptCycle TEXT);
 CREATE TABLE UserRptData2(p_qydm TEXT, p_nd INT, p_yf INT, p_RptCycle TEXT);
 CREATE TABLE SC106(p_qydm TEXT, p_nd INT, p_yf INT, p_RptCycle TEXT);
