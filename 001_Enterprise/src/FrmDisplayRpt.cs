@@ -81,7 +81,7 @@ namespace Enterprise
 			// 
 			this.btnOpen.Location = new System.Drawing.Point(292, 240);
 			this.btnOpen.Name = "btnOpen";
-			this.btnOpen.Size = new System.Drawing.Size(80, 23);
+			this.btnOpen.Size = new System.Drawing.Size(80, 25);
 			this.btnOpen.TabIndex = 2;
 			this.btnOpen.Text = "查询";
 			this.btnOpen.Click += new System.EventHandler(this.btnOpen_Click);

@@ -79,7 +79,8 @@ namespace DevExpress.XtraBars
 		public event ItemClickEventHandler ItemClick;
 
 		public void PerformClick() { if (ItemClick != null) ItemClick(this, new ItemClickEventArgs(this)); }
-		void Refresh() { foreach (ToolStripItem t in Links) Show(t); }
+		// Mono's ToolStrip does not lay itself out again when an item becomes Available: ask it to
+		void Refresh() { foreach (ToolStripItem t in Links) { Show(t); if (t.Owner != null) t.Owner.PerformLayout(); } }
 
 		internal virtual ToolStripItem NewLink(Place p) { return p == Place.Menu ? new ToolStripMenuItem() : (ToolStripItem)new ToolStripButton(); }
 		internal virtual ToolStripItem CreateLink(Place p, LinkPersistInfo info)

@@ -118,6 +118,20 @@ namespace Enterprise.Tests
 		}
 
 		[Fact]
+		public void GroupMemberReportAsksForLastYearsSC103First()
+		{
+			FrmMain main = Start(6, "JB");
+			Assert.Equal(new[] { "请先完成SC103建筑业财务状况表之后再完成成员企业报表！" }, Ui.Run(() => Click(main, "bLBtnItem_cyqynb")));
+			FrmPrintRpt rpt = Child<FrmPrintRpt>(main);
+			Assert.Equal("报告期：2024年12月", Grid(rpt, "gridRpt").Cell(2, 3).Text);
+			Grid(rpt, "gridRpt").Cell(10, 4).Text = "35";
+			Ui.Run(() => Click(main, "btnSave"));
+			Ui.Run(() => Click(main, "bLBtnItem_cyqynb"));
+			Assert.Contains(main.MdiChildren, f => f.Name == "FrmJtbbcy");
+			Close(main);
+		}
+
+		[Fact]
 		public void OnlyTheMonthsReportsAreListed()
 		{
 			FrmMain main = Start(6, "JB");
