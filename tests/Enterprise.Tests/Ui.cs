@@ -46,15 +46,25 @@ namespace Enterprise.Tests
 			return messages;
 		}
 
-		public static object Get(object o, string name)
+		static FieldInfo Field(object o, string name)
 		{
 			for (Type t = o.GetType(); t != null; t = t.BaseType)
 			{
 				FieldInfo f = t.GetField(name, Any);
 				if (f != null)
-					return f.GetValue(o);
+					return f;
 			}
 			throw new MissingFieldException(o.GetType().Name, name);
+		}
+
+		public static object Get(object o, string name)
+		{
+			return Field(o, name).GetValue(o);
+		}
+
+		public static void Set(object o, string name, object value)
+		{
+			Field(o, name).SetValue(o, value);
 		}
 
 		public static object Call(object o, string name, params object[] args)
@@ -90,20 +100,6 @@ namespace Enterprise.Tests
 		public static string DbFile(string code)
 		{
 			return Path.Combine(Application.StartupPath, "DB", code + "00.mdb");
-		}
-
-		public static void Set(object o, string name, object value)
-		{
-			for (Type t = o.GetType(); t != null; t = t.BaseType)
-			{
-				FieldInfo f = t.GetField(name, Any);
-				if (f != null)
-				{
-					f.SetValue(o, value);
-					return;
-				}
-			}
-			throw new MissingFieldException(o.GetType().Name, name);
 		}
 
 		// Changes a setting of the program's appSettings in memory.
