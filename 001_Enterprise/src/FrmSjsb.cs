@@ -644,7 +644,7 @@ namespace Enterprise
 
 							bool t_IsSuccessOnly = false;
 
-							UploadFjFile(Global.gstrEntpCode.Substring(0,4) + "00", _gcbbfjlx, dm_FjMc, dm_FjNewName, mStreamForWrite, ref t_IsSuccessOnly);
+							UploadFjFile(Global.gstrQydm.Substring(0,4) + "00", _gcbbfjlx, dm_FjMc, dm_FjNewName, mStreamForWrite, ref t_IsSuccessOnly);
 							//上传记录表							
 							bool status = this.UploadFileTable(dm_ID,Global.gstrEntpCode.Substring(0,4) + "00",Global.gstrQydm,  p_nd, p_yf,string.Empty, _gcbbfjlx, p_gcbh,dm_FjMc,dm_FjNewName,dm_UploadDate);
 						

@@ -511,10 +511,6 @@ namespace Enterprise
 		{
 			//是否插入原始文件库表成功
 			bool bFlag = false;
-			OleDbConnection conn = new OleDbConnection(Global.gstrConnTjbb);
-			OleDbCommand cmd = new OleDbCommand();
-			if(conn.State.ToString().ToUpper()!="OPEN")conn.Open();
-			cmd.Connection = conn;
 			try
 			{
 				//字段名
@@ -536,32 +532,29 @@ namespace Enterprise
 				System.Net.WebClient wc = new System.Net.WebClient();
 				byte[] bfile = wc.DownloadData(url);
 
-				//把文件信息插入到附件存储管理表(FjData)中
-				string strSql = "INSERT INTO FjData VALUES (@FjID,@Fjlx,@Fjmc,@FjNewName,@p_qydm,@p_nd,@p_yf,@p_RptCycle,@p_gcbh,@FileContent,@UploadDate,@DataState)";
-				cmd.CommandText = strSql;
-				cmd.Parameters.Add("@FjID",SqlDbType.VarChar).Value = GetFjID(dr["FjID"].ToString());
-				cmd.Parameters.Add("@Fjlx",SqlDbType.VarChar).Value = fjlx;
-				cmd.Parameters.Add("@Fjmc",SqlDbType.VarChar).Value = dr["Fjmc"].ToString();
-				cmd.Parameters.Add("@FjNewName",SqlDbType.VarChar).Value = newName;
-				cmd.Parameters.Add("@p_qydm",SqlDbType.VarChar).Value = dr["p_qydm"].ToString();
-				cmd.Parameters.Add("@p_nd",SqlDbType.Int).Value = dr["p_nd"].ToString();
-				cmd.Parameters.Add("@p_yf",SqlDbType.Int).Value = dr["p_yf"].ToString();
-				cmd.Parameters.Add("@p_RptCycle",SqlDbType.VarChar).Value = dr["p_RptCycle"].ToString();
-				cmd.Parameters.Add("@p_gcbh",SqlDbType.VarChar).Value = dr["p_gcbh"].ToString();
-				cmd.Parameters.Add("@FileContent",SqlDbType.Image).Value = bfile;
-				cmd.Parameters.Add("@UploadDate",SqlDbType.VarChar).Value = dr["UploadDate"].ToString();
-				cmd.Parameters.Add("@DataState",SqlDbType.VarChar).Value = dr["DataState"].ToString();
+				//把文件信息插入到附件存储管理表(FjData)中，经共用的统计库连接写入
+				DataSet ds = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM FjData WHERE 1 = 2", "FjData");
+				DataRow row = ds.Tables["FjData"].NewRow();
+				row["FjID"] = GetFjID(dr["FjID"].ToString());
+				row["Fjlx"] = fjlx;
+				row["Fjmc"] = dr["Fjmc"].ToString();
+				row["FjNewName"] = newName;
+				row["p_qydm"] = dr["p_qydm"].ToString();
+				row["p_nd"] = dr["p_nd"].ToString();
+				row["p_yf"] = dr["p_yf"].ToString();
+				row["p_RptCycle"] = dr["p_RptCycle"].ToString();
+				row["p_gcbh"] = dr["p_gcbh"].ToString();
+				row["FileContent"] = bfile;
+				row["UploadDate"] = dr["UploadDate"].ToString();
+				row["DataState"] = dr["DataState"].ToString();
+				ds.Tables["FjData"].Rows.Add(row);
 
-				int result =cmd.ExecuteNonQuery();
+				int result = Global.ConnTjbb.Update("SELECT * FROM FjData WHERE 1 = 2", "FjData", ds);
 				if(result!=-1)
 					bFlag = true;
 			}
 			catch
 			{
-			}
-			finally
-			{
-				conn.Close();
 			}
 			return bFlag;
 		}
@@ -599,7 +592,6 @@ namespace Enterprise
 			//全部删除(它很快）
 			string sqlstr = " DELETE FROM FjData ";
 			Global.ConnTjbb.ExeSql(sqlstr);
-			Global.ConnTjbb.Close();
 		}
 	}
 }

@@ -205,12 +205,11 @@ namespace Enterprise
                 }
                 DataSet dsQyyhb1 = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM qyyhb1 WHERE p_qydm = '"
                     + SqlText(Global.gstrQydm) + "' AND p_qyzdm = '" + SqlText(Global.gstrQyzdm) + "'", "qyyhb1");
-                // The connection is closed here, before the row-count test, so the failure branch
-                // below only needs to reopen the live database.
-                Global.ConnTjbb.Close();
+                // The candidate is closed and the live database reopened here, before the
+                // row-count test, so both branches below leave the program on the live database.
+                GlobalDB.DBOpen(Global.gstrConnTjbb);
                 if (dsQyyhb1.Tables["qyyhb1"].Rows.Count == 0)
                 {
-                    GlobalDB.DBOpen(Global.gstrConnTjbb);
                     Directory.Delete(Directory.GetParent(this.strFileDbName).ToString(), true);
 
                     MessageBox.Show("所选数据库不是本企业的数据库！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -249,7 +248,7 @@ namespace Enterprise
                     System.IO.Directory.Delete(strTempFile, true);
                 }
 
-                if (openFiledlg.FileName.EndsWith("zip"))
+                if (openFiledlg.FileName.ToLower().EndsWith("zip"))
                 {
                     FastZip fz = new FastZip();
                     fz.ExtractZip(this.bteHy.Text, strTempFile, null);
@@ -263,7 +262,7 @@ namespace Enterprise
                         this.btnOk.Enabled = false;
                     }
                 }
-                else if (openFiledlg.FileName.EndsWith("mdb"))
+                else if (openFiledlg.FileName.ToLower().EndsWith("mdb"))
                 {
                     if (!System.IO.Directory.Exists(strTempFile))
                     {
