@@ -21,10 +21,10 @@ namespace Enterprise
 			bar.Position = 0;
 		}
 
-		//打开文档或启动程序
+		//打开文档或启动程序；路径中的“\”换成本机的目录分隔符，被启动的程序才能找到自己所在的目录
 		public static void StartProcess(string path)
 		{
-			Process.Start(path);
+			Process.Start(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
 		}
 
 		//四舍五入取整
