@@ -97,6 +97,9 @@ namespace Enterprise.Tests
 					Ui.Login(Ui.NewCode(), "00", "pw");
 					new FrmMain();
 					break;
+				case "upload": case "sjsb": case "checks": case "chunks": case "recover":	// TransferTests
+					TransferTests.Job(args);
+					break;
 			}
 			return 0;
 		}
