@@ -23,13 +23,17 @@ namespace Enterprise
 			bar.Position = 0;
 		}
 
-		//打开文档、网页或启动程序；文件不存在时提示
+		//打开文档、网页或启动程序；文件不存在时提示。路径中的“\”换成本机的目录分隔符，被启动的程序才能找到自己所在的目录
 		public static void StartProcess(string path)
 		{
-			if (path.IndexOf("://") < 0 && !File.Exists(path))
+			if (path.IndexOf("://") < 0)
 			{
-				MessageBox.Show("没有找到文件“" + path + "”！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				return;
+				path = path.Replace('\\', Path.DirectorySeparatorChar);
+				if (!File.Exists(path))
+				{
+					MessageBox.Show("没有找到文件“" + path + "”！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+					return;
+				}
 			}
 			try
 			{
@@ -38,7 +42,7 @@ namespace Enterprise
 			catch (Win32Exception) when (Environment.OSVersion.Platform == PlatformID.Unix)
 			{
 				//Mono 不把文档和网页交给系统：由 xdg-open 打开
-				Process.Start("xdg-open", "\"" + path.Replace('\\', '/') + "\"");
+				Process.Start("xdg-open", "\"" + path + "\"");
 			}
 		}
 
