@@ -42,7 +42,7 @@ namespace Enterprise.Tests
 			centre.Exec("INSERT INTO users VALUES ('" + code + "', '00', '" + code + "', '测试企业', 'pw', 1, '320102000')");
 			int nd = Global.giStatYear, yf = Global.giStatMonth;
 			Global.ConnTjbb.ExeSql("INSERT INTO gck (p_gcbh, p_qyzdm, gcmc, jgrq_hide) VALUES ('" + code + "0001', '00', '工程', '" + nd + "-12-31')");
-			Global.ConnTjbb.ExeSql("INSERT INTO RptData VALUES ('" + code + "', " + nd + ", " + yf + ", '" + Global.gstrStatRptCycle + "', 500)");
+			Global.ConnTjbb.ExeSql("INSERT INTO RptData (p_qydm, p_nd, p_yf, p_RptCycle, sc10354) VALUES (?, ?, ?, ?, 500)", code, nd, yf, Global.gstrStatRptCycle);
 			Global.ConnTjbb.ExeSql("INSERT INTO a_MaxGcbh VALUES ('" + code + "', '0005')");
 			DataSet ds = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM FjData WHERE 1 = 2", "FjData");
 			ds.Tables[0].Rows.Add("00000001", "GCBB", "合同.pdf", code + "g.pdf", code, nd, yf, "", code + "0001", Big, "2026-01-02", "1");
