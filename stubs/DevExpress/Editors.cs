@@ -185,7 +185,12 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	public class SimpleButton : Button { }
+	public class SimpleButton : Button
+	{
+		// Mono's Button draws no caption at all when a line of its font is taller than the room inside
+		// the border (CJK text on a 23-24 pixel button): the caption may use the border's room too.
+		public SimpleButton() { Padding = new Padding(0, -3, 0, -3); }
+	}
 
 	public class LabelControl : Label
 	{
