@@ -11,13 +11,13 @@ CREATE TABLE frdwxx(p_qydm TEXT PRIMARY KEY, EntpCode TEXT, qymc TEXT, qyxydm TE
 	zjlxm TEXT, sfzh TEXT, dwfzr TEXT, tjfzr TEXT, tbr TEXT, tbrdh TEXT, yddh TEXT, clsjn INT, szjdbsc TEXT, cyhddw_cell INT,
 	sfyzqy_com TEXT, jgjb_com TEXT, kgqk_com TEXT, sfjtqy_com TEXT, sfzx2006qykjzz TEXT, dwgm_com TEXT, sfUpdateZzzs_com TEXT,
 	zzlb_com TEXT, zzdj_com TEXT, xhydm2017_com TEXT, pflsmy TEXT, cyy TEXT);
--- 产业活动单位及其附加表
-CREATE TABLE cyhddwxx(p_qydm TEXT);
-CREATE TABLE cyhdfjb(p_qydm TEXT);
+-- 产业活动单位（成员户单，xh 序号）及其附加表
+CREATE TABLE cyhddwxx(p_qydm TEXT, xh INT, dwmc TEXT, dwdz TEXT, fzr TEXT, lxdh TEXT, PRIMARY KEY(p_qydm, xh));
+CREATE TABLE cyhdfjb(p_qydm TEXT, xh INT, cyrs INT, yysr DOUBLE, zcze DOUBLE, PRIMARY KEY(p_qydm, xh));
 -- 子企业库：sfjs '1' 为验收完成
 CREATE TABLE zqyk(p_qydm TEXT, p_qyzdm TEXT, zqymc TEXT, sfjs TEXT, PRIMARY KEY(p_qydm, p_qyzdm));
--- 企业主管部门：区县、地市、省代码（前四列按位置复制）
-CREATE TABLE qyzgbm(p_qydm TEXT, qxdm TEXT, dsdm TEXT, sjdm TEXT, p_nd INT, p_yf INT);
+-- 企业主管部门：区县、地市、省代码（前四列按位置复制），gldm 上级管理代码
+CREATE TABLE qyzgbm(p_qydm TEXT, qxdm TEXT, dsdm TEXT, sjdm TEXT, p_nd INT, p_yf INT, gldm TEXT);
 -- 企业用工情况年度汇总表：29 类人员 p_rylx，c1..c28 为各栏人数
 CREATE TABLE qyygqkb(p_qydm TEXT, p_nd INT, p_rylx INT,
 	c1 INT, c2 INT, c3 INT, c4 INT, c5 INT, c6 INT, c7 INT, c8 INT, c9 INT, c10 INT, c11 INT, c12 INT, c13 INT, c14 INT,
@@ -79,6 +79,12 @@ CREATE TABLE d_jldw(jldw TEXT, jldw_com TEXT PRIMARY KEY);
 INSERT INTO d_jldw VALUES('平方米', '01'), ('米', '02'), ('公里', '03'), ('立方米', '04'), ('吨', '05'), ('座', '06'), ('个', '07');
 CREATE TABLE d_spbm(spbm TEXT, spbm_com TEXT PRIMARY KEY);
 INSERT INTO d_spbm VALUES('国务院', '1'), ('国务院有关部门', '2'), ('省级人民政府', '3'), ('省级有关部门', '4'), ('其他', '9');
+CREATE TABLE d_zzdj(zzdj TEXT, zzdj_com TEXT PRIMARY KEY);
+INSERT INTO d_zzdj VALUES('特级', '01'), ('一级', '02'), ('二级', '03'), ('三级', '04');
+CREATE TABLE d_kgqk(kgqk TEXT, kgqk_com TEXT PRIMARY KEY);
+INSERT INTO d_kgqk VALUES('国有控股', '1'), ('集体控股', '2'), ('私人控股', '3'), ('港澳台商控股', '4'), ('外商控股', '5'), ('其他', '9');
+CREATE TABLE d_dwgm(dwgm TEXT, dwgm_com TEXT PRIMARY KEY);
+INSERT INTO d_dwgm VALUES('大型', '1'), ('中型', '2'), ('小型', '3'), ('微型', '4');
 -- 主营行业：《国民经济行业分类》建筑业小类
 CREATE TABLE d_zzlb(zzlb TEXT, zzlb_com TEXT PRIMARY KEY);
 INSERT INTO d_zzlb VALUES('施工总承包', '01'), ('专业承包', '02'), ('施工劳务', '03');

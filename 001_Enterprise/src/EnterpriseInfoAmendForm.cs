@@ -415,6 +415,7 @@ namespace Enterprise
                     DataSet localData = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM qyzgbm WHERE 1 = 2", "qyzgbm");
                     DataRow newRow = localData.Tables["qyzgbm"].NewRow();
                     newRow.ItemArray = remoteData.Tables["qyzgbm"].Rows[0].ItemArray;
+                    newRow["gldm"] = this.txtGldm.Text;
                     localData.Tables["qyzgbm"].Rows.Add(newRow);
                     if (remoteData.Tables["qyzgbm"].Rows[0]["dsdm"].ToString().Length > 0)
                     {
@@ -432,9 +433,9 @@ namespace Enterprise
                     {
                         Global.ConnConfig.Close();
                         File.Copy(Application.StartupPath + "\\DB\\RptConfig.mdb", Application.StartupPath + "\\DB\\RptConfig" + rptDm + ".mdb", true);
-                        Global.gstrCnConfig = ConfigurationSettings.AppSettings["ConnCfg"] + "RptConfig" + rptDm + ".mdb";
-                        GlobalDB.DBConfigOpen(Global.gstrCnConfig);
                     }
+                    Global.gstrCnConfig = ConfigurationSettings.AppSettings["ConnCfg"] + "RptConfig" + rptDm + ".mdb";
+                    GlobalDB.DBConfigOpen(Global.gstrCnConfig);
                     Global.gstrRptDm = rptDm;
                 }
                 Global.gstrTransC = this.txtGldm.Text;

@@ -186,8 +186,8 @@ namespace Enterprise
 			// 有集团概况（qyjtgk）的是集团公司本身，否则是集团成员
 			Global.gstrGroupM = FindRow(Global.ConnTjbb.ExeSqlForDataSet("SELECT p_qydm FROM qyjtgk", "qyjtgk").Tables["qyjtgk"], "p_qydm", Global.gstrQydm) != null ? "1" : "0";
 
-			// 主管部门代码：报表代码取地市代码，地市为空时取省代码
-			DataSet dsZg = Global.ConnTjbb.ExeSqlForDataSet("SELECT p_qydm, qxdm, dsdm, sjdm FROM qyzgbm ORDER BY p_nd DESC, p_yf DESC", "qyzgbm");
+			// 主管部门代码和上级管理代码：报表代码取地市代码，地市为空时取省代码
+			DataSet dsZg = Global.ConnTjbb.ExeSqlForDataSet("SELECT p_qydm, qxdm, dsdm, sjdm, gldm FROM qyzgbm ORDER BY p_nd DESC, p_yf DESC", "qyzgbm");
 			Global.gstrQxdm = Global.gstrDsdm = Global.gstrSjdm = Global.gstrRptDm = Global.gstrTransC = string.Empty;
 			dr = FindRow(dsZg.Tables["qyzgbm"], "p_qydm", Global.gstrQydm);
 			if (dr != null)
@@ -195,6 +195,7 @@ namespace Enterprise
 				Global.gstrQxdm = dr["qxdm"].ToString();
 				Global.gstrDsdm = dr["dsdm"].ToString();
 				Global.gstrSjdm = dr["sjdm"].ToString();
+				Global.gstrTransC = dr["gldm"].ToString();
 				Global.gstrRptDm = Global.gstrDsdm.Length > 0 ? Global.gstrDsdm : Global.gstrSjdm;
 			}
 			if (!File.Exists(strDir + "RptConfig" + Global.gstrRptDm + ".mdb"))

@@ -248,7 +248,7 @@ namespace Enterprise
 			{
                 lbQydm.Caption = Global.gstrEntpCode.ToString() + "  ";
                 lbQymc.Caption = Global.gstrQymc.ToString() + "  ";
-				this.Text="江苏省建筑业统计信息系统V6.3 (企业版)-"+Global.gstrEntpCode+Global.gstrQyzdm;
+				this.Text="江苏省建筑业统计信息系统V6.4（企业版） - "+Global.gstrEntpCode+Global.gstrQyzdm;
 			}
 		}
 
@@ -287,7 +287,7 @@ namespace Enterprise
 				{
 				    lbQydm.Caption = Global.gstrEntpCode.ToString() + "  ";
                     lbQymc.Caption = Global.gstrQymc.ToString() + "  ";
-                    this.Text = "江苏省建筑业统计信息系统V6.3 (企业版)-" + Global.gstrEntpCode + Global.gstrQyzdm;
+                    this.Text = "江苏省建筑业统计信息系统V6.4（企业版） - " + Global.gstrEntpCode + Global.gstrQyzdm;
 				    FrmMain_MdiChildActivate(sender,e);				    
 				}
 			}

@@ -182,7 +182,7 @@ namespace Enterprise
 					btnExpToExcel.Enabled=true;
 					break;
 				} 
-				case "FrmCyhdfjb":
+				case "FrmCyhdfjqk":
 				{
 					//'船员辅表
 					btnExpToExcel.Enabled=true;
