@@ -97,6 +97,9 @@ namespace Enterprise.Tests
 					Ui.Login(Ui.NewCode(), "00", "pw");
 					new FrmMain();
 					break;
+				case "amend":	// a head enterprise's user change: EnterpriseInfoTests.Amend
+					EnterpriseInfoTests.Amend(args[1], args[2]);
+					break;
 			}
 			return 0;
 		}
