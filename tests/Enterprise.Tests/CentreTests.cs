@@ -100,6 +100,9 @@ namespace Enterprise.Tests
 				case "upload": case "sjsb": case "checks": case "chunks": case "recover":	// TransferTests
 					TransferTests.Job(args);
 					break;
+				case "amend":	// a head enterprise's user change: EnterpriseInfoTests.Amend
+					EnterpriseInfoTests.Amend(args[1], args[2]);
+					break;
 			}
 			return 0;
 		}
