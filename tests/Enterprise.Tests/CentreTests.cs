@@ -59,9 +59,11 @@ namespace Enterprise.Tests
 			{
 				Process p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + job)
 					{ UseShellExecute = false, WorkingDirectory = workDir, RedirectStandardOutput = true });
-				string output = p.StandardOutput.ReadToEnd();
-				p.WaitForExit();
-				return output.Trim();
+				// a job left waiting (a message box nobody answers) is ended after two minutes and fails
+				System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync();
+				if (!p.WaitForExit(120000))
+					p.Kill();
+				return output.Result.Trim();
 			}
 			finally
 			{
