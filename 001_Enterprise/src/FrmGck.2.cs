@@ -379,7 +379,7 @@ namespace Enterprise
             this.txtLsjkgrq.Name = "txtLsjkgrq";
             this.txtLsjkgrq.Size = new Size(0x48, 0x15);
             this.txtLsjkgrq.TabIndex = 0x15;
-            this.txtLsjkgrq.Tag = ">gck#zpsjzbl%";
+            this.txtLsjkgrq.Tag = ">gck#sjkgrq%";
             this.txtLsjkgrq.Leave += new EventHandler(this.txtLsjkgrq_Leave);
             this.txtRzzj.EditValue = "";
             this.txtRzzj.EnterMoveNextControl = true;
