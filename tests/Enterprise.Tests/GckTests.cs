@@ -21,8 +21,12 @@ namespace Enterprise.Tests
 			// a project in progress since 2023-03 and one completed in 2023-10
 			AddProject(code + "0001", "在建大楼", "2023-03-10", "", "01");
 			AddProject(code + "0002", "竣工道路", "2022-04-01", "2023-10-20", "03");
-			Global.ConnTjbb.ExeSql("INSERT INTO gczyqk (p_gcbh, p_nd, p_yf, bycz, ljcz, ldsclrs, ljldsclrs) VALUES (?, 2023, 12, 50, 700, 10, 10)", code + "0001");
-			Global.ConnTjbb.ExeSql("INSERT INTO gczyqk (p_gcbh, p_nd, p_yf, bycz, ljcz, ldsclrs, ljldsclrs) VALUES (?, 2024, 5, 30, 30, 8, 8)", code + "0001");
+			// its twelve months of 2023 and 2024: 700 done by December 2023, 30 in May 2024
+			for (int yf = 1; yf <= 12; yf++)
+				foreach (int nd in new[] { 2023, 2024 })
+					Global.ConnTjbb.ExeSql("INSERT INTO gczyqk (p_gcbh, p_nd, p_yf) VALUES (?, ?, ?)", code + "0001", nd, yf);
+			Global.ConnTjbb.ExeSql("UPDATE gczyqk SET ljcz = 700 WHERE p_nd = 2023 AND p_yf = 12");
+			Global.ConnTjbb.ExeSql("UPDATE gczyqk SET bycz = 30, ljcz = 30, ldsclrs = 8, ljldsclrs = 8 WHERE p_nd = 2024 AND p_yf = 5");
 		}
 
 		public void Dispose()
@@ -89,6 +93,228 @@ namespace Enterprise.Tests
 				Combo(frm, "cmbQsNd").Text = "2023";
 				Ui.Run(() => frm.OnQueryClick(EventArgs.Empty));
 				Assert.Equal("竣工道路", view.GetDataRow(0)["gcmc"]);
+			}
+		}
+		static void Fill(GridView view, int row, string[] fields, object[] values)
+		{
+			for (int i = 0; i < fields.Length; i++)
+				view.SetRowCellValue(row, fields[i], values[i]);
+		}
+
+		static readonly string[] Required = { "p_qyzdm", "jsdwxydm", "jsdw", "gcszd", "sf", "cbxs", "tbfs", "tzly", "gclb", "gclbzx", "sjkgrq", "zzj" };
+		static readonly object[] RequiredValues = { "00", "91320000YYYYYYYYYY", "业主", "江苏省", "是", "专业承包", "公开招标", "国有投资", "公路工程", "高速公路", "2024-02-15", 800 };
+
+		[Fact]
+		public void AddedProjectIsCheckedAndSavedWithCodes()
+		{
+			using (FrmGck frm = Open())
+			{
+				GridView view = View(frm);
+				Ui.Run(() => frm.OnAddClick(EventArgs.Empty));
+				int row = view.FocusedRowHandle;
+				Assert.Equal(code + "0003", view.GetDataRow(row)["p_gcbh"]);
+				Fill(view, row, Required, RequiredValues);
+				view.SetRowCellValue(row, "bycz", 120);
+				view.SetRowCellValue(row, "ldsclrs", 40);
+
+				// 工程名称 is required: the row stays, unsaved, with its message
+				Assert.Equal(new[] { "“工程名称”不能为空！" }, Ui.Run(() => frm.OnSaveClick(EventArgs.Empty)));
+				Assert.Equal("", Global.ConnTjbb.ExeSqlForString("SELECT gcmc FROM gck WHERE p_gcbh = ?", code + "0003"));
+				Assert.Equal(DataRowState.Added, view.GetDataRow(row).RowState);
+
+				view.SetRowCellValue(row, "gcmc", "新公路");
+				Assert.Equal(new[] { "数据保存成功！" }, Ui.Run(() => frm.OnSaveClick(EventArgs.Empty)));
+				DataRow db = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM gck WHERE p_gcbh = ?", "gck", code + "0003").Tables[0].Rows[0];
+				Assert.Equal(new object[] { "新公路", "320000", "1", "2", "03", "0301", "9999-12-31" },
+					new[] { db["gcmc"], db["gcszd_com"], db["sf_com"], db["cbxs_com"], db["gclb_com"], db["gclbzx_com"], db["jgrq_hide"] });
+				// the month's values go to gczyqk, from the opening month (February) on
+				Assert.Equal("120", Global.ConnTjbb.ExeSqlForString("SELECT ljcz FROM gczyqk WHERE p_gcbh = ? AND p_nd = 2024 AND p_yf = 5", code + "0003"));
+				Assert.Equal("16", Global.ConnTjbb.ExeSqlForString("SELECT ljldsclrs FROM gczyqk WHERE p_gcbh = ? AND p_nd = 2024 AND p_yf = 5", code + "0003"));
+				Assert.False((bool)Ui.Get(frm, "CellChange"));
+			}
+		}
+
+		[Fact]
+		public void RowChecksRefuseBadDatesAndCompletionBeforeStart()
+		{
+			using (FrmGck frm = Open())
+			{
+				Ui.Run(() => frm.OnAddClick(EventArgs.Empty));
+				GridView view = View(frm);
+				int row = view.FocusedRowHandle;
+				Fill(view, row, Required, RequiredValues);
+				view.SetRowCellValue(row, "gcmc", "日期工程");
+				view.SetRowCellValue(row, "sjkgrq", "2024/2/15");
+				Assert.Contains("例如：‘2006-06-02’", Ui.Run(() => frm.OnSaveClick(EventArgs.Empty))[0]);
+				view.SetRowCellValue(row, "sjkgrq", "2024-02-15");
+				view.SetRowCellValue(row, "sjjgrq", "2024-01-31");
+				Assert.Equal(new[] { "实际竣工日期不能早于实际开工日期！" }, Ui.Run(() => frm.OnSaveClick(EventArgs.Empty)));
+				// leaving the refused row keeps the focus on it
+				Ui.Answer(DialogResult.Yes, () => view.FocusedRowHandle = 0);
+				Assert.Equal(row, view.FocusedRowHandle);
+			}
+		}
+
+		[Fact]
+		public void DeleteRemovesTheProjectWithItsMonthsAfterConfirmation()
+		{
+			using (FrmGck frm = Open())
+			{
+				Ui.Run(() => frm.OnQueryClick(EventArgs.Empty));
+				Assert.Equal(new[] { "是否删除当前的行？" }, Ui.Answer(DialogResult.No, () => frm.OnDeleteClick(EventArgs.Empty)));
+				Assert.Equal(1, View(frm).RowCount);
+				Ui.Answer(DialogResult.Yes, () => frm.OnDeleteClick(EventArgs.Empty));
+				Assert.Equal(0, View(frm).RowCount);
+				Assert.Equal("0", Global.ConnTjbb.ExeSqlForString("SELECT COUNT(*) FROM gck WHERE p_gcbh = ?", code + "0001"));
+				Assert.Equal("0", Global.ConnTjbb.ExeSqlForString("SELECT COUNT(*) FROM gczyqk WHERE p_gcbh = ?", code + "0001"));
+			}
+		}
+
+		[Fact]
+		public void CopiedProjectIsPastedAsANewOne()
+		{
+			using (FrmGck frm = Open())
+			{
+				Ui.Run(() => frm.OnQueryClick(EventArgs.Empty));
+				GridView view = View(frm);
+				Ui.Call(frm, "menuCopy_Click", frm, EventArgs.Empty);
+				Ui.Call(frm, "menupaste_Click", frm, EventArgs.Empty);
+				Assert.Equal(2, view.RowCount);
+				DataRow dr = view.GetDataRow(view.FocusedRowHandle);
+				Assert.Equal(new object[] { code + "0003", "在建大楼", "住宅", DBNull.Value }, new[] { dr["p_gcbh"], dr["gcmc"], dr["gclbzx"], dr["bycz"] });
+				Assert.Equal(new[] { "数据保存成功！" }, Ui.Run(() => frm.OnSaveClick(EventArgs.Empty)));
+				Assert.Equal("0101", Global.ConnTjbb.ExeSqlForString("SELECT gclbzx_com FROM gck WHERE p_gcbh = ?", code + "0003"));
+			}
+		}
+
+		[Fact]
+		public void MonthlyAndSettlementDialogsOpenOnTheFocusedProject()
+		{
+			using (FrmGck frm = Open())
+			{
+				Ui.Run(() => frm.OnQueryClick(EventArgs.Empty));
+				GridView view = View(frm);
+				bool done = false;
+				Ui.Run(() => Ui.Call(frm, "ButtonEdit_zyqk_ButtonClick", frm, null), f =>
+				{
+					if (done || !(f is FrmGczyk) || !f.Visible) return false;
+					done = true;
+					GridView month = (GridView)Ui.Get(f, "gridViewGczyk");
+					Assert.Equal(4, month.FocusedRowHandle);
+					Assert.Equal("730", ((Control)Ui.Get(f, "txtZkgljcz")).Text);
+					month.SetRowCellValue(4, month.Columns["bycz"], "45");
+					month.FocusedRowHandle = 5;
+					f.Close();
+					return true;
+				});
+				Assert.True(done);
+				Assert.Equal(45, Convert.ToInt32(view.GetDataRow(view.FocusedRowHandle)["bycz"]));
+				Assert.Equal(745, view.GetDataRow(view.FocusedRowHandle)["zkgljcz"]);
+
+				done = false;
+				Ui.Run(() => Ui.Call(frm, "ButtonEdit_jdk_ButtonClick", frm, null), f =>
+				{
+					if (done || !(f is FrmJdk) || !f.Visible) return false;
+					done = true;
+					Assert.Equal(code + "0001", Ui.Get(f, "strGcbh"));
+					f.Close();
+					return true;
+				});
+				Assert.True(done);
+			}
+		}
+
+		[Fact]
+		public void ToolbarMovesPrintsAndExports()
+		{
+			AddProject(code + "0003", "第三个", "2024-01-01", "", "01");
+			using (FrmGck frm = Open())
+			{
+				Ui.Run(() => Combo(frm, "cmbGcfl").Text = "全部工程");
+				Ui.Run(() => frm.OnQueryClick(EventArgs.Empty));
+				GridView view = View(frm);
+				frm.OnLastClick(EventArgs.Empty);
+				Assert.Equal(2, view.FocusedRowHandle);
+				frm.OnPrevClick(EventArgs.Empty);
+				Assert.Equal(1, view.FocusedRowHandle);
+				frm.OnFirstClick(EventArgs.Empty);
+				frm.OnNextClick(EventArgs.Empty);
+				Assert.Equal(1, view.FocusedRowHandle);
+
+				Ui.Run(() => frm.OnPrintClick(EventArgs.Empty), f => { if (f is PrintPreviewDialog) f.Close(); return true; });
+				FlexCell.Grid grid = (FlexCell.Grid)Ui.Get(frm, "gridGck");
+				Assert.Equal(5, grid.Rows);
+				Assert.Equal("工程名称", grid.Cell(1, 2).Text);
+				Assert.Equal("第三个", grid.Cell(4, 2).Text);
+
+				string file = System.IO.Path.GetTempFileName() + ".xls";
+				Assert.Equal(new[] { "文件导出成功！" }, Ui.Run(() => Ui.Call(frm, "ExportExcel", file)));
+				Assert.True(new System.IO.FileInfo(file).Length > 0);
+				System.IO.File.Delete(file);
+			}
+		}
+
+		[Fact]
+		public void ClosingWithUnsavedEditsAsks()
+		{
+			FrmGck frm = Open();
+			Ui.Run(() => frm.OnQueryClick(EventArgs.Empty));
+			View(frm).SetRowCellValue(0, "gcmc", "改名");
+			Assert.Equal(new[] { "是否要保存所修改和填写的数据" }, Ui.Answer(DialogResult.Cancel, () => frm.Close()));
+			Assert.False(frm.IsDisposed);
+			Ui.Answer(DialogResult.Yes, () => frm.Close());
+			Assert.True(frm.IsDisposed);
+			Assert.Equal("改名", Global.ConnTjbb.ExeSqlForString("SELECT gcmc FROM gck WHERE p_gcbh = ?", code + "0001"));
+		}
+
+		[Fact]
+		public void FilterBoxesCheckWhatIsTypedAndNarrowTheQuery()
+		{
+			using (FrmGck frm = Open())
+			{
+				TextEdit zzj = (TextEdit)Ui.Get(frm, "txtRzzj"), kg = (TextEdit)Ui.Get(frm, "txtLsjkgrq");
+				zzj.Text = "12a";
+				Assert.Equal(new[] { "请输入合法数字！" }, Ui.Run(() => Ui.Call(frm, "txtRzzj_Leave", frm, EventArgs.Empty)));
+				Assert.Equal("", zzj.Text);
+				kg.Text = "2023-3-1";
+				Assert.Contains("例如：‘2006-06-02’", Ui.Run(() => Ui.Call(frm, "txtLsjkgrq_Leave", frm, EventArgs.Empty))[0]);
+				Assert.Equal("", kg.Text);
+
+				Ui.Run(() => Combo(frm, "cmbGcfl").Text = "全部工程");
+				kg.Text = "2023-01-01";
+				Ui.Run(() => frm.OnQueryClick(EventArgs.Empty));
+				Assert.Equal(1, View(frm).RowCount);
+				Assert.Equal("在建大楼", View(frm).GetDataRow(0)["gcmc"]);
+				kg.Text = "";
+				Combo(frm, "cmbGclb").Text = "公路工程";
+				Assert.Contains("高速公路", Combo(frm, "cmbLbzx").Properties.Items);
+				Ui.Run(() => frm.OnQueryClick(EventArgs.Empty));
+				Assert.Equal("竣工道路", View(frm).GetDataRow(0)["gcmc"]);
+				zzj.Text = "4999";
+				Ui.Run(() => frm.OnQueryClick(EventArgs.Empty));
+				Assert.Equal(0, View(frm).RowCount);
+			}
+		}
+
+		// FrmGczyk keeps ljcz as the running sum of bycz and ljldsclrs as the running average of
+		// ldsclrs, counted from January (the opening month's divisor is its month number).
+		[Fact]
+		public void MonthlyDialogKeepsRunningTotals()
+		{
+			FrmGczyk frm = null;
+			Ui.Run(() => { frm = new FrmGczyk(code + "0001", 2023, 3, new int[7], ""); frm.Show(); });
+			using (frm)
+			{
+				GridView view = (GridView)Ui.Get(frm, "gridViewGczyk");
+				Ui.Run(() =>
+				{
+					view.SetRowCellValue(2, view.Columns["bycz"], "100");
+					view.SetRowCellValue(2, view.Columns["ldsclrs"], "30");
+					view.SetRowCellValue(3, view.Columns["bycz"], "50");
+					view.SetRowCellValue(3, view.Columns["ldsclrs"], "22");
+				});
+				Assert.Equal(new[] { "100", "150", "150" }, new[] { view.GetRowCellValue(2, view.Columns["ljcz"]).ToString(), view.GetRowCellValue(3, view.Columns["ljcz"]).ToString(), view.GetRowCellValue(4, view.Columns["ljcz"]).ToString() });
+				Assert.Equal(new[] { "10", "13", "10" }, new[] { view.GetRowCellValue(2, view.Columns["ljldsclrs"]).ToString(), view.GetRowCellValue(3, view.Columns["ljldsclrs"]).ToString(), view.GetRowCellValue(4, view.Columns["ljldsclrs"]).ToString() });
 			}
 		}
 	}
