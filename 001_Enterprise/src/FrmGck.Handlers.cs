@@ -733,10 +733,10 @@ namespace Enterprise
 			if (argFrom == null)
 				dr["p_qyzdm"] = Global.gstrQyzdm;
 			dt.Rows.Add(dr);
-			FlagAdd = true;
-			CellChange = true;
 			gridViewGck.MoveLast();
 			gridViewGck.FocusedColumn = gcmc;
+			FlagAdd = true;
+			CellChange = true;
 		}
 
 		public override void Add(object sender, System.EventArgs e)
