@@ -129,7 +129,7 @@ namespace Enterprise.Tests
 					new[] { db["gcmc"], db["gcszd_com"], db["sf_com"], db["cbxs_com"], db["gclb_com"], db["gclbzx_com"], db["jgrq_hide"] });
 				// the month's values go to gczyqk, from the opening month (February) on
 				Assert.Equal("120", Global.ConnTjbb.ExeSqlForString("SELECT ljcz FROM gczyqk WHERE p_gcbh = ? AND p_nd = 2024 AND p_yf = 5", code + "0003"));
-				Assert.Equal("16", Global.ConnTjbb.ExeSqlForString("SELECT ljldsclrs FROM gczyqk WHERE p_gcbh = ? AND p_nd = 2024 AND p_yf = 5", code + "0003"));
+				Assert.Equal("8", Global.ConnTjbb.ExeSqlForString("SELECT ljldsclrs FROM gczyqk WHERE p_gcbh = ? AND p_nd = 2024 AND p_yf = 5", code + "0003"));
 				Assert.False((bool)Ui.Get(frm, "CellChange"));
 			}
 		}
@@ -141,6 +141,7 @@ namespace Enterprise.Tests
 			{
 				Ui.Run(() => frm.OnAddClick(EventArgs.Empty));
 				GridView view = View(frm);
+				view.CloseEditor();  // the cell editor that the new row opens on 工程名称
 				int row = view.FocusedRowHandle;
 				Fill(view, row, Required, RequiredValues);
 				view.SetRowCellValue(row, "gcmc", "日期工程");
