@@ -97,23 +97,30 @@ namespace SparkSoft.Data
 			return ds;
 		}
 
+		// The same three with values for the ? marks of sql, in their order (as Jet's OleDb takes them).
+		public int ExeSql(string sql, params object[] values)
+		{
+			return Run(sql, delegate(SqliteCommand cmd) { return cmd.ExecuteNonQuery(); }, values);
+		}
+
+		public string ExeSqlForString(string sql, params object[] values)
+		{
+			DataTable dt = new DataTable();
+			Fill(sql, dt, values);
+			return dt.Rows.Count == 0 ? string.Empty : dt.Rows[0][0].ToString();
+		}
+
+		public DataSet ExeSqlForDataSet(string sql, string tableName, params object[] values)
+		{
+			DataSet ds = new DataSet();
+			Fill(sql, ds.Tables.Add(tableName), values);
+			return ds;
+		}
+
 		public void AddTableToDataSet(string sql, string tableName, DataSet ds)
 		{
 			DataTable dt = ds.Tables.Contains(tableName) ? ds.Tables[tableName] : ds.Tables.Add(tableName);
 			Fill(sql, dt);
-		}
-
-		// The same with values for the ? placeholders of sql, in their order (as OleDb's parameters).
-		public int ExeSql(string sql, params object[] args)
-		{
-			return Run(sql, delegate(SqliteCommand cmd) { return cmd.ExecuteNonQuery(); }, args);
-		}
-
-		public DataSet ExeSqlForDataSet(string sql, string tableName, params object[] args)
-		{
-			DataSet ds = new DataSet();
-			Fill(sql, ds.Tables.Add(tableName), args);
-			return ds;
 		}
 
 		// Writes the Added, Modified and Deleted rows of ds.Tables[tableName] into the table named in
@@ -227,7 +234,7 @@ namespace SparkSoft.Data
 		}
 
 		// Runs Jet SQL: files named by "IN 'file'" are attached for the statement.
-		private T Run<T>(string sql, Func<SqliteCommand, T> work, params object[] args)
+		private T Run<T>(string sql, Func<SqliteCommand, T> work, object[] values = null)
 		{
 			List<string> files = new List<string>();
 			string text = JetSql.Translate(sql, files);
@@ -243,8 +250,9 @@ namespace SparkSoft.Data
 					}
 				using (SqliteCommand cmd = Command(text))
 				{
-					foreach (object a in args)
-						cmd.Parameters.Add(new SqliteParameter { Value = a ?? DBNull.Value });
+					if (values != null)
+						foreach (object v in values)
+							cmd.Parameters.Add(new SqliteParameter(null, v is DateTime ? ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : v ?? DBNull.Value));
 					return work(cmd);
 				}
 			}
@@ -257,7 +265,7 @@ namespace SparkSoft.Data
 		}
 
 		// Loads the result of sql into dt; column types follow the declared SQLite types (JetSql.TypeOf).
-		private void Fill(string sql, DataTable dt, params object[] args)
+		private void Fill(string sql, DataTable dt, object[] values = null)
 		{
 			Run(sql, delegate(SqliteCommand cmd)
 			{
@@ -308,7 +316,7 @@ namespace SparkSoft.Data
 					dt.AcceptChanges();
 				}
 				return 0;
-			}, args);
+			}, values);
 		}
 	}
 }
