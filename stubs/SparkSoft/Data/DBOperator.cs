@@ -97,6 +97,26 @@ namespace SparkSoft.Data
 			return ds;
 		}
 
+		// The same three with values for the ? marks of sql, in their order (as Jet's OleDb takes them).
+		public int ExeSql(string sql, params object[] values)
+		{
+			return Run(sql, delegate(SqliteCommand cmd) { return cmd.ExecuteNonQuery(); }, values);
+		}
+
+		public string ExeSqlForString(string sql, params object[] values)
+		{
+			DataTable dt = new DataTable();
+			Fill(sql, dt, values);
+			return dt.Rows.Count == 0 ? string.Empty : dt.Rows[0][0].ToString();
+		}
+
+		public DataSet ExeSqlForDataSet(string sql, string tableName, params object[] values)
+		{
+			DataSet ds = new DataSet();
+			Fill(sql, ds.Tables.Add(tableName), values);
+			return ds;
+		}
+
 		public void AddTableToDataSet(string sql, string tableName, DataSet ds)
 		{
 			DataTable dt = ds.Tables.Contains(tableName) ? ds.Tables[tableName] : ds.Tables.Add(tableName);
@@ -214,7 +234,7 @@ namespace SparkSoft.Data
 		}
 
 		// Runs Jet SQL: files named by "IN 'file'" are attached for the statement.
-		private T Run<T>(string sql, Func<SqliteCommand, T> work)
+		private T Run<T>(string sql, Func<SqliteCommand, T> work, object[] values = null)
 		{
 			List<string> files = new List<string>();
 			string text = JetSql.Translate(sql, files);
@@ -229,7 +249,12 @@ namespace SparkSoft.Data
 						cmd.ExecuteNonQuery();
 					}
 				using (SqliteCommand cmd = Command(text))
+				{
+					if (values != null)
+						foreach (object v in values)
+							cmd.Parameters.Add(new SqliteParameter(null, v is DateTime ? ((DateTime)v).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : v ?? DBNull.Value));
 					return work(cmd);
+				}
 			}
 			finally
 			{
@@ -240,7 +265,7 @@ namespace SparkSoft.Data
 		}
 
 		// Loads the result of sql into dt; column types follow the declared SQLite types (JetSql.TypeOf).
-		private void Fill(string sql, DataTable dt)
+		private void Fill(string sql, DataTable dt, object[] values = null)
 		{
 			Run(sql, delegate(SqliteCommand cmd)
 			{
@@ -291,7 +316,7 @@ namespace SparkSoft.Data
 					dt.AcceptChanges();
 				}
 				return 0;
-			});
+			}, values);
 		}
 	}
 }
