@@ -316,8 +316,8 @@ namespace Enterprise
 				// Lets pending paint and input messages run before the new child is built.
 				Application.DoEvents();
 				FrmGck_jw objFrmTemp = new FrmGck_jw();
-				objFrmTemp.Show() ;
 				objFrmTemp.MdiParent = this;
+				objFrmTemp.Show() ;
 			}
 		}
 
