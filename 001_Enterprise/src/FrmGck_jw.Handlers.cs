@@ -438,17 +438,40 @@ namespace Enterprise
 			gridViewGck.SetRowCellValue(gridViewGck.FocusedRowHandle, cs, strCs.Trim());
 		}
 
-		// 附加信息：工程的附件（FjData，附件类型 GCBB）的数目
+		// 附加信息：工程的附件存入 FjData（附件类型 GCBB），上报时一并上传
 		private void ButtonEdit_fjk_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
 		{
 			string gcbh = SavedGcbh();
 			if (gcbh == null)
 				return;
-			DataTable dt = Global.ConnTjbb.ExeSqlForDataSet("SELECT Fjmc FROM FjData WHERE p_gcbh = ? AND Fjlx = 'GCBB'", "FjData", gcbh).Tables["FjData"];
-			string text = "工程“" + gridViewGck.GetFocusedRowCellValue("gcmc") + "”共有附件 " + dt.Rows.Count + " 个";
-			foreach (DataRow dr in dt.Rows)
-				text += "\n  " + dr["Fjmc"];
-			MessageBox.Show(text, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			DataSet ds = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM FjData WHERE Fjlx = 'GCBB' AND p_gcbh = ?", "FjData", gcbh);
+			DataTable dt = ds.Tables["FjData"];
+			if (dt.Rows.Count > 0 && MessageBox.Show("本工程已有附件“" + dt.Rows[0]["Fjmc"] + "”，是否替换？", "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+				return;
+			OpenFileDialog ofd = new OpenFileDialog();
+			ofd.Title = "选择工程附件";
+			if (ofd.ShowDialog() != DialogResult.OK)
+				return;
+			foreach (DataRow old in dt.Rows)
+				old.Delete();
+			int iId;
+			int.TryParse(Global.ConnTjbb.ExeSqlForString("SELECT MAX(FjID) FROM FjData"), out iId);
+			DataRow dr = dt.NewRow();
+			dr["FjID"] = (iId + 1).ToString();
+			dr["Fjlx"] = "GCBB";
+			dr["Fjmc"] = System.IO.Path.GetFileName(ofd.FileName);
+			dr["FjNewName"] = gcbh + "_" + dr["FjID"] + System.IO.Path.GetExtension(ofd.FileName);
+			dr["p_qydm"] = Global.gstrQydm;
+			dr["p_nd"] = iQueryNd;
+			dr["p_yf"] = iQueryYf;
+			dr["p_RptCycle"] = string.Empty;
+			dr["p_gcbh"] = gcbh;
+			dr["FileContent"] = System.IO.File.ReadAllBytes(ofd.FileName);
+			dr["UploadDate"] = DateTime.Now.ToString("yyyy-MM-dd");
+			dr["DataState"] = "0";
+			dt.Rows.Add(dr);
+			Global.ConnTjbb.Update("SELECT * FROM FjData WHERE 1 = 2", "FjData", ds);
+			MessageBox.Show("附件保存成功！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
 		// 逐月信息：本年各月的产值和人数，关闭后显示保存的值
@@ -529,7 +552,7 @@ namespace Enterprise
 					break;
 				case 2:	// 本年工程
 					strWhere += " AND sjkgrq <= ? AND jgrq_hide >= ?";
-					args.Add(strEnd);
+					args.Add(nd + "-12-31");
 					args.Add(strYear);
 					break;
 				case 6:	// 新开工工程
@@ -589,6 +612,7 @@ namespace Enterprise
 					if (codeCol.Length > 0 && codeCol != col.FieldName)
 						dr[col.FieldName] = GetName(col, dr[codeCol].ToString());
 				}
+			dt.AcceptChanges();
 			iQueryNd = nd;
 			iQueryYf = yf;
 			FillMonthValues(dt);
@@ -903,7 +927,7 @@ namespace Enterprise
 			CellChange = true;
 		}
 
-		// 工程编号：企业代码 + 5 位序号，接着本企业已用的和中心下发的（a_MaxGcbh_jw）最大编号
+		// 工程编号：企业代码 + 顺序号（至少 4 位），接着本企业已用的和中心下发的（a_MaxGcbh_jw）最大编号
 		private string GetNewGcbh()
 		{
 			long max = 0, n;
@@ -919,7 +943,7 @@ namespace Enterprise
 			foreach (string s in used)
 				if (s.Length > 9 && s.StartsWith(Global.gstrQydm) && long.TryParse(s.Substring(9), out n) && n > max)
 					max = n;
-			return Global.gstrQydm + (max + 1).ToString("00000");
+			return Global.gstrQydm + (max + 1).ToString().PadLeft(4, '0');
 		}
 
 		// 逐月信息、结算信息、附加信息只对已保存的工程

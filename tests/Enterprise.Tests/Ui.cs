@@ -91,5 +91,31 @@ namespace Enterprise.Tests
 		{
 			return Path.Combine(Application.StartupPath, "DB", code + "00.mdb");
 		}
+
+		// As Run, but every message box is answered with answer (Yes, No, Cancel, ...).
+		public static List<string> Answer(DialogResult answer, Action action, Func<Form, bool> onForm = null)
+		{
+			List<string> messages = new List<string>();
+			Timer timer = new Timer { Interval = 100 };
+			timer.Tick += delegate
+			{
+				List<Form> forms = new List<Form>();
+				foreach (Form f in Application.OpenForms)
+					forms.Add(f);
+				foreach (Form f in forms)
+					if (f.GetType().Name == "MessageBoxForm" && f.Visible)
+					{
+						messages.Add((string)Get(f, "msgbox_text"));
+						f.DialogResult = answer;
+						f.Close();
+					}
+					else if (onForm != null)
+						onForm(f);
+			};
+			timer.Start();
+			try { action(); }
+			finally { timer.Dispose(); }
+			return messages;
+		}
 	}
 }
