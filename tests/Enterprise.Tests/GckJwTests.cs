@@ -174,20 +174,20 @@ namespace Enterprise.Tests
 			Ui.Run(() => frm.Query(frm, EventArgs.Empty));
 			GridView view = View(frm);
 			string shown = null;
-			// 逐月信息：在对话框里填 5 月的本月产值，离开该月即保存；关闭后表格显示保存的值
+			// 逐月信息：在对话框里填 5 月的本月产值和人数，离开该月即保存；关闭后表格显示保存的值
 			Ui.Run(() => Ui.Call(frm, "ButtonEdit_zyqk_ButtonClick", frm, null), f =>
 			{
 				if (!(f is FrmGczyk_jw) || !f.Visible || shown != null)
 					return false;
-				shown = f.Text;
 				GridView month = (GridView)Ui.Get(f, "gridViewGczyk");
-				Assert.Equal(4, month.FocusedRowHandle);
+				shown = f.Text + month.FocusedRowHandle;
 				month.SetRowCellValue(4, "bycz", "70");
+				month.SetRowCellValue(4, "ldsclrs", "8");
 				month.FocusedRowHandle = 5;
-				f.Close();
+				f.BeginInvoke(new MethodInvoker(f.Close));
 				return true;
 			});
-			Assert.NotNull(shown);
+			Assert.Equal("工程逐月情況4", shown);
 			Assert.Equal(70, view.GetRowCellValue(0, "bycz"));
 			Assert.Equal(70, view.GetRowCellValue(0, "zkgljcz"));
 			Assert.Equal(930, view.GetRowCellValue(0, "jzhte"));
@@ -198,7 +198,7 @@ namespace Enterprise.Tests
 				if (!(f is ProgressPaymentForm) || !f.Visible || gcbh != null)
 					return false;
 				gcbh = (string)Ui.Get(f, "strGcbh");
-				f.Close();
+				f.BeginInvoke(new MethodInvoker(f.Close));
 				return true;
 			});
 			Assert.Equal(code + "0001", gcbh);
