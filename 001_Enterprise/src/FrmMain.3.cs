@@ -479,8 +479,8 @@ namespace Enterprise
 						new int[]{12},
 						"SC103",
 						"NB");
-					frmPrintRpt.Show();
 					frmPrintRpt.MdiParent = this;
+					frmPrintRpt.Show();
 					frmPrintRpt.WindowState = FormWindowState.Maximized;
 				}
 			}

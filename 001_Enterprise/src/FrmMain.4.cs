@@ -647,10 +647,8 @@ namespace Enterprise
 			{
 				Application.DoEvents();
 				FrmGck frmGck=new FrmGck();
-				frmGck.Show();
-				// The form is shown before it becomes an MDI child, unlike Fk1, which is attached
-				// first.
 				frmGck.MdiParent=this;
+				frmGck.Show();
 			}
 		}
 		#endregion	

@@ -335,8 +335,8 @@ namespace Enterprise
 			{
 				Application.DoEvents();
 				FrmCyhdfjqk objFrmTemp = new FrmCyhdfjqk();
-				objFrmTemp.Show() ;
 				objFrmTemp.MdiParent = this;
+				objFrmTemp.Show() ;
 			}
 		}
 
