@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -48,12 +49,18 @@ namespace Enterprise.Tests
 			return (FlexCell.Grid)Ui.Get(f, name);
 		}
 
-		// Opens the named report from the report list form (统计报表 or 报表查询) by its 填报/查询 button.
+		// Calls a handler of the report list form (统计报表 or 报表查询); both are FrmRptList's.
+		static void CallList(Form list, string name)
+		{
+			typeof(FrmRptList).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { list, EventArgs.Empty });
+		}
+
+		// Opens the named report from the report list form by its 填报/查询 button.
 		static FrmPrintRpt Open(FrmMain main, Form list, string rptDm)
 		{
 			ListView lv = (ListView)Ui.Get(list, "lvRpt");
 			lv.Items.Cast<ListViewItem>().Single(i => i.Text == rptDm).Selected = true;
-			Ui.Call(list, "btnOpen_Click", list, EventArgs.Empty);
+			CallList(list, "btnOpen_Click");
 			return Child<FrmPrintRpt>(main);
 		}
 
@@ -139,9 +146,9 @@ namespace Enterprise.Tests
 			FrmDisplayRpt list = Child<FrmDisplayRpt>(main);
 			Assert.Equal(new[] { "SC101" }, ((ListView)Ui.Get(list, "lvRpt")).Items.Cast<ListViewItem>().Select(i => i.Text));
 			Global.giStatMonth = 5;
-			Ui.Call(list, "FrmDisplayRpt_Activated", list, EventArgs.Empty);
+			CallList(list, "FrmRptList_Activated");
 			Assert.Empty(((ListView)Ui.Get(list, "lvRpt")).Items);
-			Assert.Equal(new[] { "本期没有可查询的报表！" }, Ui.Run(() => Ui.Call(list, "btnOpen_Click", list, EventArgs.Empty)));
+			Assert.Equal(new[] { "本期没有可查询的报表！" }, Ui.Run(() => CallList(list, "btnOpen_Click")));
 			Close(main);
 		}
 
