@@ -174,15 +174,8 @@ namespace Enterprise
 				MessageBox.Show("成员户单共" + iCount + "户，应该与法人基本信息中的产业活动单位数（" + iCyhd + "）一致！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return;
 			}
-			try
-			{
-				Global.ConnTjbb.Update("SELECT * FROM cyhddwxx WHERE 1 = 2", "cyhddwxx", dsCyhd);
-			}
-			catch (Exception err)
-			{
-				MessageBox.Show("数据保存失败：" + err.Message, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			if (!LocalFunc.SaveTable(dsCyhd, "cyhddwxx"))
 				return;
-			}
 			bFlagOK = true;
 			MessageBox.Show("数据保存成功！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			if (!bMdi)

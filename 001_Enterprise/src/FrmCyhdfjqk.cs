@@ -77,15 +77,8 @@ namespace Enterprise
 		public override void Save(object sender, EventArgs e)
 		{
 			gridViewCyhdfj.CloseEditor();
-			try
-			{
-				Global.ConnTjbb.Update("SELECT * FROM cyhdfjb WHERE 1 = 2", "cyhdfjb", dsCyhdfj);
-			}
-			catch (Exception err)
-			{
-				MessageBox.Show("数据保存失败：" + err.Message, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			if (!LocalFunc.SaveTable(dsCyhdfj, "cyhdfjb"))
 				return;
-			}
 			MessageBox.Show("数据保存成功！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 		}
 
@@ -110,26 +103,12 @@ namespace Enterprise
 
 		public override void ImportToExcel(object sender, EventArgs e)
 		{
-			SaveFileDialog sfdSaveToExcel = new SaveFileDialog();
-			sfdSaveToExcel.InitialDirectory = Application.StartupPath + "\\Excel\\";
-			sfdSaveToExcel.Filter = "excel files (*.xls)|*.xls";
-			sfdSaveToExcel.RestoreDirectory = true;
-			sfdSaveToExcel.Title = "将Excel保存到";
-			sfdSaveToExcel.FileName = "成员户单附加情况.xls";
-			if (sfdSaveToExcel.ShowDialog() != DialogResult.OK)
+			string strFile = LocalFunc.GetExcelFileName("成员户单附加情况.xls");
+			if (strFile == null)
 				return;
 			SparkSoft.Windows.Forms.PowerFlexCell grid = LoadReport();
-			if (grid == null)
-				return;
-			try
-			{
-				grid.Grid.ExportToExcel(sfdSaveToExcel.FileName, false, false);
-				MessageBox.Show("文件导出成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-			}
-			catch
-			{
-				MessageBox.Show("文件导出失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-			}
+			if (grid != null)
+				LocalFunc.ExportToExcel(grid.Grid, strFile, "提示", MessageBoxIcon.Stop);
 		}
 	}
 }

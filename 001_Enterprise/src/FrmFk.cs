@@ -162,25 +162,9 @@ namespace Enterprise
 
 		public override void ImportToExcel(object sender, EventArgs e)
 		{
-			SaveFileDialog sfdSaveToExcel = new SaveFileDialog();
-			sfdSaveToExcel.InitialDirectory = Application.StartupPath + "\\Excel\\";
-			sfdSaveToExcel.Filter = "excel files (*.xls)|*.xls";
-			sfdSaveToExcel.RestoreDirectory = true;
-			sfdSaveToExcel.Title = "将Excel保存到";
-			sfdSaveToExcel.CheckPathExists = true;
-			sfdSaveToExcel.FileName = this.cmbBoxEdit_nd.Text + "-" + this.Text + ".xls";
-			if (sfdSaveToExcel.ShowDialog() == DialogResult.OK)
-			{
-				try
-				{
-					this.gridDef.ExportToExcel(sfdSaveToExcel.FileName,false,false);
-					MessageBox.Show("文件导出成功！","系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
-				}
-				catch
-				{
-					MessageBox.Show("文件导出失败！","系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
-				}
-			}
+			string strFile = LocalFunc.GetExcelFileName(this.cmbBoxEdit_nd.Text + "-" + this.Text + ".xls");
+			if (strFile != null)
+				LocalFunc.ExportToExcel(this.gridDef, strFile, "系统提示", MessageBoxIcon.Information);
 		}
 	}
 }

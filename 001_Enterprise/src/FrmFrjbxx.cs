@@ -141,15 +141,8 @@ namespace Enterprise
 			DataRow drFr = FrmLogin.FindRow(dsFrdwxx.Tables["frdwxx"], "p_qydm", Global.gstrQydm);
 			for (int i = 0; i < edits.Length; i++)
 				drFr[strFields[i, 0]] = GetValue(i).Length == 0 ? (object)DBNull.Value : GetValue(i);
-			try
-			{
-				Global.ConnTjbb.Update("SELECT * FROM frdwxx WHERE 1 = 2", "frdwxx", dsFrdwxx);
-			}
-			catch (Exception err)
-			{
-				MessageBox.Show("数据保存失败：" + err.Message, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			if (!LocalFunc.SaveTable(dsFrdwxx, "frdwxx"))
 				return;
-			}
 			Global.gstrSubEp = drFr["sfyzqy_com"].ToString() == "1" ? "1" : "0";
 			Global.gstrGroup = drFr["sfjtqy_com"].ToString() == "1" ? "1" : "0";
 			bFlagQyxx = true;

@@ -182,26 +182,9 @@ namespace Enterprise
 
 		public override void ImportToExcel(object sender, EventArgs e)
 		{
-			SaveFileDialog sfdSaveToExcel = new SaveFileDialog();
-
-			sfdSaveToExcel.InitialDirectory = Application.StartupPath + "\\Excel\\";
-			sfdSaveToExcel.Filter = "excel files (*.xls)|*.xls";
-			sfdSaveToExcel.RestoreDirectory = true;
-			sfdSaveToExcel.Title = "将Excel保存到";
-			sfdSaveToExcel.CheckPathExists = true;
-			sfdSaveToExcel.FileName = this.iYear + "-集团成员企业报表.xls";
-			if(sfdSaveToExcel.ShowDialog() == DialogResult.OK)
-			{
-				try
-				{
-					this.gridDef.ExportToExcel(sfdSaveToExcel.FileName,false,false);
-					MessageBox.Show("文件导出成功！","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
-				}
-				catch
-				{
-					MessageBox.Show("文件导出失败！","提示",MessageBoxButtons.OK,MessageBoxIcon.Stop);
-				}
-			}
+			string strFile = LocalFunc.GetExcelFileName(this.iYear + "-集团成员企业报表.xls");
+			if(strFile != null)
+				LocalFunc.ExportToExcel(this.gridDef, strFile, "提示", MessageBoxIcon.Stop);
 		}
 	}
 }

@@ -150,31 +150,17 @@ namespace Enterprise
 					return;
 				}
 			}
-			try
-			{
-				Global.ConnTjbb.Update("SELECT * FROM zqyk WHERE 1 = 2", "zqyk", dsQyk);
-			}
-			catch(Exception err)
-			{
-				// 例如子企业代码重复
-				MessageBox.Show("数据保存失败：" + err.Message,"系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
+			// 失败时（例如子企业代码重复）提示原因
+			if(!LocalFunc.SaveTable(dsQyk, "zqyk"))
 				return;
-			}
 			MessageBox.Show("数据保存成功！","系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 		}
 
 		public override void ImportToExcel(object sender, EventArgs e)
 		{
-			SaveFileDialog sfdSaveToExcel = new SaveFileDialog();
-
-			sfdSaveToExcel.InitialDirectory = Application.StartupPath + "\\Excel\\";
-			sfdSaveToExcel.Filter = "excel files (*.xls)|*.xls";
-			sfdSaveToExcel.RestoreDirectory = true;
-			sfdSaveToExcel.Title = "将Excel保存到";
-			sfdSaveToExcel.CheckPathExists = true;
-			sfdSaveToExcel.FileName = "企业库.xls";
-			if(sfdSaveToExcel.ShowDialog() == DialogResult.OK)
-				ExportToExcel(sfdSaveToExcel.FileName);
+			string strFile = LocalFunc.GetExcelFileName("企业库.xls");
+			if(strFile != null)
+				ExportToExcel(strFile);
 		}
 
 		/// <summary>
@@ -193,15 +179,7 @@ namespace Enterprise
 				gridQyk.Cell(i + 2,1).Text = dv[i]["p_qyzdm"].ToString();
 				gridQyk.Cell(i + 2,2).Text = dv[i]["zqymc"].ToString();
 			}
-			try
-			{
-				gridQyk.ExportToExcel(strFile,false,false);
-				MessageBox.Show("文件导出成功！","提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
-			}
-			catch
-			{
-				MessageBox.Show("文件导出失败！","提示",MessageBoxButtons.OK,MessageBoxIcon.Stop);
-			}
+			LocalFunc.ExportToExcel(gridQyk, strFile, "提示", MessageBoxIcon.Stop);
 		}
 	}
 }
