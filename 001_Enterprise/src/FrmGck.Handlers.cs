@@ -9,8 +9,7 @@ using DevExpress.XtraGrid.Columns;
 namespace Enterprise
 {
 	// 工程库：构造函数调用的 Rebuild*、设计器连接的事件处理方法与工具栏命令。
-	// 表格列 Tag 为“[代码表@代码列]#是否必填”：表格显示名称列（如 gclb），库中存代码列（如 gclb_com）；
-	// 查询条件控件 Tag 为“[>|<]表#字段[*库中列][%]”：> 下限，< 上限，无则等于，末尾 % 为日期。
+	// 表格列与查询条件控件的 Tag 由 GckTag 读：表格显示名称列（如 gclb），库中存代码列（如 gclb_com）。
 	public partial class FrmGck
 	{
 		//未竣工工程的隐含竣工日期
@@ -81,8 +80,8 @@ namespace Enterprise
 		//查询框的列表取自 Tag 中的代码表，如 "d_tzly#tzly*tzly_com" 取 d_tzly.tzly
 		private static void FillQueryCombo(ComboBoxEdit argCombo)
 		{
-			string[] tag = ParseTag(argCombo.Tag.ToString());
-			DataSet ds = Global.ConnTjbb.ExeSqlForDataSet("SELECT " + tag[2] + " FROM " + tag[1] + " ORDER BY " + tag[3], tag[1]);
+			GckTag t = GckTag.Parse(argCombo.Tag);
+			DataSet ds = Global.ConnTjbb.ExeSqlForDataSet("SELECT " + t.Field + " FROM " + t.Table + " ORDER BY " + t.Column, t.Table);
 			ArrayList items = new ArrayList();
 			foreach (DataRow dr in ds.Tables[0].Rows)
 				items.Add(dr[0].ToString());
@@ -90,51 +89,7 @@ namespace Enterprise
 		}
 		#endregion
 
-		#region Tag 解析
-		//查询条件 Tag "[>|<]表#字段[*库中列][%]" 拆成 {比较符, 表, 字段, 库中列, 日期标志}
-		private static string[] ParseTag(string argTag)
-		{
-			string strOp = "";
-			if (argTag.StartsWith(">") || argTag.StartsWith("<") || argTag.StartsWith("%"))
-			{
-				strOp = argTag.Substring(0, 1);
-				argTag = argTag.Substring(1);
-			}
-			string strDate = argTag.EndsWith("%") ? "%" : "";
-			if (strDate.Length > 0)
-				argTag = argTag.Substring(0, argTag.Length - 1);
-			string strTable = argTag.Substring(0, argTag.IndexOf('#'));
-			string strField = argTag.Substring(strTable.Length + 1);
-			string strColumn = strField;
-			if (strField.IndexOf('*') >= 0)
-			{
-				strColumn = strField.Substring(strField.IndexOf('*') + 1);
-				strField = strField.Substring(0, strField.IndexOf('*'));
-			}
-			return new string[] { strOp, strTable, strField, strColumn, strDate };
-		}
-
-		//表格列的代码表（Tag "d_gclb@gclb_com#1" 的 d_gclb），无则为空
-		private static string CodeTable(GridColumn argCol)
-		{
-			string tag = argCol.Tag as string;
-			return tag != null && tag.IndexOf('@') > 0 ? tag.Substring(0, tag.IndexOf('@')) : string.Empty;
-		}
-
-		//表格列在库中的代码列（gclb_com）
-		private static string CodeColumn(GridColumn argCol)
-		{
-			string tag = argCol.Tag.ToString();
-			return tag.Substring(tag.IndexOf('@') + 1).Split('#')[0];
-		}
-
-		//必填列：Tag 以 #1 结尾
-		private static bool IsRequired(GridColumn argCol)
-		{
-			string tag = argCol.Tag as string;
-			return tag != null && tag.EndsWith("#1") && argCol.FieldName.Length > 0;
-		}
-
+		#region 列标题与代码
 		//列标题去掉“*”与列号，如 "*工程名称   (1)" 为 "工程名称"
 		private static string ColumnTitle(GridColumn argCol)
 		{
@@ -183,8 +138,8 @@ namespace Enterprise
 			{
 				GridColumn col = gridViewGck.Columns[i];
 				string s = ColumnTitle(col);
-				if (IsRequired(col)) s += "（必填）";
-				if (CodeTable(col).Length > 0) s += "：请从下拉列表中选择";
+				if (GckTag.Required(col.Tag) && col.FieldName.Length > 0) s += "（必填）";
+				if (GckTag.LookupTable(col.Tag).Length > 0) s += "：请从下拉列表中选择";
 				else if (col.ColumnEdit is DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit) s += "：请单击单元格中的按钮";
 				else if (col.FieldName == "sjkgrq" || col.FieldName == "sjjgrq") s += "：格式为 yyyy-MM-dd，例如 2006-06-02";
 				else if (col.OptionsColumn.ReadOnly) s += "：自动计算，不能修改";
@@ -359,31 +314,30 @@ namespace Enterprise
 			values.Add(Global.gstrQydm + "%");
 			foreach (Control c in panelCtrl_cx.Controls)
 			{
-				string strTag = c.Tag as string;
-				if (strTag == null || c.Text.Trim().Length == 0)
+				GckTag t = GckTag.Parse(c.Tag);
+				if (t == null || c.Text.Trim().Length == 0)
 					continue;
-				string[] tag = ParseTag(strTag);
 				string strValue = c.Text.Trim();
-				if (tag[0] == ">" || tag[0] == "<")
+				if (t.Op != ' ')
 				{
-					if (tag[4] == "%" ? !CheckDateBox((TextEdit)c) : !CheckNumBox((TextEdit)c))
+					if (t.Date ? !CheckDateBox((TextEdit)c) : !CheckNumBox((TextEdit)c))
 						return;
-					strWhere += " AND gck." + tag[3] + (tag[0] == ">" ? " >= ?" : " <= ?");
-					values.Add(tag[4] == "%" ? (object)strValue : Convert.ToDouble(strValue));
+					strWhere += " AND gck." + t.Column + (t.Op == '>' ? " >= ?" : " <= ?");
+					values.Add(t.Date ? (object)strValue : Convert.ToDouble(strValue));
 				}
-				else if (tag[2] != tag[3])
+				else if (t.Field != t.Column)
 				{
-					strWhere += " AND gck." + tag[3] + " IN (SELECT " + tag[3] + " FROM " + tag[1] + " WHERE " + tag[2] + " = ?)";
+					strWhere += " AND gck." + t.Column + " IN (SELECT " + t.Column + " FROM " + t.Table + " WHERE " + t.Field + " = ?)";
 					values.Add(strValue);
 				}
 				else if (c is ComboBoxEdit)
 				{
-					strWhere += " AND gck." + tag[3] + " = ?";
+					strWhere += " AND gck." + t.Column + " = ?";
 					values.Add(strValue);
 				}
 				else
 				{
-					strWhere += " AND gck." + tag[3] + " LIKE ?";
+					strWhere += " AND gck." + t.Column + " LIKE ?";
 					values.Add("%" + strValue + "%");
 				}
 			}
@@ -433,13 +387,13 @@ namespace Enterprise
 			foreach (string f in new string[] { "wnwcgzl", "zkgljcz", "jzhte" })
 				dt.Columns.Add(f, typeof(int));
 			foreach (GridColumn col in gridViewGck.Columns)
-				if (CodeTable(col).Length > 0 && col.FieldName != CodeColumn(col))
+				if (GckTag.LookupTable(col.Tag).Length > 0 && col.FieldName != GckTag.CodeColumn(col.Tag))
 					dt.Columns.Add(col.FieldName, typeof(string));
 			foreach (DataRow dr in dt.Rows)
 			{
 				foreach (GridColumn col in gridViewGck.Columns)
-					if (CodeTable(col).Length > 0 && col.FieldName != CodeColumn(col))
-						dr[col.FieldName] = LookupCode(CodeTable(col), CodeColumn(col), col.FieldName, dr[CodeColumn(col)]);
+					if (GckTag.LookupTable(col.Tag).Length > 0 && col.FieldName != GckTag.CodeColumn(col.Tag))
+						dr[col.FieldName] = LookupCode(GckTag.LookupTable(col.Tag), GckTag.CodeColumn(col.Tag), col.FieldName, dr[GckTag.CodeColumn(col.Tag)]);
 				if (dr["sjjgrq"].ToString().Length == 0 && dr["jgrq_hide"].ToString() == NoEndDate)
 					dr["sjjgrq"] = DBNull.Value;
 				ComputeTotals(dr);
@@ -575,7 +529,7 @@ namespace Enterprise
 		{
 			string strMsg = string.Empty;
 			foreach (GridColumn col in gridViewGck.Columns)
-				if (IsRequired(col) && argRow[col.FieldName].ToString().Trim().Length == 0)
+				if (GckTag.Required(col.Tag) && col.FieldName.Length > 0 && argRow[col.FieldName].ToString().Trim().Length == 0)
 				{
 					strMsg = "“" + ColumnTitle(col) + "”不能为空！";
 					break;
@@ -613,8 +567,8 @@ namespace Enterprise
 				if (!CheckRow(dr))
 					return false;
 				foreach (GridColumn col in gridViewGck.Columns)
-					if (CodeTable(col).Length > 0 && col.FieldName != CodeColumn(col))
-						dr[CodeColumn(col)] = LookupCode(CodeTable(col), col.FieldName, CodeColumn(col), dr[col.FieldName]);
+					if (GckTag.LookupTable(col.Tag).Length > 0 && col.FieldName != GckTag.CodeColumn(col.Tag))
+						dr[GckTag.CodeColumn(col.Tag)] = LookupCode(GckTag.LookupTable(col.Tag), col.FieldName, GckTag.CodeColumn(col.Tag), dr[col.FieldName]);
 				dr["jgrq_hide"] = dr["sjjgrq"].ToString().Length > 0 ? dr["sjjgrq"].ToString() : NoEndDate;
 				if (dr.RowState == DataRowState.Added ? dr["bycz"].ToString().Length + dr["ldsclrs"].ToString().Length > 0
 					: dr["bycz", DataRowVersion.Original].ToString() != dr["bycz"].ToString() || dr["ldsclrs", DataRowVersion.Original].ToString() != dr["ldsclrs"].ToString())
