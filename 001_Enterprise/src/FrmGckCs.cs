@@ -5,7 +5,7 @@ using DevExpress.XtraEditors;
 namespace Enterprise
 {
 	/// <summary>
-	/// 工程库“层数”单元格按钮打开的对话框：输入房屋建筑工程的层数（正整数），确定后由 Cs 取回。
+	/// 工程库与境外工程库“层数”单元格按钮打开的对话框：输入房屋建筑工程的层数（正整数），确定后由 Cs 取回。
 	/// </summary>
 	public class FrmGckCs : XtraForm
 	{

@@ -420,22 +420,15 @@ namespace Enterprise
 			}
 		}
 
-		// 层数列只读，由按钮输入
+		// 层数列只读，由层数对话框输入（同工程库）
 		private void ButtonEdit_cs_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
 		{
 			DataRow dr = gridViewGck.GetFocusedDataRow();
 			if (dr == null)
 				return;
-			string strCs = InputText("层数", "请输入层数（整数）：", dr["cs"].ToString());
-			if (strCs == null)
-				return;
-			int iCs;
-			if (strCs.Trim().Length > 0 && !int.TryParse(strCs.Trim(), out iCs))
-			{
-				MessageBox.Show("请输入合法数字！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				return;
-			}
-			gridViewGck.SetRowCellValue(gridViewGck.FocusedRowHandle, cs, strCs.Trim());
+			using (FrmGckCs frm = new FrmGckCs(dr["cs"].ToString()))
+				if (frm.ShowDialog(this) == DialogResult.OK)
+					gridViewGck.SetRowCellValue(gridViewGck.FocusedRowHandle, cs, frm.Cs);
 		}
 
 		// 附加信息：工程的附件存入 FjData（附件类型 GCBB），上报时一并上传
@@ -1031,39 +1024,6 @@ namespace Enterprise
 		{
 			int i;
 			return value == null || value == DBNull.Value || !int.TryParse(value.ToString(), out i) ? 0 : i;
-		}
-
-		// 输入一段文字的小对话框；取消时为 null
-		private static string InputText(string title, string prompt, string value)
-		{
-			using (XtraForm frm = new XtraForm())
-			{
-				Label lbl = new Label();
-				TextEdit txt = new TextEdit();
-				Button btnOk = new Button();
-				Button btnCancel = new Button();
-				lbl.Text = prompt;
-				lbl.SetBounds(12, 12, 260, 18);
-				txt.SetBounds(12, 34, 260, 21);
-				txt.Text = value;
-				btnOk.Text = "确定";
-				btnOk.DialogResult = DialogResult.OK;
-				btnOk.SetBounds(116, 66, 75, 25);
-				btnCancel.Text = "取消";
-				btnCancel.DialogResult = DialogResult.Cancel;
-				btnCancel.SetBounds(197, 66, 75, 25);
-				frm.Text = title;
-				frm.ClientSize = new System.Drawing.Size(284, 100);
-				frm.FormBorderStyle = FormBorderStyle.FixedDialog;
-				frm.MaximizeBox = false;
-				frm.MinimizeBox = false;
-				frm.ShowInTaskbar = false;
-				frm.StartPosition = FormStartPosition.CenterParent;
-				frm.AcceptButton = btnOk;
-				frm.CancelButton = btnCancel;
-				frm.Controls.AddRange(new Control[] { lbl, txt, btnOk, btnCancel });
-				return frm.ShowDialog() == DialogResult.OK ? txt.Text : null;
-			}
 		}
 		#endregion
 	}
