@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Data;
-using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
@@ -21,7 +20,7 @@ namespace Enterprise
 		//工程所在地：查询框的列表取表格列表，首项空白表示不限
 		private void RebuildGcszd()
 		{
-			FillQueryCombo(cmbGcszd, ComboBox_gcszd.Items);
+			GckCommon.FillQueryCombo(cmbGcszd, ComboBox_gcszd.Items);
 		}
 
 		//企业子代码：总公司（00）与本企业的子企业；子企业登录只有自己
@@ -38,14 +37,14 @@ namespace Enterprise
 					if (!ComboBox_qyzdm.Items.Contains(dr["p_qyzdm"].ToString()))
 						ComboBox_qyzdm.Items.Add(dr["p_qyzdm"].ToString());
 			}
-			FillQueryCombo(cmbQyzdm, ComboBox_qyzdm.Items);
+			GckCommon.FillQueryCombo(cmbQyzdm, ComboBox_qyzdm.Items);
 		}
 
 		//是否本地区：“是”在前
 		private void RebuildSf()
 		{
 			FillYesNo(ComboBox_sf, "sf");
-			FillQueryCombo(cmbBxsf, ComboBox_sf.Items);
+			GckCommon.FillQueryCombo(cmbBxsf, ComboBox_sf.Items);
 		}
 
 		private void RebuildSfzpsjz()
@@ -67,67 +66,16 @@ namespace Enterprise
 			foreach (DataRow dr in ds.Tables[0].Rows)
 				argCombo.Items.Add(dr[0].ToString());
 		}
-
-		private static void FillQueryCombo(ComboBoxEdit argCombo, IEnumerable argItems)
-		{
-			argCombo.Properties.Items.Clear();
-			argCombo.Properties.Items.Add("");
-			foreach (object o in argItems)
-				argCombo.Properties.Items.Add(o.ToString());
-			argCombo.Text = "";
-		}
-
-		//查询框的列表取自 Tag 中的代码表，如 "d_tzly#tzly*tzly_com" 取 d_tzly.tzly
-		private static void FillQueryCombo(ComboBoxEdit argCombo)
-		{
-			GckTag t = GckTag.Parse(argCombo.Tag);
-			DataSet ds = Global.ConnTjbb.ExeSqlForDataSet("SELECT " + t.Field + " FROM " + t.Table + " ORDER BY " + t.Column, t.Table);
-			ArrayList items = new ArrayList();
-			foreach (DataRow dr in ds.Tables[0].Rows)
-				items.Add(dr[0].ToString());
-			FillQueryCombo(argCombo, items);
-		}
-		#endregion
-
-		#region 列标题与代码
-		//列标题去掉“*”与列号，如 "*工程名称   (1)" 为 "工程名称"
-		private static string ColumnTitle(GridColumn argCol)
-		{
-			string s = argCol.Caption.Replace("*", "");
-			if (s.LastIndexOf('(') > 0)
-				s = s.Substring(0, s.LastIndexOf('('));
-			return s.Trim();
-		}
-
-		//显示名称与代码互查：d_x 表中 x 列值为 argFind 的行的 argGet 列
-		private static object LookupCode(string argTable, string argFind, string argGet, object argValue)
-		{
-			if (argValue == null || argValue.ToString().Length == 0)
-				return DBNull.Value;
-			string s = Global.ConnTjbb.ExeSqlForString("SELECT " + argGet + " FROM " + argTable + " WHERE " + argFind + " = ?", argValue.ToString());
-			return s.Length == 0 ? (object)DBNull.Value : s;
-		}
 		#endregion
 
 		#region 窗体装载与关闭
 		private void FrmGck_Load(object sender, System.EventArgs e)
 		{
-			DataSet ds = Global.ConnTjbb.ExeSqlForDataSet("SELECT nd FROM d_nd", "nd");
-			cmbNd.Properties.Items.Clear();
-			cmbQsNd.Properties.Items.Clear();
-			cmbJzNd.Properties.Items.Clear();
-			cmbQsNd.Properties.Items.Add("");
-			cmbJzNd.Properties.Items.Add("");
-			foreach (DataRow dr in ds.Tables["nd"].Rows)
-			{
-				cmbNd.Properties.Items.Add(dr["nd"].ToString());
-				cmbQsNd.Properties.Items.Add(dr["nd"].ToString());
-				cmbJzNd.Properties.Items.Add(dr["nd"].ToString());
-			}
-			FillQueryCombo(cmbGclb);
-			FillQueryCombo(cmbTzly);
-			FillQueryCombo(cmbCbxs);
-			FillQueryCombo(cmbLbzx, new string[0]);
+			GckCommon.FillYears(cmbNd, cmbQsNd, cmbJzNd);
+			GckCommon.FillQueryCombo(cmbGclb);
+			GckCommon.FillQueryCombo(cmbTzly);
+			GckCommon.FillQueryCombo(cmbCbxs);
+			GckCommon.FillQueryCombo(cmbLbzx, new string[0]);
 			cmbLbzx.Properties.Enabled = false;
 
 			//详细查询条件先收起，只留分类一栏
@@ -137,7 +85,7 @@ namespace Enterprise
 			for (int i = 0; i < gridViewGck.Columns.Count; i++)
 			{
 				GridColumn col = gridViewGck.Columns[i];
-				string s = ColumnTitle(col);
+				string s = GckCommon.ColumnTitle(col);
 				if (GckTag.Required(col.Tag) && col.FieldName.Length > 0) s += "（必填）";
 				if (GckTag.LookupTable(col.Tag).Length > 0) s += "：请从下拉列表中选择";
 				else if (col.ColumnEdit is DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit) s += "：请单击单元格中的按钮";
@@ -243,18 +191,9 @@ namespace Enterprise
 		//类别子项随工程类别：d_gclbzx.gclb_com 为所属类别
 		private void cmbGclb_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			string strCode = LookupCode("d_gclb", "gclb", "gclb_com", cmbGclb.Text).ToString();
+			string strCode = GckCommon.CodeOf(gclb, cmbGclb.Text).ToString();
 			cmbLbzx.Properties.Enabled = strCode.Length > 0;
-			FillQueryCombo(cmbLbzx, GclbzxItems(strCode));
-		}
-
-		private static ArrayList GclbzxItems(string argGclbCode)
-		{
-			ArrayList items = new ArrayList();
-			DataSet ds = Global.ConnTjbb.ExeSqlForDataSet("SELECT gclbzx FROM d_gclbzx WHERE gclb_com = ? ORDER BY gclbzx_com", "d_gclbzx", argGclbCode);
-			foreach (DataRow dr in ds.Tables[0].Rows)
-				items.Add(dr[0].ToString());
-			return items;
+			GckCommon.FillQueryCombo(cmbLbzx, GckCommon.ChildNames("d_gclbzx", "gclbzx", "gclb_com", strCode));
 		}
 
 		//展开或收起详细查询条件
@@ -271,36 +210,13 @@ namespace Enterprise
 			groupCtrl.Text = (argOpen ? "-" : "+") + groupCtrl.Text.Substring(1);
 		}
 
-		//数字框：空或数字
-		private static bool CheckNumBox(TextEdit argBox)
-		{
-			double d;
-			if (argBox.Text.Trim().Length == 0 || double.TryParse(argBox.Text.Trim(), out d))
-				return true;
-			MessageBox.Show("请输入合法数字！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-			argBox.Text = "";
-			argBox.Focus();
-			return false;
-		}
-
-		//日期框：空或 yyyy-MM-dd
-		private static bool CheckDateBox(TextEdit argBox)
-		{
-			if (argBox.Text.Trim().Length == 0 || LocalFunc.ChkDate(argBox.Text.Trim()))
-				return true;
-			MessageBox.Show("时间格式为：\n  4位数字 +‘-’+ 2位数字+ ‘-’2位数字,\n  例如：‘2006-06-02’", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-			argBox.Text = "";
-			argBox.Focus();
-			return false;
-		}
-
-		private void txtLsjjgrq_Leave(object sender, System.EventArgs e) { CheckDateBox(txtLsjjgrq); }
-		private void txtRsjjgrq_Leave(object sender, System.EventArgs e) { CheckDateBox(txtRsjjgrq); }
-		private void txtLsjkgrq_Leave(object sender, System.EventArgs e) { CheckDateBox(txtLsjkgrq); }
-		private void txtRsjkgrq_Leave(object sender, System.EventArgs e) { CheckDateBox(txtRsjkgrq); }
-		private void txtLsl_Leave(object sender, System.EventArgs e) { CheckNumBox(txtLsl); }
-		private void txtRsl_Leave(object sender, System.EventArgs e) { CheckNumBox(txtRsl); }
-		private void txtRzzj_Leave(object sender, System.EventArgs e) { CheckNumBox(txtRzzj); }
+		private void txtLsjjgrq_Leave(object sender, System.EventArgs e) { GckCommon.CheckDateBox(txtLsjjgrq, true); }
+		private void txtRsjjgrq_Leave(object sender, System.EventArgs e) { GckCommon.CheckDateBox(txtRsjjgrq, true); }
+		private void txtLsjkgrq_Leave(object sender, System.EventArgs e) { GckCommon.CheckDateBox(txtLsjkgrq, true); }
+		private void txtRsjkgrq_Leave(object sender, System.EventArgs e) { GckCommon.CheckDateBox(txtRsjkgrq, true); }
+		private void txtLsl_Leave(object sender, System.EventArgs e) { GckCommon.CheckNumBox(txtLsl, true); }
+		private void txtRsl_Leave(object sender, System.EventArgs e) { GckCommon.CheckNumBox(txtRsl, true); }
+		private void txtRzzj_Leave(object sender, System.EventArgs e) { GckCommon.CheckNumBox(txtRzzj, true); }
 		#endregion
 
 		#region Query 查询
@@ -320,7 +236,7 @@ namespace Enterprise
 				string strValue = c.Text.Trim();
 				if (t.Op != ' ')
 				{
-					if (t.Date ? !CheckDateBox((TextEdit)c) : !CheckNumBox((TextEdit)c))
+					if (t.Date ? !GckCommon.CheckDateBox((TextEdit)c, true) : !GckCommon.CheckNumBox((TextEdit)c, true))
 						return;
 					strWhere += " AND gck." + t.Column + (t.Op == '>' ? " >= ?" : " <= ?");
 					values.Add(t.Date ? (object)strValue : Convert.ToDouble(strValue));
@@ -393,7 +309,7 @@ namespace Enterprise
 			{
 				foreach (GridColumn col in gridViewGck.Columns)
 					if (GckTag.LookupTable(col.Tag).Length > 0 && col.FieldName != GckTag.CodeColumn(col.Tag))
-						dr[col.FieldName] = LookupCode(GckTag.LookupTable(col.Tag), GckTag.CodeColumn(col.Tag), col.FieldName, dr[GckTag.CodeColumn(col.Tag)]);
+						dr[col.FieldName] = GckCommon.NameOf(col, dr[GckTag.CodeColumn(col.Tag)]);
 				if (dr["sjjgrq"].ToString().Length == 0 && dr["jgrq_hide"].ToString() == NoEndDate)
 					dr["sjjgrq"] = DBNull.Value;
 				ComputeTotals(dr);
@@ -464,7 +380,7 @@ namespace Enterprise
 				return;
 			strGclb = argGclb;
 			ComboBox_gclbzx.Items.Clear();
-			foreach (object o in GclbzxItems(LookupCode("d_gclb", "gclb", "gclb_com", argGclb).ToString()))
+			foreach (object o in GckCommon.ChildNames("d_gclbzx", "gclbzx", "gclb_com", GckCommon.CodeOf(gclb, argGclb).ToString()))
 				ComboBox_gclbzx.Items.Add(o);
 		}
 
@@ -531,14 +447,12 @@ namespace Enterprise
 			foreach (GridColumn col in gridViewGck.Columns)
 				if (GckTag.Required(col.Tag) && col.FieldName.Length > 0 && argRow[col.FieldName].ToString().Trim().Length == 0)
 				{
-					strMsg = "“" + ColumnTitle(col) + "”不能为空！";
+					strMsg = "“" + GckCommon.ColumnTitle(col) + "”不能为空！";
 					break;
 				}
 			string strKg = argRow["sjkgrq"].ToString(), strJg = argRow["sjjgrq"].ToString();
-			if (strMsg.Length == 0 && (!LocalFunc.ChkDate(strKg) || (strJg.Length > 0 && !LocalFunc.ChkDate(strJg))))
-				strMsg = "时间格式为：\n  4位数字 +‘-’+ 2位数字+ ‘-’2位数字,\n  例如：‘2006-06-02’";
-			if (strMsg.Length == 0 && strJg.Length > 0 && string.CompareOrdinal(strJg, strKg) < 0)
-				strMsg = "实际竣工日期不能早于实际开工日期！";
+			if (strMsg.Length == 0)
+				strMsg = GckCommon.CheckDates(strKg, strJg);
 			if (strMsg.Length == 0)
 				foreach (string f in new string[] { "bycz", "ldsclrs" })
 				{
@@ -566,9 +480,7 @@ namespace Enterprise
 					continue;
 				if (!CheckRow(dr))
 					return false;
-				foreach (GridColumn col in gridViewGck.Columns)
-					if (GckTag.LookupTable(col.Tag).Length > 0 && col.FieldName != GckTag.CodeColumn(col.Tag))
-						dr[GckTag.CodeColumn(col.Tag)] = LookupCode(GckTag.LookupTable(col.Tag), col.FieldName, GckTag.CodeColumn(col.Tag), dr[col.FieldName]);
+				GckCommon.StoreCodes(gridViewGck, dr);
 				dr["jgrq_hide"] = dr["sjjgrq"].ToString().Length > 0 ? dr["sjjgrq"].ToString() : NoEndDate;
 				if (dr.RowState == DataRowState.Added ? dr["bycz"].ToString().Length + dr["ldsclrs"].ToString().Length > 0
 					: dr["bycz", DataRowVersion.Original].ToString() != dr["bycz"].ToString() || dr["ldsclrs", DataRowVersion.Original].ToString() != dr["ldsclrs"].ToString())
@@ -652,21 +564,6 @@ namespace Enterprise
 		#endregion
 
 		#region 新建、删除、复制与粘贴
-		//新工程编号：企业代码 + 顺序号，取本库与上报中心下发的最大编号中较大者加一
-		private string GetNewGcbh()
-		{
-			int iMax = 0;
-			string strLocal = Global.ConnTjbb.ExeSqlForString("SELECT MAX(p_gcbh) FROM gck WHERE p_gcbh LIKE ?", Global.gstrQydm + "%");
-			string strCentre = Global.ConnTjbb.ExeSqlForString("SELECT MAX(maxgcbh) FROM a_MaxGcbh WHERE p_qydm = ?", Global.gstrQydm);
-			foreach (string s in new string[] { strLocal, strCentre })
-			{
-				int i;
-				if (s.Length > Global.gstrQydm.Length && int.TryParse(s.Substring(Global.gstrQydm.Length), out i) && i > iMax)
-					iMax = i;
-			}
-			return Global.gstrQydm + (iMax + 1).ToString().PadLeft(4, '0');
-		}
-
 		//加一行新工程（argFrom 不为空时复制它的工程信息）并定位到它
 		private void AddRow(DataRow argFrom)
 		{
@@ -683,7 +580,7 @@ namespace Enterprise
 				foreach (DataColumn dc in dt.Columns)
 					if (argFrom.Table.Columns.Contains(dc.ColumnName) && Array.IndexOf(MonthFields, dc.ColumnName) < 0)
 						dr[dc] = argFrom[dc.ColumnName];
-			dr["p_gcbh"] = GetNewGcbh();
+			dr["p_gcbh"] = GckCommon.NewGcbh("gck", "a_MaxGcbh", dt);
 			if (argFrom == null)
 				dr["p_qyzdm"] = Global.gstrQyzdm;
 			dt.Rows.Add(dr);
@@ -769,49 +666,13 @@ namespace Enterprise
 				gridViewGck.SetRowCellValue(gridViewGck.FocusedRowHandle, cs, frm.Cs);
 		}
 
-		//附加信息：工程的附件存入 FjData（附件类型 GCBB），上报时一并上传
+		//附加信息（见 GckCommon.Attach）
 		private void ButtonEdit_fjk_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
 		{
 			DataRow dr = SavedFocusedRow();
 			if (dr == null)
 				return;
-			string strGcbh = dr["p_gcbh"].ToString();
-			DataSet ds = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM FjData WHERE Fjlx = 'GCBB' AND p_gcbh = ?", "FjData", strGcbh);
-			DataTable dt = ds.Tables["FjData"];
-			if (dt.Rows.Count > 0 && MessageBox.Show("本工程已有附件“" + dt.Rows[0]["Fjmc"] + "”，是否替换？", "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
-				return;
-			OpenFileDialog ofd = new OpenFileDialog();
-			ofd.Title = "选择工程附件";
-			if (ofd.ShowDialog() != DialogResult.OK)
-				return;
-			AttachFile(strGcbh, ofd.FileName);
-		}
-
-		private void AttachFile(string argGcbh, string argFile)
-		{
-			DataSet ds = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM FjData WHERE Fjlx = 'GCBB' AND p_gcbh = ?", "FjData", argGcbh);
-			DataTable dt = ds.Tables["FjData"];
-			foreach (DataRow old in dt.Rows)
-				old.Delete();
-			string strMax = Global.ConnTjbb.ExeSqlForString("SELECT MAX(FjID) FROM FjData");
-			int iId;
-			int.TryParse(strMax, out iId);
-			DataRow dr = dt.NewRow();
-			dr["FjID"] = (iId + 1).ToString();
-			dr["Fjlx"] = "GCBB";
-			dr["Fjmc"] = Path.GetFileName(argFile);
-			dr["FjNewName"] = argGcbh + "_" + dr["FjID"] + Path.GetExtension(argFile);
-			dr["p_qydm"] = Global.gstrQydm;
-			dr["p_nd"] = Convert.ToInt32(cmbNd.Text);
-			dr["p_yf"] = Convert.ToInt32(cmbYf.Text);
-			dr["p_RptCycle"] = string.Empty;
-			dr["p_gcbh"] = argGcbh;
-			dr["FileContent"] = File.ReadAllBytes(argFile);
-			dr["UploadDate"] = DateTime.Now.ToString("yyyy-MM-dd");
-			dr["DataState"] = "0";
-			dt.Rows.Add(dr);
-			Global.ConnTjbb.Update("SELECT * FROM FjData WHERE 1 = 2", "FjData", ds);
-			MessageBox.Show("附件保存成功！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			GckCommon.Attach(dr["p_gcbh"].ToString(), Convert.ToInt32(cmbNd.Text), Convert.ToInt32(cmbYf.Text));
 		}
 
 		//逐月信息：金额依次为签订合同额、自开工累计产值、本月结转合同额、调整金额、往年完成工作量、分包合同额、机电设备价值
@@ -852,59 +713,24 @@ namespace Enterprise
 		public override void Next(object sender, System.EventArgs e) { gridViewGck.MoveNext(); }
 		public override void Last(object sender, System.EventArgs e) { gridViewGck.MoveLast(); }
 
-		//把表格的可见列（按钮列除外）与各行抄到隐藏的 FlexCell 表，供打印与导出
-		private void FillPrintGrid()
-		{
-			ArrayList cols = new ArrayList();
-			foreach (GridColumn col in gridViewGck.VisibleColumns)
-				if (col.FieldName.Length > 0)
-					cols.Add(col);
-			gridGck.Rows = gridViewGck.RowCount + 2;
-			gridGck.Cols = cols.Count + 1;
-			for (int c = 0; c < cols.Count; c++)
-			{
-				GridColumn col = (GridColumn)cols[c];
-				gridGck.Cell(1, c + 1).Text = ColumnTitle(col);
-				for (int r = 0; r < gridViewGck.RowCount; r++)
-				{
-					object v = gridViewGck.GetRowCellValue(r, col);
-					gridGck.Cell(r + 2, c + 1).Text = v == null ? "" : v.ToString();
-				}
-			}
-		}
-
 		public override void Print(object sender, System.EventArgs e)
 		{
-			FillPrintGrid();
+			GckCommon.FillPrintGrid(gridViewGck, gridGck, true);
 			gridGck.PageSetup.BlackAndWhite = true;
 			gridGck.PrintPreview();
 		}
 
 		public override void ImportToExcel(object sender, System.EventArgs e)
 		{
-			SaveFileDialog sfdSaveToExcel = new SaveFileDialog();
-			sfdSaveToExcel.InitialDirectory = Application.StartupPath + "\\Excel\\";
-			sfdSaveToExcel.Filter = "excel files (*.xls)|*.xls";
-			sfdSaveToExcel.RestoreDirectory = true;
-			sfdSaveToExcel.Title = "将Excel保存到";
-			sfdSaveToExcel.CheckPathExists = true;
-			sfdSaveToExcel.FileName = cmbNd.Text + "-" + cmbYf.Text + "-工程库.xls";
-			if (sfdSaveToExcel.ShowDialog() == DialogResult.OK)
-				ExportExcel(sfdSaveToExcel.FileName);
+			string strFile = GckCommon.AskExcelFile(cmbNd.Text + "-" + cmbYf.Text + "-工程库.xls");
+			if (strFile != null)
+				ExportExcel(strFile);
 		}
 
 		private void ExportExcel(string argFile)
 		{
-			try
-			{
-				FillPrintGrid();
-				gridGck.ExportToExcel(argFile, false, false);
-				MessageBox.Show("文件导出成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-			}
-			catch
-			{
-				MessageBox.Show("文件导出失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-			}
+			GckCommon.FillPrintGrid(gridViewGck, gridGck, true);
+			GckCommon.ExportExcel(gridGck, argFile);
 		}
 		#endregion
 	}
