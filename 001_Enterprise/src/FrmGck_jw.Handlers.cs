@@ -22,12 +22,8 @@ namespace Enterprise
 		// 境外工程的“所在地”是洲和国家或地区：查询条件的两个列表取表格列的列表，前加空项表示不限
 		private void RebuildGcszd()
 		{
-			cmbGcszz.Properties.Items.Clear();
-			cmbGcszz.Properties.Items.Add("");
-			cmbGcszz.Properties.Items.AddRange(ComboBox_gcszz.Items.ToArray());
-			cmbGcszgj.Properties.Items.Clear();
-			cmbGcszgj.Properties.Items.Add("");
-			cmbGcszgj.Properties.Items.AddRange(ComboBox_gcszgj.Items.ToArray());
+			GckCommon.FillQueryCombo(cmbGcszz, ComboBox_gcszz.Items);
+			GckCommon.FillQueryCombo(cmbGcszgj, ComboBox_gcszgj.Items);
 		}
 
 		// 企业子代码只列本企业的子企业；子企业登录时只有它自己
@@ -44,43 +40,24 @@ namespace Enterprise
 				if (!ComboBox_qyzdm.Items.Contains(Global.gstrQyzdm))
 					ComboBox_qyzdm.Items.Insert(0, Global.gstrQyzdm);
 			}
-			cmbQyzdm.Properties.Items.Clear();
-			cmbQyzdm.Properties.Items.Add("");
-			cmbQyzdm.Properties.Items.AddRange(ComboBox_qyzdm.Items.ToArray());
+			GckCommon.FillQueryCombo(cmbQyzdm, ComboBox_qyzdm.Items);
 		}
 
 		// “是否本地区”列在境外工程库中隐藏：境外工程不属本地区，列表只留“否”
 		private void RebuildSf()
 		{
 			ComboBox_sf.Items.Clear();
-			ComboBox_sf.Items.Add(GetName(sf, "0"));
+			ComboBox_sf.Items.Add(GckCommon.NameOf(sf, "0").ToString());
 		}
 		#endregion
 
 		#region 打开、关闭
 		private void FrmGck_Load(object sender, System.EventArgs e)
 		{
-			DataTable dtNd = Global.ConnTjbb.ExeSqlForDataSet("SELECT nd FROM d_nd ORDER BY nd", "d_nd").Tables["d_nd"];
-			cmbNd.Properties.Items.Clear();
-			cmbQsNd.Properties.Items.Clear();
-			cmbJzNd.Properties.Items.Clear();
-			cmbQsNd.Properties.Items.Add("");
-			cmbJzNd.Properties.Items.Add("");
-			foreach (DataRow dr in dtNd.Rows)
-			{
-				cmbNd.Properties.Items.Add(dr["nd"].ToString());
-				cmbQsNd.Properties.Items.Add(dr["nd"].ToString());
-				cmbJzNd.Properties.Items.Add(dr["nd"].ToString());
-			}
+			GckCommon.FillYears(cmbNd, cmbQsNd, cmbJzNd);
 			// 查询条件中的代码表列表，空项表示不限；类别子项待选了工程类别才可选
 			foreach (ComboBoxEdit cmb in new ComboBoxEdit[] { cmbGclb, cmbTzly, cmbCbxs })
-			{
-				GckTag t = GckTag.Parse(cmb.Tag);
-				cmb.Properties.Items.Clear();
-				cmb.Properties.Items.Add("");
-				foreach (DataRow dr in Global.ConnTjbb.ExeSqlForDataSet("SELECT " + t.Field + " FROM " + t.Table + " ORDER BY " + t.Column, t.Table).Tables[0].Rows)
-					cmb.Properties.Items.Add(dr[0].ToString());
-			}
+				GckCommon.FillQueryCombo(cmb);
 			cmbLbzx.Properties.Enabled = false;
 			cmbGcfl_SelectedIndexChanged(cmbGcfl, EventArgs.Empty);
 			// 详细查询条件先收起，只留年月和分类一行
@@ -183,26 +160,16 @@ namespace Enterprise
 		// 选了工程类别才可选类别子项，子项只列该类别的
 		private void cmbGclb_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			string code = GetCode(gclb, cmbGclb.Text);
-			cmbLbzx.Properties.Items.Clear();
-			cmbLbzx.Properties.Items.Add("");
-			if (code.Length > 0)
-				cmbLbzx.Properties.Items.AddRange(GetChildNames("d_gclbzx", "gclbzx", "gclb_com", code));
-			cmbLbzx.Text = "";
+			string code = GckCommon.CodeOf(gclb, cmbGclb.Text).ToString();
+			GckCommon.FillQueryCombo(cmbLbzx, code.Length > 0 ? GckCommon.ChildNames("d_gclbzx", "gclbzx", "gclb_com", code) : new object[0]);
 			cmbLbzx.Properties.Enabled = code.Length > 0;
 		}
 
 		// 选了洲只列该洲的国家或地区，不限洲时列出全部
 		private void cmbGcszz_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			string code = GetCode(gcszz, cmbGcszz.Text);
-			cmbGcszgj.Properties.Items.Clear();
-			cmbGcszgj.Properties.Items.Add("");
-			if (code.Length > 0)
-				cmbGcszgj.Properties.Items.AddRange(GetChildNames("d_gcszgj", "gcszgj", "gcszz_com", code));
-			else
-				cmbGcszgj.Properties.Items.AddRange(GetChildNames("d_gcszgj", "gcszgj", null, null));
-			cmbGcszgj.Text = "";
+			string code = GckCommon.CodeOf(gcszz, cmbGcszz.Text).ToString();
+			GckCommon.FillQueryCombo(cmbGcszgj, GckCommon.ChildNames("d_gcszgj", "gcszgj", code.Length > 0 ? "gcszz_com" : null, code));
 		}
 
 		// 标题前的“+”展开详细查询条件，“-”收起
@@ -214,32 +181,13 @@ namespace Enterprise
 			groupCtrl.Text = (open ? "-" : "+") + groupCtrl.Text.Substring(1);
 		}
 
-		private void txtLsjjgrq_Leave(object sender, System.EventArgs e) { CheckDateBox(txtLsjjgrq); }
-		private void txtRsjjgrq_Leave(object sender, System.EventArgs e) { CheckDateBox(txtRsjjgrq); }
-		private void txtLsjkgrq_Leave(object sender, System.EventArgs e) { CheckDateBox(txtLsjkgrq); }
-		private void txtRsjkgrq_Leave(object sender, System.EventArgs e) { CheckDateBox(txtRsjkgrq); }
-		private void txtLsl_Leave(object sender, System.EventArgs e) { CheckNumBox(txtLsl); }
-		private void txtRsl_Leave(object sender, System.EventArgs e) { CheckNumBox(txtRsl); }
-		private void txtRzzj_Leave(object sender, System.EventArgs e) { CheckNumBox(txtRzzj); }
-
-		private void CheckDateBox(TextEdit txt)
-		{
-			if (txt.Text.Trim().Length > 0 && !LocalFunc.ChkDate(txt.Text.Trim()))
-			{
-				MessageBox.Show("时间格式为：\n  4位数字 +‘-’+ 2位数字+ ‘-’2位数字,\n  例如：‘2006-06-02’", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				txt.Text = "";
-			}
-		}
-
-		private void CheckNumBox(TextEdit txt)
-		{
-			double d;
-			if (txt.Text.Trim().Length > 0 && !double.TryParse(txt.Text.Trim(), out d))
-			{
-				MessageBox.Show("请输入合法数字！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				txt.Text = "";
-			}
-		}
+		private void txtLsjjgrq_Leave(object sender, System.EventArgs e) { GckCommon.CheckDateBox(txtLsjjgrq, false); }
+		private void txtRsjjgrq_Leave(object sender, System.EventArgs e) { GckCommon.CheckDateBox(txtRsjjgrq, false); }
+		private void txtLsjkgrq_Leave(object sender, System.EventArgs e) { GckCommon.CheckDateBox(txtLsjkgrq, false); }
+		private void txtRsjkgrq_Leave(object sender, System.EventArgs e) { GckCommon.CheckDateBox(txtRsjkgrq, false); }
+		private void txtLsl_Leave(object sender, System.EventArgs e) { GckCommon.CheckNumBox(txtLsl, false); }
+		private void txtRsl_Leave(object sender, System.EventArgs e) { GckCommon.CheckNumBox(txtRsl, false); }
+		private void txtRzzj_Leave(object sender, System.EventArgs e) { GckCommon.CheckNumBox(txtRzzj, false); }
 		#endregion
 
 		#region 表格
@@ -349,10 +297,7 @@ namespace Enterprise
 			string codeCol = GckTag.CodeColumn(e.Column.Tag);
 			// 名称列存为代码
 			if (codeCol.Length > 0 && codeCol != name)
-			{
-				string code = GetCode(e.Column, dr[name].ToString());
-				dr[codeCol] = code.Length > 0 ? (object)code : DBNull.Value;
-			}
+				dr[codeCol] = GckCommon.CodeOf(e.Column, dr[name]);
 			if (name == "gclb")
 			{
 				strGclb = dr["gclb_com"].ToString();
@@ -431,40 +376,13 @@ namespace Enterprise
 					gridViewGck.SetRowCellValue(gridViewGck.FocusedRowHandle, cs, frm.Cs);
 		}
 
-		// 附加信息：工程的附件存入 FjData（附件类型 GCBB），上报时一并上传
+		// 附加信息（见 GckCommon.Attach）
 		private void ButtonEdit_fjk_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
 		{
 			string gcbh = SavedGcbh();
 			if (gcbh == null)
 				return;
-			DataSet ds = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM FjData WHERE Fjlx = 'GCBB' AND p_gcbh = ?", "FjData", gcbh);
-			DataTable dt = ds.Tables["FjData"];
-			if (dt.Rows.Count > 0 && MessageBox.Show("本工程已有附件“" + dt.Rows[0]["Fjmc"] + "”，是否替换？", "系统提示", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
-				return;
-			OpenFileDialog ofd = new OpenFileDialog();
-			ofd.Title = "选择工程附件";
-			if (ofd.ShowDialog() != DialogResult.OK)
-				return;
-			foreach (DataRow old in dt.Rows)
-				old.Delete();
-			int iId;
-			int.TryParse(Global.ConnTjbb.ExeSqlForString("SELECT MAX(FjID) FROM FjData"), out iId);
-			DataRow dr = dt.NewRow();
-			dr["FjID"] = (iId + 1).ToString();
-			dr["Fjlx"] = "GCBB";
-			dr["Fjmc"] = System.IO.Path.GetFileName(ofd.FileName);
-			dr["FjNewName"] = gcbh + "_" + dr["FjID"] + System.IO.Path.GetExtension(ofd.FileName);
-			dr["p_qydm"] = Global.gstrQydm;
-			dr["p_nd"] = iQueryNd;
-			dr["p_yf"] = iQueryYf;
-			dr["p_RptCycle"] = string.Empty;
-			dr["p_gcbh"] = gcbh;
-			dr["FileContent"] = System.IO.File.ReadAllBytes(ofd.FileName);
-			dr["UploadDate"] = DateTime.Now.ToString("yyyy-MM-dd");
-			dr["DataState"] = "0";
-			dt.Rows.Add(dr);
-			Global.ConnTjbb.Update("SELECT * FROM FjData WHERE 1 = 2", "FjData", ds);
-			MessageBox.Show("附件保存成功！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			GckCommon.Attach(gcbh, iQueryNd, iQueryYf);
 		}
 
 		// 逐月信息：本年各月的产值和人数，关闭后显示保存的值
@@ -498,7 +416,7 @@ namespace Enterprise
 			BaseEdit edit = sender as BaseEdit;
 			if (edit == null)
 				return;
-			FillChildList(ComboBox_gcszgj, "d_gcszgj", "gcszgj", "gcszz_com", GetCode(gcszz, edit.Text));
+			FillChildList(ComboBox_gcszgj, "d_gcszgj", "gcszgj", "gcszz_com", GckCommon.CodeOf(gcszz, edit.Text).ToString());
 		}
 		#endregion
 
@@ -603,7 +521,7 @@ namespace Enterprise
 				{
 					string codeCol = GckTag.CodeColumn(col.Tag);
 					if (codeCol.Length > 0 && codeCol != col.FieldName)
-						dr[col.FieldName] = GetName(col, dr[codeCol].ToString());
+						dr[col.FieldName] = GckCommon.NameOf(col, dr[codeCol]).ToString();
 				}
 			dt.AcceptChanges();
 			iQueryNd = nd;
@@ -684,25 +602,9 @@ namespace Enterprise
 		{
 			if (!FillPrintGrid())
 				return;
-			SaveFileDialog sfdSaveToExcel = new SaveFileDialog();
-			sfdSaveToExcel.InitialDirectory = Application.StartupPath + "\\Excel\\";
-			sfdSaveToExcel.Filter = "excel files (*.xls)|*.xls";
-			sfdSaveToExcel.RestoreDirectory = true;
-			sfdSaveToExcel.Title = "将Excel保存到";
-			sfdSaveToExcel.CheckPathExists = true;
-			sfdSaveToExcel.FileName = cmbNd.Text + "-" + cmbYf.Text + "-境外工程库.xls";
-			if (sfdSaveToExcel.ShowDialog() == DialogResult.OK)
-			{
-				try
-				{
-					gridGck.ExportToExcel(sfdSaveToExcel.FileName, false, false);
-					MessageBox.Show("文件导出成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				}
-				catch
-				{
-					MessageBox.Show("文件导出失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-				}
-			}
+			string strFile = GckCommon.AskExcelFile(cmbNd.Text + "-" + cmbYf.Text + "-境外工程库.xls");
+			if (strFile != null)
+				GckCommon.ExportExcel(gridGck, strFile);
 		}
 
 		public override void First(object sender, System.EventArgs e) { gridViewGck.MoveFirst(); }
@@ -744,14 +646,10 @@ namespace Enterprise
 					return false;
 				}
 			string kg = dr["sjkgrq"].ToString().Trim(), jg = dr["sjjgrq"].ToString().Trim();
-			if (!LocalFunc.ChkDate(kg) || jg.Length > 0 && !LocalFunc.ChkDate(jg))
+			string msg = GckCommon.CheckDates(kg, jg);
+			if (msg.Length > 0)
 			{
-				MessageBox.Show("时间格式为：\n  4位数字 +‘-’+ 2位数字+ ‘-’2位数字,\n  例如：‘2006-06-02’", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-				return false;
-			}
-			if (jg.Length > 0 && string.CompareOrdinal(jg, kg) < 0)
-			{
-				MessageBox.Show("实际竣工日期不能早于实际开工日期！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+				MessageBox.Show(msg, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return false;
 			}
 			if ((dr["bycz"] != DBNull.Value || dr["ldsclrs"] != DBNull.Value)
@@ -780,15 +678,7 @@ namespace Enterprise
 					BackTo(i);
 					return false;
 				}
-				foreach (GridColumn col in gridViewGck.Columns)
-				{
-					string codeCol = GckTag.CodeColumn(col.Tag);
-					if (codeCol.Length > 0 && codeCol != col.FieldName)
-					{
-						string code = GetCode(col, dr[col.FieldName].ToString());
-						dr[codeCol] = code.Length > 0 ? (object)code : DBNull.Value;
-					}
-				}
+				GckCommon.StoreCodes(gridViewGck, dr);
 				// 未竣工工程的隐藏竣工日期记为 9999-12-31
 				dr["jgrq_hide"] = dr["sjjgrq"].ToString().Trim().Length > 0 ? dr["sjjgrq"].ToString().Trim() : "9999-12-31";
 				if (dr.RowState == DataRowState.Added ? dr["bycz"] != DBNull.Value || dr["ldsclrs"] != DBNull.Value
@@ -907,7 +797,7 @@ namespace Enterprise
 			if (dsGck == null)
 				return null;
 			DataRow drNew = dsGck.Tables[strTable].NewRow();
-			drNew["p_gcbh"] = GetNewGcbh();
+			drNew["p_gcbh"] = GckCommon.NewGcbh(strTable, "a_MaxGcbh_jw", dsGck.Tables[strTable]);
 			return drNew;
 		}
 
@@ -918,25 +808,6 @@ namespace Enterprise
 			gridViewGck.FocusedColumn = gcmc;
 			FlagAdd = true;
 			CellChange = true;
-		}
-
-		// 工程编号：企业代码 + 顺序号（至少 4 位），接着本企业已用的和中心下发的（a_MaxGcbh_jw）最大编号
-		private string GetNewGcbh()
-		{
-			long max = 0, n;
-			List<string> used = new List<string>();
-			foreach (DataRow dr in Global.ConnTjbb.ExeSqlForDataSet("SELECT p_gcbh FROM gck_jw WHERE LEFT(p_gcbh, 9) = ?", "gck_jw", Global.gstrQydm).Tables[0].Rows)
-				used.Add(dr[0].ToString());
-			foreach (DataRow dr in Global.ConnTjbb.ExeSqlForDataSet("SELECT maxgcbh FROM a_MaxGcbh_jw WHERE p_qydm = ?", "a_MaxGcbh_jw", Global.gstrQydm).Tables[0].Rows)
-				used.Add(dr[0].ToString());
-			if (dsGck != null)
-				foreach (DataRow dr in dsGck.Tables[strTable].Rows)
-					if (dr.RowState != DataRowState.Deleted)
-						used.Add(dr["p_gcbh"].ToString());
-			foreach (string s in used)
-				if (s.Length > 9 && s.StartsWith(Global.gstrQydm) && long.TryParse(s.Substring(9), out n) && n > max)
-					max = n;
-			return Global.gstrQydm + (max + 1).ToString().PadLeft(4, '0');
 		}
 
 		// 逐月信息、结算信息、附加信息只对已保存的工程
@@ -957,40 +828,11 @@ namespace Enterprise
 			return dr["p_gcbh"].ToString();
 		}
 
-		// 名称 → 代码（代码表由列的 Tag 给出），找不到时为空串
-		private string GetCode(GridColumn col, string name)
-		{
-			string table = GckTag.LookupTable(col.Tag);
-			if (table.Length == 0 || name.Length == 0)
-				return string.Empty;
-			return Global.ConnTjbb.ExeSqlForString("SELECT " + GckTag.CodeColumn(col.Tag) + " FROM " + table + " WHERE " + col.FieldName + " = ?", name);
-		}
-
-		private string GetName(GridColumn col, string code)
-		{
-			string table = GckTag.LookupTable(col.Tag);
-			if (table.Length == 0 || code.Length == 0)
-				return string.Empty;
-			return Global.ConnTjbb.ExeSqlForString("SELECT " + col.FieldName + " FROM " + table + " WHERE " + GckTag.CodeColumn(col.Tag) + " = ?", code);
-		}
-
-		// 下级代码表（类别子项、国家或地区）中属于上级代码的名称；上级列为 null 时为全部
-		private object[] GetChildNames(string table, string field, string parentCol, string parentCode)
-		{
-			DataTable dt = parentCol == null
-				? Global.ConnTjbb.ExeSqlForDataSet("SELECT " + field + " FROM " + table + " ORDER BY " + field + "_com", table).Tables[0]
-				: Global.ConnTjbb.ExeSqlForDataSet("SELECT " + field + " FROM " + table + " WHERE " + parentCol + " = ? ORDER BY " + field + "_com", table, parentCode).Tables[0];
-			List<object> names = new List<object>();
-			foreach (DataRow dr in dt.Rows)
-				names.Add(dr[0].ToString());
-			return names.ToArray();
-		}
-
 		private void FillChildList(DevExpress.XtraEditors.Repository.RepositoryItemComboBox list, string table, string field, string parentCol, string parentCode)
 		{
 			list.Items.Clear();
 			if (parentCode.Length > 0)
-				list.Items.AddRange(GetChildNames(table, field, parentCol, parentCode));
+				list.Items.AddRange(GckCommon.ChildNames(table, field, parentCol, parentCode));
 		}
 
 		// 打印和导出用的表格：第 1 行为列标题，以下为当前显示的各行
@@ -1002,21 +844,7 @@ namespace Enterprise
 				return false;
 			}
 			gridViewGck.CloseEditor();
-			List<GridColumn> cols = new List<GridColumn>();
-			foreach (GridColumn col in gridViewGck.VisibleColumns)
-				if (col.FieldName.Length > 0)
-					cols.Add(col);
-			gridGck.Rows = gridViewGck.RowCount + 2;
-			gridGck.Cols = cols.Count + 1;
-			for (int c = 0; c < cols.Count; c++)
-			{
-				gridGck.Cell(1, c + 1).Text = cols[c].Caption.TrimStart('*').Trim();
-				for (int r = 0; r < gridViewGck.RowCount; r++)
-				{
-					object v = gridViewGck.GetRowCellValue(r, cols[c]);
-					gridGck.Cell(r + 2, c + 1).Text = v == null ? string.Empty : v.ToString();
-				}
-			}
+			GckCommon.FillPrintGrid(gridViewGck, gridGck, false);
 			return true;
 		}
 
