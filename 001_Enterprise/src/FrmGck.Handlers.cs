@@ -722,7 +722,7 @@ namespace Enterprise
 
 		public override void ImportToExcel(object sender, System.EventArgs e)
 		{
-			string strFile = GckCommon.AskExcelFile(cmbNd.Text + "-" + cmbYf.Text + "-工程库.xls");
+			string strFile = LocalFunc.GetExcelFileName(cmbNd.Text + "-" + cmbYf.Text + "-工程库.xls");
 			if (strFile != null)
 				ExportExcel(strFile);
 		}
@@ -730,7 +730,7 @@ namespace Enterprise
 		private void ExportExcel(string argFile)
 		{
 			GckCommon.FillPrintGrid(gridViewGck, gridGck, true);
-			GckCommon.ExportExcel(gridGck, argFile);
+			LocalFunc.ExportToExcel(gridGck, argFile, "提示", MessageBoxIcon.Stop);
 		}
 		#endregion
 	}

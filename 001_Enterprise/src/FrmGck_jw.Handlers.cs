@@ -602,9 +602,9 @@ namespace Enterprise
 		{
 			if (!FillPrintGrid())
 				return;
-			string strFile = GckCommon.AskExcelFile(cmbNd.Text + "-" + cmbYf.Text + "-境外工程库.xls");
+			string strFile = LocalFunc.GetExcelFileName(cmbNd.Text + "-" + cmbYf.Text + "-境外工程库.xls");
 			if (strFile != null)
-				GckCommon.ExportExcel(gridGck, strFile);
+				LocalFunc.ExportToExcel(gridGck, strFile, "提示", MessageBoxIcon.Stop);
 		}
 
 		public override void First(object sender, System.EventArgs e) { gridViewGck.MoveFirst(); }

@@ -224,32 +224,6 @@ namespace Enterprise
 				}
 			}
 		}
-
-		//选导出的 Excel 文件，取消时为 null
-		public static string AskExcelFile(string argFileName)
-		{
-			SaveFileDialog sfdSaveToExcel = new SaveFileDialog();
-			sfdSaveToExcel.InitialDirectory = Application.StartupPath + "\\Excel\\";
-			sfdSaveToExcel.Filter = "excel files (*.xls)|*.xls";
-			sfdSaveToExcel.RestoreDirectory = true;
-			sfdSaveToExcel.Title = "将Excel保存到";
-			sfdSaveToExcel.CheckPathExists = true;
-			sfdSaveToExcel.FileName = argFileName;
-			return sfdSaveToExcel.ShowDialog() == DialogResult.OK ? sfdSaveToExcel.FileName : null;
-		}
-
-		public static void ExportExcel(FlexCell.Grid argGrid, string argFile)
-		{
-			try
-			{
-				argGrid.ExportToExcel(argFile, false, false);
-				MessageBox.Show("文件导出成功！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-			}
-			catch
-			{
-				MessageBox.Show("文件导出失败！", "提示", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-			}
-		}
 		#endregion
 	}
 }
