@@ -57,8 +57,11 @@ namespace Enterprise.Tests
 			File.WriteAllText(exe + ".config", File.ReadAllText(typeof(Centre).Assembly.Location + ".config").Replace(":8731/", ":" + port + "/"));
 			try
 			{
-				Process p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + job)
-					{ UseShellExecute = false, WorkingDirectory = workDir, RedirectStandardOutput = true });
+				ProcessStartInfo psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + job)
+					{ UseShellExecute = false, WorkingDirectory = workDir, RedirectStandardOutput = true };
+				// pages the program opens through xdg-open go to no browser: a text browser would write into the job's output
+				psi.EnvironmentVariables["BROWSER"] = "true";
+				Process p = Process.Start(psi);
 				// a job left waiting (a message box nobody answers) is ended after two minutes and fails
 				System.Threading.Tasks.Task<string> output = p.StandardOutput.ReadToEndAsync();
 				if (!p.WaitForExit(120000))

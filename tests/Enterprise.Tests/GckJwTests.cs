@@ -224,7 +224,7 @@ namespace Enterprise.Tests
 			frm.First(frm, EventArgs.Empty);
 			Assert.Equal(0, view.FocusedRowHandle);
 
-			Ui.Run(() => frm.Print(frm, EventArgs.Empty));
+			Ui.Run(() => frm.Print(frm, EventArgs.Empty), f => { if (f is PrintPreviewDialog) f.Close(); return true; });
 			FlexCell.Grid grid = Ctl<FlexCell.Grid>(frm, "gridGck");
 			Assert.Equal(4, grid.Rows);
 			Assert.Equal("企业子代码 (0)", grid.Cell(1, 1).Text);
