@@ -151,15 +151,8 @@ namespace Enterprise
 			drFr["zzlb_com"] = strZzlb;
 			drFr["zjlxm"] = txtZjlxm.Text.Trim();
 			drFr["qyxydm"] = txtQyxydm.Text.Trim();
-			try
-			{
-				Global.ConnTjbb.Update("SELECT * FROM frdwxx WHERE 1 = 2", "frdwxx", dsFrdwxx);
-			}
-			catch (Exception err)
-			{
-				MessageBox.Show("数据保存失败：" + err.Message, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			if (!LocalFunc.SaveTable(dsFrdwxx, "frdwxx"))
 				return;
-			}
 			Global.gstrQymc = txtQymc.Text.Trim();
 			bEmptyFlg = true;
 			MessageBox.Show("数据保存成功！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);

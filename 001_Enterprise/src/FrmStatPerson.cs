@@ -90,15 +90,8 @@ namespace Enterprise
 			DataRow drFr = FrmLogin.FindRow(dsFrdwxx.Tables["frdwxx"], "p_qydm", Global.gstrQydm);
 			for (int i = 0; i < edits.Length; i++)
 				drFr[strFields[i, 0]] = edits[i].Text.Trim();
-			try
-			{
-				Global.ConnTjbb.Update("SELECT * FROM frdwxx WHERE 1 = 2", "frdwxx", dsFrdwxx);
-			}
-			catch (Exception err)
-			{
-				MessageBox.Show("数据保存失败：" + err.Message, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+			if (!LocalFunc.SaveTable(dsFrdwxx, "frdwxx"))
 				return;
-			}
 			MessageBox.Show("数据保存成功！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			this.DialogResult = DialogResult.OK;
 		}
