@@ -9,7 +9,7 @@ CREATE TABLE qyyhb1(p_qydm TEXT, p_qyzdm TEXT, EntpCode TEXT, passwd TEXT, qymc 
 -- 法人单位信息
 CREATE TABLE frdwxx(p_qydm TEXT PRIMARY KEY, EntpCode TEXT, qymc TEXT, qyxydm TEXT, qyfrdm TEXT, ssqx_com TEXT,
 	zjlxm TEXT, sfzh TEXT, dwfzr TEXT, tjfzr TEXT, tbr TEXT, tbrdh TEXT, yddh TEXT, clsjn INT, szjdbsc TEXT, cyhddw_cell INT,
-	sfyzqy_com TEXT, jgjb_com TEXT, kgqk_com TEXT, sfjtqy_com TEXT, sfzx2006qykjzz TEXT, dwgm_com TEXT, sfUpdateZzzs_com TEXT,
+	sfyzqy_com TEXT, jgjb_com TEXT, kgqk_com TEXT, sfjtqy_com TEXT, sfjtmgs_com TEXT, sfzx2006qykjzz TEXT, dwgm_com TEXT, sfUpdateZzzs_com TEXT,
 	zzlb_com TEXT, zzdj_com TEXT, xhydm2017_com TEXT, pflsmy TEXT, cyy TEXT);
 -- 产业活动单位（成员户单，xh 序号）及其附加表
 CREATE TABLE cyhddwxx(p_qydm TEXT, xh INT, dwmc TEXT, dwdz TEXT, fzr TEXT, lxdh TEXT, PRIMARY KEY(p_qydm, xh));

@@ -26,6 +26,7 @@ namespace Enterprise
 			{ "dwgm_com", "单位规模：", "d_dwgm" },
 			{ "sfyzqy_com", "是否有子企业：", "d_sf" },
 			{ "sfjtqy_com", "是否集团企业：", "d_sf" },
+			{ "sfjtmgs_com", "是否集团母公司：", "d_sf" },
 			{ "sfzx2006qykjzz", "是否执行2006企业会计准则：", "d_sf" },
 			{ "sfUpdateZzzs_com", "资质证书是否更新：", "d_sf" } };
 
@@ -145,6 +146,7 @@ namespace Enterprise
 				return;
 			Global.gstrSubEp = drFr["sfyzqy_com"].ToString() == "1" ? "1" : "0";
 			Global.gstrGroup = drFr["sfjtqy_com"].ToString() == "1" ? "1" : "0";
+			Global.gstrGroupM = drFr["sfjtmgs_com"].ToString() == "1" ? "1" : "0";
 			bFlagQyxx = true;
 			MessageBox.Show("数据保存成功！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			if (!bMdi)

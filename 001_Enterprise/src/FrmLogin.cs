@@ -170,9 +170,9 @@ namespace Enterprise
 			Global.gstrLw = dr["lw"].ToString() == "1" ? "1" : "0";
 
 			// 企业名称与子企业、集团标志取自法人单位信息；新企业尚无此行
-			DataSet dsFr = Global.ConnTjbb.ExeSqlForDataSet("SELECT p_qydm, qymc, sfyzqy_com, sfjtqy_com FROM frdwxx", "frdwxx");
+			DataSet dsFr = Global.ConnTjbb.ExeSqlForDataSet("SELECT p_qydm, qymc, sfyzqy_com, sfjtqy_com, sfjtmgs_com FROM frdwxx", "frdwxx");
 			Global.gstrSubEp = "0";
-			Global.gstrGroup = "0";
+			Global.gstrGroup = Global.gstrGroupM = "0";
 			dr = FindRow(dsFr.Tables["frdwxx"], "p_qydm", Global.gstrQydm);
 			if (dr != null)
 			{
@@ -182,9 +182,9 @@ namespace Enterprise
 					Global.gstrSubEp = "1";
 				if (dr["sfjtqy_com"].ToString() == "1")
 					Global.gstrGroup = "1";
+				if (dr["sfjtmgs_com"].ToString() == "1")
+					Global.gstrGroupM = "1";
 			}
-			// 有集团概况（qyjtgk）的是集团公司本身，否则是集团成员
-			Global.gstrGroupM = FindRow(Global.ConnTjbb.ExeSqlForDataSet("SELECT p_qydm FROM qyjtgk", "qyjtgk").Tables["qyjtgk"], "p_qydm", Global.gstrQydm) != null ? "1" : "0";
 
 			// 主管部门代码和上级管理代码：报表代码取地市代码，地市为空时取省代码
 			DataSet dsZg = Global.ConnTjbb.ExeSqlForDataSet("SELECT p_qydm, qxdm, dsdm, sjdm, gldm FROM qyzgbm ORDER BY p_nd DESC, p_yf DESC", "qyzgbm");

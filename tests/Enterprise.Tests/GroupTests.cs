@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
@@ -20,7 +21,8 @@ namespace Enterprise.Tests
 		}
 
 		// A new head enterprise, logged in, with complete base information; the year of the group reports is 2025.
-		static string NewEnterprise(string qymc)
+		// With jtmgs ("1" the group's main enterprise, "0" a member) it is a group enterprise and logs in again.
+		static string NewEnterprise(string qymc, string jtmgs = null)
 		{
 			string code = Ui.NewCode();
 			Ui.Login(code, "00", "pw");
@@ -28,8 +30,10 @@ namespace Enterprise.Tests
 			DataRow fr = ds.Tables[0].NewRow();
 			fr["p_qydm"] = code; fr["EntpCode"] = code; fr["qymc"] = qymc; fr["zzlb_com"] = "01"; fr["zjlxm"] = "1"; fr["dwfzr"] = "张三";
 			fr["qyxydm"] = "91320102MA1XXXXX0Y"; fr["szjdbsc"] = "1"; fr["sfzh"] = "320102198001010011"; fr["cyhddw_cell"] = 1;
+			if (jtmgs != null) { fr["sfjtqy_com"] = "1"; fr["sfjtmgs_com"] = jtmgs; }
 			ds.Tables[0].Rows.Add(fr);
 			Global.ConnTjbb.Update("SELECT * FROM frdwxx WHERE 1 = 2", "frdwxx", ds);
+			if (jtmgs != null) Ui.Login(code, "00", "pw");
 			Global.giStatYear = 2025;
 			Global.giStatMonth = 12;
 			return code;
@@ -53,6 +57,48 @@ namespace Enterprise.Tests
 				if (r["p_qyid"].ToString() == qyid && Convert.ToInt32(r["p_nd"]) == nd)
 					return r["tzbl"].ToString();
 			return null;
+		}
+
+		// The main enterprise opens 集团概况 from the group menu on an empty qyjtgk, then 集团成员情况; a member gets the member menu.
+		[Fact]
+		public void TheGroupsMainEnterpriseGetsTheGroupMenuAndAMemberTheMemberMenu()
+		{
+			string code = NewEnterprise("集团公司", "1");
+			using (FrmMain main = new FrmMain())
+			{
+				Ui.Run(() => main.Show());
+				Assert.Equal(BarItemVisibility.Always, ((BarItem)Ui.Get(main, "Menu_jtbb")).Visibility);
+				Assert.Equal(BarItemVisibility.Never, ((BarItem)Ui.Get(main, "Menu_jtbbcy")).Visibility);
+				bool filled = false;
+				List<string> messages = Ui.Run(() => ((BarItem)Ui.Get(main, "bLBtnItem_jtgk")).PerformClick(), f =>
+				{
+					if (!(f is GroupOverviewForm) || !f.Visible || filled) return true;
+					filled = true;
+					Assert.Equal(code, Global.ConnTjbb.ExeSqlForString("SELECT p_qydm FROM qyjtgk"));
+					((Control)Ui.Get(f, "textEdit_xxmc")).Text = "某建设集团有限公司";
+					((Control)Ui.Get(f, "textEdit_clnd")).Text = "2008";
+					((Control)Ui.Get(f, "textEdit_clyf")).Text = "5";
+					((Control)Ui.Get(f, "cmbBoxEdit_spbm")).Text = "其他";
+					((Control)Ui.Get(f, "cmbBoxEdit_zyhylb")).Text = "房屋工程建筑";
+					((Control)Ui.Get(f, "cmbBoxEdit_sfhbbb")).Text = "是";
+					// saved after this tick, so that the timer closes the message
+					f.BeginInvoke(new Action(() => Ui.Call(f, "splBtn_qd_Click", f, EventArgs.Empty)));
+					return true;
+				});
+				Assert.Equal(new[] { "数据保存成功！" }, messages);
+				Assert.Equal("某建设集团有限公司", Global.ConnTjbb.ExeSqlForString("SELECT xxmc FROM qyjtgk"));
+				((BarItem)Ui.Get(main, "bLBtnItem_jtcyqk")).PerformClick();
+				Assert.Equal("FrmJtcyqk", main.ActiveMdiChild.Name);
+			}
+			Global.ConnTjbb.ExeSql("UPDATE frdwxx SET sfjtmgs_com = '0'");
+			Ui.Login(code, "00", "pw");
+			using (FrmMain main = new FrmMain())
+			{
+				Ui.Run(() => main.Show());
+				Assert.Equal(BarItemVisibility.Never, ((BarItem)Ui.Get(main, "Menu_jtbb")).Visibility);
+				Assert.Equal(BarItemVisibility.Always, ((BarItem)Ui.Get(main, "Menu_jtbbcy")).Visibility);
+			}
+			Global.ConnTjbb.Close();
 		}
 
 		[Fact]
@@ -204,8 +250,7 @@ namespace Enterprise.Tests
 		[Fact]
 		public void MemberReportWaitsForTheFinancialReport()
 		{
-			NewEnterprise("成员企业");
-			Global.gstrGroup = "1";
+			NewEnterprise("成员企业", "0");
 			using (FrmMain main = new FrmMain())
 			{
 				Ui.Run(() => main.Show());
