@@ -149,11 +149,12 @@ namespace Enterprise
 		#endregion
 
 		#region 新工程与附件
-		//新工程编号：企业代码 + 顺序号（至少 4 位），接着本企业已用的（argTable）、上报中心下发的（argMaxTable）
-		//和表格中尚未保存的（argRows，可为 null）最大编号
+		//新工程编号：企业代码 + 子企业代码 + 顺序号（至少 4 位），接着本企业已用的（argTable）、上报中心下发的（argMaxTable）
+		//和表格中尚未保存的（argRows，可为 null）同一前缀的最大编号；总企业与子企业的编号因此不会重复
 		public static string NewGcbh(string argTable, string argMaxTable, DataTable argRows)
 		{
 			long max = 0, n;
+			string prefix = Global.gstrQydm + Global.gstrQyzdm;
 			List<string> used = new List<string>();
 			foreach (DataRow dr in Global.ConnTjbb.ExeSqlForDataSet("SELECT p_gcbh FROM " + argTable + " WHERE LEFT(p_gcbh, 9) = ?", argTable, Global.gstrQydm).Tables[0].Rows)
 				used.Add(dr[0].ToString());
@@ -164,9 +165,9 @@ namespace Enterprise
 					if (dr.RowState != DataRowState.Deleted)
 						used.Add(dr["p_gcbh"].ToString());
 			foreach (string s in used)
-				if (s.Length > 9 && s.StartsWith(Global.gstrQydm) && long.TryParse(s.Substring(9), out n) && n > max)
+				if (s.Length > prefix.Length && s.StartsWith(prefix) && long.TryParse(s.Substring(prefix.Length), out n) && n > max)
 					max = n;
-			return Global.gstrQydm + (max + 1).ToString().PadLeft(4, '0');
+			return prefix + (max + 1).ToString().PadLeft(4, '0');
 		}
 
 		//附加信息：工程的附件存入 FjData（附件类型 GCBB），上报时一并上传；已有附件时问是否替换

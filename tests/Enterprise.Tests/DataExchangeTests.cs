@@ -29,15 +29,22 @@ namespace Enterprise.Tests
 			{
 				foreach (string jw in new[] { "", "_jw" })
 				{
-					Global.ConnTjbb.ExeSql("INSERT INTO gck" + jw + " (p_gcbh, p_qyzdm, gcmc, jgrq_hide) VALUES (?, '01', '在建', '9999-12-31')", code + "0001");
-					Global.ConnTjbb.ExeSql("INSERT INTO gck" + jw + " (p_gcbh, p_qyzdm, gcmc, jgrq_hide) VALUES (?, '01', '已竣工', '2000-06-30')", code + "0002");
-					Global.ConnTjbb.ExeSql("INSERT INTO gczyqk" + jw + " (p_qydm, p_gcbh, p_nd, p_yf, p_qyzdm, bycz) VALUES (?, ?, ?, 1, '01', 10)", code, code + "0001", nd);
-					Global.ConnTjbb.ExeSql("INSERT INTO gcjssr" + jw + " (p_gcbh, p_id, bcjs) VALUES (?, '0001', 5)", code + "0001");
+					string gcbh = NewGcbh(jw);
+					Global.ConnTjbb.ExeSql("INSERT INTO gck" + jw + " (p_gcbh, p_qyzdm, gcmc, jgrq_hide) VALUES (?, '01', '在建', '9999-12-31')", gcbh);
+					Global.ConnTjbb.ExeSql("INSERT INTO gck" + jw + " (p_gcbh, p_qyzdm, gcmc, jgrq_hide) VALUES (?, '01', '已竣工', '2000-06-30')", NewGcbh(jw));
+					Global.ConnTjbb.ExeSql("INSERT INTO gczyqk" + jw + " (p_qydm, p_gcbh, p_nd, p_yf, p_qyzdm, bycz) VALUES (?, ?, ?, 1, '01', 10)", code, gcbh, nd);
+					Global.ConnTjbb.ExeSql("INSERT INTO gcjssr" + jw + " (p_gcbh, p_id, bcjs) VALUES (?, '0001', 5)", gcbh);
 				}
 				Global.ConnTjbb.ExeSql("INSERT INTO fk1 (p_qydm, p_qyzdm, p_nd) VALUES (?, '01', ?)", code, nd);
 				Global.ConnTjbb.ExeSql("INSERT INTO fk1 (p_qydm, p_qyzdm, p_nd) VALUES (?, '01', ?)", code, nd - 1);
 			}
 			return nd;
+		}
+
+		// The number 工程库 (jw "") or 境外工程库 (jw "_jw") gives a new project.
+		static string NewGcbh(string jw)
+		{
+			return (string)Ui.Call(typeof(FrmGck).Assembly.GetType("Enterprise.GckCommon"), "NewGcbh", "gck" + jw, "a_MaxGcbh" + jw, null);
 		}
 
 		// Presses 确定 in 数据导出 for its default year (agreeing to overwrite if asked); the messages, and the package in zip.
@@ -101,7 +108,7 @@ namespace Enterprise.Tests
 			Assert.Equal(new object[] { code, "01", nd, "一分公司" }, log.ItemArray);
 			// the project still under way with its rows, not the one finished in 2000; fk1 of the year only
 			Assert.Equal(new[] { 1, 1, 1, 1, 0, 1, 1, 1 }, Counts(pkg));
-			Assert.Equal(code + "0001", pkg.ExeSqlForString("SELECT p_gcbh FROM gck_jw"));
+			Assert.Equal(code + "010001", pkg.ExeSqlForString("SELECT p_gcbh FROM gck_jw"));
 			Assert.Equal(nd.ToString(), pkg.ExeSqlForString("SELECT p_nd FROM fk1"));
 			pkg.Close();
 			Directory.Delete(dir, true);
@@ -114,8 +121,12 @@ namespace Enterprise.Tests
 			string zip = SubPackage(code);
 
 			Ui.Login(code, "00", "pw");
+			// the head's own project stays beside the sub-enterprise's
+			string own = NewGcbh("");
+			Global.ConnTjbb.ExeSql("INSERT INTO gck (p_gcbh, p_qyzdm, gcmc, jgrq_hide) VALUES (?, '00', '总部工程', '9999-12-31')", own);
 			Assert.Equal(new[] { "数据导入成功" }, Import(zip));
-			Assert.Equal(new[] { 1, 1, 1, 1, 0, 1, 1, 1 }, Counts(Global.ConnTjbb));
+			Assert.Equal(new[] { 2, 1, 1, 1, 0, 1, 1, 1 }, Counts(Global.ConnTjbb));
+			Assert.Equal("总部工程", Global.ConnTjbb.ExeSqlForString("SELECT gcmc FROM gck WHERE p_gcbh = ?", own));
 			DataRow zqyk = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM zqyk", "zqyk").Tables[0].Rows[0];
 			Assert.Equal(new object[] { code, "01", "一分公司", "1" }, zqyk.ItemArray);
 			Assert.Empty(Directory.GetFiles(Path.Combine(Application.StartupPath, "DBImport")));

@@ -20,8 +20,8 @@ namespace Enterprise.Tests
 			Ui.Login(code, "00", "pw");
 			Global.giStatYear = 2026;
 			Global.giStatMonth = 5;
-			Project(code + "0001", "内罗毕公路", "2", "404", "2025-06-01", 1000);
-			Project(code + "0002", "卡拉奇电站", "1", "586", "2026-02-01", 500);
+			Project(code + "000001", "内罗毕公路", "2", "404", "2025-06-01", 1000);
+			Project(code + "000002", "卡拉奇电站", "1", "586", "2026-02-01", 500);
 			FrmGck_jw frm = new FrmGck_jw();
 			Ui.Run(() => frm.Show());
 			return frm;
@@ -102,7 +102,7 @@ namespace Enterprise.Tests
 			GridView view = View(frm);
 			int row = view.FocusedRowHandle;
 			Assert.Equal(3, view.RowCount);
-			Assert.Equal(code + "0003", view.GetRowCellValue(row, "p_gcbh"));
+			Assert.Equal(code + "000003", view.GetRowCellValue(row, "p_gcbh"));
 			Assert.Equal(new[] { "请填写“工程名称”！" }, Ui.Run(() => frm.Save(frm, EventArgs.Empty)));
 
 			view.SetRowCellValue(row, "gcmc", "雅加达地铁");
@@ -119,10 +119,10 @@ namespace Enterprise.Tests
 				view.SetRowCellValue(row, v[0], v[1]);
 			Assert.Equal(new[] { "数据保存成功！" }, Ui.Run(() => frm.Save(frm, EventArgs.Empty)));
 
-			DataRow saved = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM gck_jw WHERE p_gcbh = ?", "gck_jw", code + "0003").Tables[0].Rows[0];
+			DataRow saved = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM gck_jw WHERE p_gcbh = ?", "gck_jw", code + "000003").Tables[0].Rows[0];
 			Assert.Equal(new object[] { "1", "360", "02", "0201", "9999-12-31" },
 				new[] { saved["gcszz_com"], saved["gcszgj_com"], saved["gclb_com"], saved["gclbzx_com"], saved["jgrq_hide"] });
-			Assert.Equal("40", Global.ConnTjbb.ExeSqlForString("SELECT ljcz FROM gczyqk_jw WHERE p_gcbh = ? AND p_nd = 2026 AND p_yf = 5", code + "0003"));
+			Assert.Equal("40", Global.ConnTjbb.ExeSqlForString("SELECT ljcz FROM gczyqk_jw WHERE p_gcbh = ? AND p_nd = 2026 AND p_yf = 5", code + "000003"));
 			Assert.Equal(260, view.GetRowCellValue(row, "jzhte"));
 			Close(frm);
 		}
@@ -131,7 +131,7 @@ namespace Enterprise.Tests
 		public void DeleteRemovesTheProjectWithItsMonthAndSettlementRowsAfterConfirmation()
 		{
 			FrmGck_jw frm = Open();
-			string gcbh = code + "0001";
+			string gcbh = code + "000001";
 			Global.ConnTjbb.ExeSql("INSERT INTO gczyqk_jw (p_gcbh, p_nd, p_yf, bycz) VALUES (?, 2026, 1, 10)", gcbh);
 			Global.ConnTjbb.ExeSql("INSERT INTO gcjssr_jw (p_gcbh, p_id, jssj, bcjs, ljjs) VALUES (?, '0001', '2026-01-31', 5, 5)", gcbh);
 			Ui.Run(() => frm.Query(frm, EventArgs.Empty));
@@ -150,20 +150,20 @@ namespace Enterprise.Tests
 		public void CopyAndPasteMakeANewProjectWithoutMonthValues()
 		{
 			FrmGck_jw frm = Open();
-			Global.ConnTjbb.ExeSql("INSERT INTO gczyqk_jw (p_gcbh, p_nd, p_yf, bycz, ljcz) VALUES (?, 2026, 5, 10, 10)", code + "0001");
+			Global.ConnTjbb.ExeSql("INSERT INTO gczyqk_jw (p_gcbh, p_nd, p_yf, bycz, ljcz) VALUES (?, 2026, 5, 10, 10)", code + "000001");
 			Ui.Run(() => frm.Query(frm, EventArgs.Empty));
 			GridView view = View(frm);
 			Assert.Empty(Ui.Run(() => Ui.Call(frm, "menuCopy_Click", frm, EventArgs.Empty)));
 			Assert.Empty(Ui.Run(() => Ui.Call(frm, "menupaste_Click", frm, EventArgs.Empty)));
 			int row = view.FocusedRowHandle;
 			Assert.Equal(2, row);
-			Assert.Equal(code + "0003", view.GetRowCellValue(row, "p_gcbh"));
+			Assert.Equal(code + "000003", view.GetRowCellValue(row, "p_gcbh"));
 			Assert.Equal("内罗毕公路", view.GetRowCellValue(row, "gcmc"));
 			Assert.Equal("肯尼亚", view.GetRowCellValue(row, "gcszgj"));
 			Assert.Equal(DBNull.Value, view.GetRowCellValue(row, "bycz"));
 			Assert.Equal(new[] { "正在进行编辑不能新增" }, Ui.Run(() => Ui.Call(frm, "menupaste_Click", frm, EventArgs.Empty)));
 			Assert.Equal(new[] { "数据保存成功！" }, Ui.Run(() => frm.Save(frm, EventArgs.Empty)));
-			Assert.Equal("404", Global.ConnTjbb.ExeSqlForString("SELECT gcszgj_com FROM gck_jw WHERE p_gcbh = ?", code + "0003"));
+			Assert.Equal("404", Global.ConnTjbb.ExeSqlForString("SELECT gcszgj_com FROM gck_jw WHERE p_gcbh = ?", code + "000003"));
 			Close(frm);
 		}
 
@@ -201,7 +201,7 @@ namespace Enterprise.Tests
 				f.BeginInvoke(new MethodInvoker(f.Close));
 				return true;
 			});
-			Assert.Equal(code + "0001", gcbh);
+			Assert.Equal(code + "000001", gcbh);
 
 			// 未保存的工程不能打开
 			view.SetRowCellValue(0, "gcmc", "改名");
@@ -239,7 +239,7 @@ namespace Enterprise.Tests
 			Ui.Run(() => frm.Query(frm, EventArgs.Empty));
 			View(frm).SetRowCellValue(0, "gcmc", "内罗毕快速路");
 			Assert.Equal(new[] { "是否要保存所修改和填写的数据" }, Ui.Run(() => frm.Close(), null, DialogResult.Yes));
-			Assert.Equal("内罗毕快速路", Global.ConnTjbb.ExeSqlForString("SELECT gcmc FROM gck_jw WHERE p_gcbh = ?", code + "0001"));
+			Assert.Equal("内罗毕快速路", Global.ConnTjbb.ExeSqlForString("SELECT gcmc FROM gck_jw WHERE p_gcbh = ?", code + "000001"));
 			frm.Dispose();
 			Global.ConnTjbb.Close();
 		}

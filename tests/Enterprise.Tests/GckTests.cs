@@ -19,12 +19,12 @@ namespace Enterprise.Tests
 			Global.giStatYear = 2024;
 			Global.giStatMonth = 5;
 			// a project in progress since 2023-03 and one completed in 2023-10
-			AddProject(code + "0001", "在建大楼", "2023-03-10", "", "01");
-			AddProject(code + "0002", "竣工道路", "2022-04-01", "2023-10-20", "03");
+			AddProject(code + "000001", "在建大楼", "2023-03-10", "", "01");
+			AddProject(code + "000002", "竣工道路", "2022-04-01", "2023-10-20", "03");
 			// its twelve months of 2023 and 2024: 700 done by December 2023, 30 in May 2024
 			for (int yf = 1; yf <= 12; yf++)
 				foreach (int nd in new[] { 2023, 2024 })
-					Global.ConnTjbb.ExeSql("INSERT INTO gczyqk (p_gcbh, p_nd, p_yf) VALUES (?, ?, ?)", code + "0001", nd, yf);
+					Global.ConnTjbb.ExeSql("INSERT INTO gczyqk (p_gcbh, p_nd, p_yf) VALUES (?, ?, ?)", code + "000001", nd, yf);
 			Global.ConnTjbb.ExeSql("UPDATE gczyqk SET ljcz = 700 WHERE p_nd = 2023 AND p_yf = 12");
 			Global.ConnTjbb.ExeSql("UPDATE gczyqk SET bycz = 30, ljcz = 30, ldsclrs = 8, ljldsclrs = 8 WHERE p_nd = 2024 AND p_yf = 5");
 		}
@@ -112,24 +112,24 @@ namespace Enterprise.Tests
 				GridView view = View(frm);
 				Ui.Run(() => frm.OnAddClick(EventArgs.Empty));
 				int row = view.FocusedRowHandle;
-				Assert.Equal(code + "0003", view.GetDataRow(row)["p_gcbh"]);
+				Assert.Equal(code + "000003", view.GetDataRow(row)["p_gcbh"]);
 				Fill(view, row, Required, RequiredValues);
 				view.SetRowCellValue(row, "bycz", 120);
 				view.SetRowCellValue(row, "ldsclrs", 40);
 
 				// 工程名称 is required: the row stays, unsaved, with its message
 				Assert.Equal(new[] { "“工程名称”不能为空！" }, Ui.Run(() => frm.OnSaveClick(EventArgs.Empty)));
-				Assert.Equal("", Global.ConnTjbb.ExeSqlForString("SELECT gcmc FROM gck WHERE p_gcbh = ?", code + "0003"));
+				Assert.Equal("", Global.ConnTjbb.ExeSqlForString("SELECT gcmc FROM gck WHERE p_gcbh = ?", code + "000003"));
 				Assert.Equal(DataRowState.Added, view.GetDataRow(row).RowState);
 
 				view.SetRowCellValue(row, "gcmc", "新公路");
 				Assert.Equal(new[] { "数据保存成功！" }, Ui.Run(() => frm.OnSaveClick(EventArgs.Empty)));
-				DataRow db = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM gck WHERE p_gcbh = ?", "gck", code + "0003").Tables[0].Rows[0];
+				DataRow db = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM gck WHERE p_gcbh = ?", "gck", code + "000003").Tables[0].Rows[0];
 				Assert.Equal(new object[] { "新公路", "320000", "1", "2", "03", "0301", "9999-12-31" },
 					new[] { db["gcmc"], db["gcszd_com"], db["sf_com"], db["cbxs_com"], db["gclb_com"], db["gclbzx_com"], db["jgrq_hide"] });
 				// the month's values go to gczyqk, from the opening month (February) on
-				Assert.Equal("120", Global.ConnTjbb.ExeSqlForString("SELECT ljcz FROM gczyqk WHERE p_gcbh = ? AND p_nd = 2024 AND p_yf = 5", code + "0003"));
-				Assert.Equal("8", Global.ConnTjbb.ExeSqlForString("SELECT ljldsclrs FROM gczyqk WHERE p_gcbh = ? AND p_nd = 2024 AND p_yf = 5", code + "0003"));
+				Assert.Equal("120", Global.ConnTjbb.ExeSqlForString("SELECT ljcz FROM gczyqk WHERE p_gcbh = ? AND p_nd = 2024 AND p_yf = 5", code + "000003"));
+				Assert.Equal("8", Global.ConnTjbb.ExeSqlForString("SELECT ljldsclrs FROM gczyqk WHERE p_gcbh = ? AND p_nd = 2024 AND p_yf = 5", code + "000003"));
 				Assert.False((bool)Ui.Get(frm, "CellChange"));
 			}
 		}
@@ -166,8 +166,8 @@ namespace Enterprise.Tests
 				Assert.Equal(1, View(frm).RowCount);
 				Ui.Run(() => frm.OnDeleteClick(EventArgs.Empty), null, DialogResult.Yes);
 				Assert.Equal(0, View(frm).RowCount);
-				Assert.Equal("0", Global.ConnTjbb.ExeSqlForString("SELECT COUNT(*) FROM gck WHERE p_gcbh = ?", code + "0001"));
-				Assert.Equal("0", Global.ConnTjbb.ExeSqlForString("SELECT COUNT(*) FROM gczyqk WHERE p_gcbh = ?", code + "0001"));
+				Assert.Equal("0", Global.ConnTjbb.ExeSqlForString("SELECT COUNT(*) FROM gck WHERE p_gcbh = ?", code + "000001"));
+				Assert.Equal("0", Global.ConnTjbb.ExeSqlForString("SELECT COUNT(*) FROM gczyqk WHERE p_gcbh = ?", code + "000001"));
 			}
 		}
 
@@ -182,9 +182,9 @@ namespace Enterprise.Tests
 				Ui.Call(frm, "menupaste_Click", frm, EventArgs.Empty);
 				Assert.Equal(2, view.RowCount);
 				DataRow dr = view.GetDataRow(view.FocusedRowHandle);
-				Assert.Equal(new object[] { code + "0003", "在建大楼", "住宅", DBNull.Value }, new[] { dr["p_gcbh"], dr["gcmc"], dr["gclbzx"], dr["bycz"] });
+				Assert.Equal(new object[] { code + "000003", "在建大楼", "住宅", DBNull.Value }, new[] { dr["p_gcbh"], dr["gcmc"], dr["gclbzx"], dr["bycz"] });
 				Assert.Equal(new[] { "数据保存成功！" }, Ui.Run(() => frm.OnSaveClick(EventArgs.Empty)));
-				Assert.Equal("0101", Global.ConnTjbb.ExeSqlForString("SELECT gclbzx_com FROM gck WHERE p_gcbh = ?", code + "0003"));
+				Assert.Equal("0101", Global.ConnTjbb.ExeSqlForString("SELECT gclbzx_com FROM gck WHERE p_gcbh = ?", code + "000003"));
 			}
 		}
 
@@ -217,7 +217,7 @@ namespace Enterprise.Tests
 				{
 					if (done || !(f is FrmJdk) || !f.Visible) return false;
 					done = true;
-					Assert.Equal(code + "0001", Ui.Get(f, "strGcbh"));
+					Assert.Equal(code + "000001", Ui.Get(f, "strGcbh"));
 					f.Close();
 					return true;
 				});
@@ -228,7 +228,7 @@ namespace Enterprise.Tests
 		[Fact]
 		public void ToolbarMovesPrintsAndExports()
 		{
-			AddProject(code + "0003", "第三个", "2024-01-01", "", "01");
+			AddProject(code + "000003", "第三个", "2024-01-01", "", "01");
 			using (FrmGck frm = Open())
 			{
 				Ui.Run(() => Combo(frm, "cmbGcfl").Text = "全部工程");
@@ -265,7 +265,7 @@ namespace Enterprise.Tests
 			Assert.False(frm.IsDisposed);
 			Ui.Run(() => frm.Close(), null, DialogResult.Yes);
 			Assert.True(frm.IsDisposed);
-			Assert.Equal("改名", Global.ConnTjbb.ExeSqlForString("SELECT gcmc FROM gck WHERE p_gcbh = ?", code + "0001"));
+			Assert.Equal("改名", Global.ConnTjbb.ExeSqlForString("SELECT gcmc FROM gck WHERE p_gcbh = ?", code + "000001"));
 		}
 
 		[Fact]
@@ -303,7 +303,7 @@ namespace Enterprise.Tests
 		public void MonthlyDialogKeepsRunningTotals()
 		{
 			FrmGczyk frm = null;
-			Ui.Run(() => { frm = new FrmGczyk(code + "0001", 2023, 3, new int[7], ""); frm.Show(); });
+			Ui.Run(() => { frm = new FrmGczyk(code + "000001", 2023, 3, new int[7], ""); frm.Show(); });
 			using (frm)
 			{
 				GridView view = (GridView)Ui.Get(frm, "gridViewGczyk");
