@@ -188,9 +188,9 @@ namespace Enterprise
             Global.ConnTjbb.Close();
 
             string gstrConnStr = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strFilePath;
-            GlobalDB.DBOpen(gstrConnStr);
             try
             {
+                GlobalDB.DBOpen(gstrConnStr);
                 string newVersions = (string)Global.ConnTjbb.ExeSqlForString("SELECT Version FROM a_Version");
                 if (newVersions != strOldValue)
                 {

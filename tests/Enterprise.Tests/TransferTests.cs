@@ -175,7 +175,7 @@ namespace Enterprise.Tests
 
 			using (RestoreDatabaseForm restore = new RestoreDatabaseForm())
 			{
-				// a database of no enterprise, then one of another version: refused, the program stays on the live database
+				// a database of no enterprise, one of another version, a file that is no database: refused, the program stays on the live database
 				File.Copy(Path.Combine(Application.StartupPath, "DB", "Data.mdb"), other, true);
 				Assert.Equal(new[] { "所选数据库不是本企业的数据库！" }, Pick(restore, other));
 				File.Copy(Ui.DbFile(code), other, true);
@@ -185,6 +185,8 @@ namespace Enterprise.Tests
 					new Mono.Data.Sqlite.SqliteCommand("UPDATE a_Version SET Version = '6.3.0.0'", c).ExecuteNonQuery();
 				}
 				Assert.Equal(new[] { "所选数据库的版本不正确！" }, Pick(restore, other));
+				File.WriteAllText(other, "no database");
+				Assert.Equal(new[] { "所选的数据库不正确！" }, Pick(restore, other));
 				Assert.False(((Control)Ui.Get(restore, "btnOk")).Enabled);
 				Assert.Equal("", Global.ConnTjbb.ExeSqlForString("SELECT p_gcbh FROM gck"));
 
