@@ -19,10 +19,6 @@ namespace Enterprise
 	public class RemoteDataRecoveryForm : DevExpress.XtraEditors.XtraForm
 	{
 		/// <summary>
-		/// 创建更新线程
-		/// </summary>
-		System.Threading.Thread thread;
-		/// <summary>
 		/// 声明更新数据集
 		/// </summary>
 		DataSet dsDownData;
@@ -242,7 +238,6 @@ namespace Enterprise
 				this.Cursor = Cursors.Default;
 				label_wz.Text = "";
 				timer.Enabled = false;
-				thread.Abort();
 				return;
 			}
 			tempUM.Timeout=tempUM.TimeOut();
@@ -274,7 +269,6 @@ namespace Enterprise
 			{
 				this.Cursor = Cursors.Default;
 				timer.Enabled = false;
-				thread.Abort();
 				return;
 			}
 
@@ -289,8 +283,8 @@ namespace Enterprise
 			{
 				MessageBox.Show("新数据下载遇到错误下载失败、请稍后重试！" + e.ToString(),"系统提示",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				this.Cursor = Cursors.Default;
-				thread.Abort();
 				this.Close();
+				return;
 			}
 
 			label_wz.Text = "正在删除原数据...";
@@ -315,8 +309,8 @@ namespace Enterprise
 			{
 				this.Cursor = Cursors.Default;
 				MessageBox.Show("数据删除遇到错误、下载失败！" + e.ToString(),"系统提示",MessageBoxButtons.OK,MessageBoxIcon.Error);
-				thread.Abort();
 				this.Close();
+				return;
 			}
 
 			//**** 更新数据
@@ -346,8 +340,8 @@ namespace Enterprise
 				label_wz.Text = "数据写入失败！";
 				MessageBox.Show("数据写入失败！" + e.ToString(),"系统提示",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				this.Cursor = Cursors.Default;
-				thread.Abort();
 				this.Close();
+				return;
 			}
 
 			try
@@ -383,7 +377,6 @@ namespace Enterprise
 			{
 				MessageBox.Show("附件信息下载遇到错误下载失败、请稍后重试！" + e.ToString(),"系统提示",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				this.Cursor = Cursors.Default;
-				thread.Abort();
 				this.Close();
 			}
 		}
@@ -470,19 +463,7 @@ namespace Enterprise
 				}
 			}
 			catch{}
-			thread=new System.Threading.Thread(new ThreadStart(Sjhf));
-			thread.IsBackground=true;
-			thread.Name="Sjhf";
-			thread.Priority=ThreadPriority.Highest;
-			try
-			{
-				thread.Start();
-			}
-			catch
-			{
-				thread.Abort();
-				this.Cursor=Cursors.Default;
-			}
+			Sjhf();
 		}
 		#region 关闭
 		private void splBtn_qx_Click(object sender, System.EventArgs e)

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
@@ -267,10 +266,8 @@ namespace Enterprise.Tests
 						if (f.Tag == null)
 						{
 							f.Tag = "pressed";
-							f.BeginInvoke((MethodInvoker)delegate { Ui.Call(f, "splBtn_qd_Click", f, EventArgs.Empty); });
+							f.BeginInvoke((MethodInvoker)delegate { Ui.Call(f, "splBtn_qd_Click", f, EventArgs.Empty); f.Close(); });
 						}
-						else if (Ui.Get(f, "thread") is Thread t && !t.IsAlive)
-							f.Close();
 						return true;
 					})) + "#" + Global.gbFlagYcsjhf);
 					break;
