@@ -743,12 +743,20 @@ namespace DevExpress.XtraGrid.Views.Grid
 			dgv.Invalidate();
 		}
 
-		// inside a DataGridView event the change waits until the event is over
+		// inside a DataGridView event the change waits until the event is over (a message box shown from
+		// the event does not end it)
+		MethodInvoker waiting;
 		bool Later(MethodInvoker m)
 		{
 			if (dgvEvent == 0 || !dgv.IsHandleCreated) return false;
-			dgv.BeginInvoke(m);
+			waiting += m;
 			return true;
+		}
+		void EndDgvEvent()
+		{
+			if (--dgvEvent > 0 || waiting == null) return;
+			if (dgv.IsHandleCreated) dgv.BeginInvoke(waiting);
+			waiting = null;
 		}
 
 		GridColumn ColumnOf(int dgvIndex) { return dgvIndex >= 0 && dgvIndex < dgv.Columns.Count ? (GridColumn)dgv.Columns[dgvIndex].Tag : null; }
@@ -769,7 +777,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 					GridColumn c = ColumnOf(cur.ColumnIndex);
 					if (c != focusedColumn && cur.RowIndex == focused) SetFocusedColumn(c);
 				}
-				finally { dgvEvent--; }
+				finally { EndDgvEvent(); }
 			};
 			dgv.CellBeginEdit += delegate (object s, DataGridViewCellCancelEventArgs e)
 			{
@@ -796,7 +804,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				if (v != null && old != null && !(old is DBNull) && v.ToString() == old.ToString()) return;
 				dgvEvent++;
 				try { SetRowCellValue(e.RowIndex, c, v); }
-				finally { dgvEvent--; }
+				finally { EndDgvEvent(); }
 			};
 			dgv.ColumnHeaderMouseClick += delegate (object s, DataGridViewCellMouseEventArgs e) { SortBy(ColumnOf(e.ColumnIndex)); };
 			dgv.DataError += delegate (object s, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };

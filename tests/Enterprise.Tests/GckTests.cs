@@ -157,6 +157,24 @@ namespace Enterprise.Tests
 		}
 
 		[Fact]
+		public void LeavingAnEditedRowByMouseAsksAndSavesOrDrops()
+		{
+			using (FrmGck frm = Open())
+			{
+				Ui.Run(() => frm.OnQueryClick(EventArgs.Empty));
+				Ui.Run(() => Combo(frm, "cmbGcfl").Text = "全部工程");
+				object grid = Ui.Get(frm, "GridCtrlGck");
+				Ui.Click(grid, 0, "gcmc").EditingControl.Text = "改名";
+				Assert.Equal(new[] { "是否保存数据？" }, Ui.Run(() => Ui.Click(grid, 1, "gcmc"), null, DialogResult.Yes));
+				Assert.Equal("改名", Global.ConnTjbb.ExeSqlForString("SELECT gcmc FROM gck WHERE p_gcbh = ?", code + "0001"));
+				Ui.Click(grid, 1, "gcmc").EditingControl.Text = "丢弃";
+				Assert.Equal(new[] { "是否保存数据？" }, Ui.Run(() => Ui.Click(grid, 0, "gcmc"), null, DialogResult.No));
+				Assert.Equal(0, View(frm).FocusedRowHandle);
+				Assert.Equal("竣工道路", View(frm).GetRowCellValue(1, "gcmc"));
+			}
+		}
+
+		[Fact]
 		public void DeleteRemovesTheProjectWithItsMonthsAfterConfirmation()
 		{
 			using (FrmGck frm = Open())

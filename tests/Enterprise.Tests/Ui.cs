@@ -87,6 +87,18 @@ namespace Enterprise.Tests
 			}
 		}
 
+		// Clicks the cell of a grid control in the row and the field's column as the mouse does: the grid's
+		// DataGridView takes the focus and its current cell moves there, which opens the cell's editor.
+		public static DataGridView Click(object grid, int row, string field)
+		{
+			DataGridView dgv = (DataGridView)Get(grid, "Dgv");
+			dgv.Focus();
+			foreach (DataGridViewColumn c in dgv.Columns)
+				if (c.DataPropertyName == field)
+					dgv.CurrentCell = dgv[c.Index, row];
+			return dgv;
+		}
+
 		// A new enterprise code of 9 digits, with no database yet.
 		public static string NewCode()
 		{
