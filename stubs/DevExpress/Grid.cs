@@ -148,6 +148,16 @@ namespace DevExpress.XtraGrid
 			else View.SyncDgv();
 		}
 	}
+
+	/// <summary>A cell of the DataGridView: an emptied number cell gives null, stored as DBNull (Mono's DataGridView cannot parse "" as a number).</summary>
+	internal class GridCell : DataGridViewTextBoxCell
+	{
+		public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+		{
+			if ("".Equals(formattedValue) && OwningColumn.ValueType != typeof(string)) return null;
+			return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+		}
+	}
 }
 
 namespace DevExpress.XtraGrid.Columns
@@ -635,7 +645,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				{
 					GridColumn c = shown[i];
 					c.SetVisibleIndex(i);
-					DataGridViewTextBoxColumn dc = new DataGridViewTextBoxColumn();
+					DataGridViewTextBoxColumn dc = new DataGridViewTextBoxColumn { CellTemplate = new GridCell() };
 					dc.DataPropertyName = c.FieldName;
 					dc.HeaderText = c.Caption.Length > 0 ? c.Caption : c.FieldName;
 					dc.Name = c.Name ?? c.FieldName;

@@ -109,6 +109,21 @@ namespace Enterprise.Tests
 		}
 
 		[Fact]
+		public void AClearedRatioIsSavedAsNull()
+		{
+			NewEnterprise("集团公司");
+			Member("320000001", 2024, 60.0, 0, 0);
+			using (FrmJtcyqk f = new FrmJtcyqk("2024"))
+			{
+				Ui.Run(() => f.Show());
+				Ui.Click(Ui.Get(f, "gridControlJtcy"), 0, "tzbl").EditingControl.Text = "";
+				Assert.Equal(new[] { "数据保存成功！" }, Ui.Run(() => Ui.Call(f, "btnSave_Click", f, EventArgs.Empty)));
+			}
+			Assert.Equal("", Tzbl("320000001", 2024));
+			Global.ConnTjbb.Close();
+		}
+
+		[Fact]
 		public void SummaryWeighsTheMembersByTheirRatiosAndTheMainWindowKeepsOneCopy()
 		{
 			NewEnterprise("集团公司");
