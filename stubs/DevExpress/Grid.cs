@@ -733,6 +733,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 		void OnListChanged(object sender, ListChangedEventArgs e)
 		{
 			bool reset = e.ListChangedType == ListChangedType.Reset;
+			// the row under an open editor went away or moved up: the editor goes without writing, and the
+			// grid keeps the focus that the editor had for its form
+			if (e.ListChangedType == ListChangedType.ItemDeleted && e.NewIndex <= focused)
+			{
+				HideEditor(false);
+				Form form = dgv.FindForm();
+				bool hadFocus = form != null && dgv.Contains(form.ActiveControl);
+				if (dgvEvent == 0) dgv.CancelEdit();
+				if (hadFocus) dgv.Focus();
+			}
 			if (!Later(delegate { SetRowCount(reset); SyncDgv(); })) SetRowCount(reset);
 			CheckFocus();
 			SyncDgv();

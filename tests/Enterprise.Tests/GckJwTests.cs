@@ -147,6 +147,21 @@ namespace Enterprise.Tests
 		}
 
 		[Fact]
+		public void DeleteDropsTheOpenCellEditorUnwritten()
+		{
+			FrmGck_jw frm = Open();
+			Ui.Run(() => frm.Query(frm, EventArgs.Empty));
+			object grid = Ui.Get(frm, "GridCtrlGck");
+			Ui.Click(grid, 0, "sl").EditingControl.Text = "9";
+			Ui.Run(() => frm.Delete(frm, EventArgs.Empty), null, DialogResult.Yes);
+			Assert.Empty(Ui.Run(() => Ui.Click(grid, 0, "gcmc")));
+			Assert.Equal("卡拉奇电站", View(frm).GetRowCellValue(0, "gcmc"));
+			Assert.Equal(DBNull.Value, View(frm).GetRowCellValue(0, "sl"));
+			Assert.False((bool)Ui.Get(frm, "CellChange"));
+			Close(frm);
+		}
+
+		[Fact]
 		public void CopyAndPasteMakeANewProjectWithoutMonthValues()
 		{
 			FrmGck_jw frm = Open();
