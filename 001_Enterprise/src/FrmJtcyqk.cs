@@ -8,7 +8,7 @@ namespace Enterprise
 	/// 集团成员情况（jtcyqkb，含集团公司投资比例 tzbl），可指定年度（MDI 子窗体，保持常规大小）。
 	/// 列出该年度导入的成员企业，编辑后保存。
 	/// </summary>
-	public class FrmJtcyqk : DevExpress.XtraEditors.XtraForm
+	public class FrmJtcyqk : FrmCommon
 	{
 		private DevExpress.XtraEditors.PanelControl panelControl1;
 		private System.Windows.Forms.Label label_nd;

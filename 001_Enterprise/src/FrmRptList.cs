@@ -10,7 +10,7 @@ namespace Enterprise
 	/// 统计报表、报表查询共用（MDI 子窗体，保持常规大小）：列出本期的表，按 bSave 打开一张填报或查询。
 	/// 子类给出按钮文字、没有报表时的提示，并设自己的 Name 和 Text。
 	/// </summary>
-	public class FrmRptList : DevExpress.XtraEditors.XtraForm
+	public class FrmRptList : FrmCommon
 	{
 		private bool bSave;
 		private string strNoRpt;

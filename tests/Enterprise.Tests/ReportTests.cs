@@ -125,6 +125,18 @@ namespace Enterprise.Tests
 		}
 
 		[Fact]
+		public void SaveOverTheReportListDoesNothing()
+		{
+			FrmMain main = Start(12, "NB");
+			Click(main, "btnCalRpt");
+			FrmCalIndex cal = Child<FrmCalIndex>(main);
+			Open(main, cal, "SC103").Close();
+			Assert.Same(cal, main.ActiveMdiChild);
+			Assert.Empty(Ui.Run(() => Click(main, "btnSave")));
+			Close(main);
+		}
+
+		[Fact]
 		public void GroupMemberReportAsksForLastYearsSC103First()
 		{
 			FrmMain main = Start(6, "JB");
