@@ -148,6 +148,16 @@ namespace DevExpress.XtraGrid
 			else View.SyncDgv();
 		}
 	}
+
+	/// <summary>A cell of the DataGridView: an emptied number cell gives null, stored as DBNull (Mono's DataGridView cannot parse "" as a number).</summary>
+	internal class GridCell : DataGridViewTextBoxCell
+	{
+		public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+		{
+			if ("".Equals(formattedValue) && OwningColumn.ValueType != typeof(string)) return null;
+			return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
+		}
+	}
 }
 
 namespace DevExpress.XtraGrid.Columns
@@ -635,7 +645,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				{
 					GridColumn c = shown[i];
 					c.SetVisibleIndex(i);
-					DataGridViewTextBoxColumn dc = new DataGridViewTextBoxColumn();
+					DataGridViewTextBoxColumn dc = new DataGridViewTextBoxColumn { CellTemplate = new GridCell() };
 					dc.DataPropertyName = c.FieldName;
 					dc.HeaderText = c.Caption.Length > 0 ? c.Caption : c.FieldName;
 					dc.Name = c.Name ?? c.FieldName;
@@ -723,6 +733,16 @@ namespace DevExpress.XtraGrid.Views.Grid
 		void OnListChanged(object sender, ListChangedEventArgs e)
 		{
 			bool reset = e.ListChangedType == ListChangedType.Reset;
+			// the row under an open editor went away or moved up: the editor goes without writing, and the
+			// grid keeps the focus that the editor had for its form
+			if (e.ListChangedType == ListChangedType.ItemDeleted && e.NewIndex <= focused)
+			{
+				HideEditor(false);
+				Form form = dgv.FindForm();
+				bool hadFocus = form != null && dgv.Contains(form.ActiveControl);
+				if (dgvEvent == 0) dgv.CancelEdit();
+				if (hadFocus) dgv.Focus();
+			}
 			if (!Later(delegate { SetRowCount(reset); SyncDgv(); })) SetRowCount(reset);
 			CheckFocus();
 			SyncDgv();
@@ -743,12 +763,20 @@ namespace DevExpress.XtraGrid.Views.Grid
 			dgv.Invalidate();
 		}
 
-		// inside a DataGridView event the change waits until the event is over
+		// inside a DataGridView event the change waits until the event is over (a message box shown from
+		// the event does not end it)
+		MethodInvoker waiting;
 		bool Later(MethodInvoker m)
 		{
 			if (dgvEvent == 0 || !dgv.IsHandleCreated) return false;
-			dgv.BeginInvoke(m);
+			waiting += m;
 			return true;
+		}
+		void EndDgvEvent()
+		{
+			if (--dgvEvent > 0 || waiting == null) return;
+			if (dgv.IsHandleCreated) dgv.BeginInvoke(waiting);
+			waiting = null;
 		}
 
 		GridColumn ColumnOf(int dgvIndex) { return dgvIndex >= 0 && dgvIndex < dgv.Columns.Count ? (GridColumn)dgv.Columns[dgvIndex].Tag : null; }
@@ -769,7 +797,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 					GridColumn c = ColumnOf(cur.ColumnIndex);
 					if (c != focusedColumn && cur.RowIndex == focused) SetFocusedColumn(c);
 				}
-				finally { dgvEvent--; }
+				finally { EndDgvEvent(); }
 			};
 			dgv.CellBeginEdit += delegate (object s, DataGridViewCellCancelEventArgs e)
 			{
@@ -796,7 +824,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 				if (v != null && old != null && !(old is DBNull) && v.ToString() == old.ToString()) return;
 				dgvEvent++;
 				try { SetRowCellValue(e.RowIndex, c, v); }
-				finally { dgvEvent--; }
+				finally { EndDgvEvent(); }
 			};
 			dgv.ColumnHeaderMouseClick += delegate (object s, DataGridViewCellMouseEventArgs e) { SortBy(ColumnOf(e.ColumnIndex)); };
 			dgv.DataError += delegate (object s, DataGridViewDataErrorEventArgs e) { e.ThrowException = false; };
