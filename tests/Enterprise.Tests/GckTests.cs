@@ -166,7 +166,7 @@ namespace Enterprise.Tests
 				object grid = Ui.Get(frm, "GridCtrlGck");
 				Ui.Click(grid, 0, "gcmc").EditingControl.Text = "改名";
 				Assert.Equal(new[] { "是否保存数据？" }, Ui.Run(() => Ui.Click(grid, 1, "gcmc"), null, DialogResult.Yes));
-				Assert.Equal("改名", Global.ConnTjbb.ExeSqlForString("SELECT gcmc FROM gck WHERE p_gcbh = ?", code + "0001"));
+				Assert.Equal("改名", Global.ConnTjbb.ExeSqlForString("SELECT gcmc FROM gck WHERE p_gcbh = ?", code + "000001"));
 				Ui.Click(grid, 1, "gcmc").EditingControl.Text = "丢弃";
 				Assert.Equal(new[] { "是否保存数据？" }, Ui.Run(() => Ui.Click(grid, 0, "gcmc"), null, DialogResult.No));
 				Assert.Equal(0, View(frm).FocusedRowHandle);
