@@ -299,8 +299,8 @@ namespace EnterpriseUpdate
 			try 
 			{
 				DirectoryInfo dir = new DirectoryInfo(srcPath);
-				// Only subfolders are created, so destPath itself must already exist. Otherwise
-				// the first File.Copy throws, is swallowed, and nothing is copied.
+				// destPath is created when missing; a copy that fails is rethrown to the caller.
+				Directory.CreateDirectory(destPath);
 				FileSystemInfo[] fileinfo = dir.GetFileSystemInfos();       //获取目录下（不包含子目录）的文件和子目录
 				foreach (FileSystemInfo fsi in fileinfo)
 				{
@@ -318,7 +318,7 @@ namespace EnterpriseUpdate
 			} 
 			catch (Exception) 
 			{
-				;
+				throw;
 			}
 		}
 
@@ -359,17 +359,15 @@ namespace EnterpriseUpdate
 				ZipEntry crtEntry;
 				while ((crtEntry = zipInputStream.GetNextEntry()) != null)
 				{
-					string crtDir = Path.GetDirectoryName(crtEntry.Name);
+					string crtDir = Path.GetDirectoryName(Path.Combine(Path.GetDirectoryName(zipFilePath), crtEntry.Name));
 					string fileName = Path.GetFileName(crtEntry.Name);
 					if (crtDir.Length > 0)
 						Directory.CreateDirectory(crtDir);
 					// Entries with an empty file name only create their folder.
 					if (fileName != String.Empty)
 					{
-						// Entry names are relative, so files land under the current working
-						// directory, not beside the zip. The later copies read from the exe's
-						// folder and so rely on the two being the same.
-						FileStream streamWriter = File.Create(crtEntry.Name);
+						// Entry names are relative to the zip's folder, from which the later copies read.
+						FileStream streamWriter = File.Create(Path.Combine(crtDir, fileName));
 						try
 						{
 							int size = 2048;
@@ -448,6 +446,7 @@ namespace EnterpriseUpdate
                 }
                 catch
                 {
+                    oldConn.Close();
                     MessageBox.Show(strNewDataFile + "的6.4版数据库连接失败！", "系统提示");
                     continue;
                 }
