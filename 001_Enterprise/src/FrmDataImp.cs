@@ -242,7 +242,7 @@ namespace Enterprise
             for (int j = 0; j < i; j++)
 			{
                 System.IO.FileInfo sps = new System.IO.FileInfo(argFileNames[j]);
-                if (sps.Extension == ".zip")
+                if (sps.Extension.ToLower() == ".zip")
                 {
                     ICSharpCode.SharpZipLib.Zip.FastZip fastZip1 = new ICSharpCode.SharpZipLib.Zip.FastZip();
                     // Every archive extracts into the same Temp folder under the import path.
@@ -255,7 +255,7 @@ namespace Enterprise
                     strFileNames[j] = strPath + sps2.Name;
                     System.IO.Directory.Delete(strPath + "Temp\\", true);
                 }
-                else if (sps.Extension == ".mdb")
+                else if (sps.Extension.ToLower() == ".mdb")
                 {
                     strFileNames[j] = strPath + sps.Name;
                     // Plain .mdb packages are copied into the import folder, overwriting a file of

@@ -178,6 +178,18 @@ namespace Enterprise.Tests
 			Global.ConnTjbb.Close();
 		}
 
+		[Fact]
+		public void PackageWithAnUpperCaseExtensionIsImported()
+		{
+			string code = Ui.NewCode();
+			string zip = SubPackage(code), upper = Path.ChangeExtension(zip, ".ZIP");
+			File.Move(zip, upper);
+			Ui.Login(code, "00", "pw");
+			Assert.Equal(new[] { "数据导入成功" }, Import(upper));
+			Assert.Equal(new[] { 1, 1, 1, 1, 0, 1, 1, 1 }, Counts(Global.ConnTjbb));
+			Global.ConnTjbb.Close();
+		}
+
 		// A value entered into the focused row (the cell's own editor, open since the row got the focus, is closed first).
 		static void Enter(GridView view, string field, string value)
 		{
