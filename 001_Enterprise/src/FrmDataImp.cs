@@ -259,9 +259,10 @@ namespace Enterprise
                 {
                     strFileNames[j] = strPath + sps.Name;
                     // Plain .mdb packages are copied into the import folder, overwriting a file of
-                    // the same name, so later steps work on the copy. Any other extension leaves
-                    // this slot null.
-                    System.IO.File.Copy(argFileNames[j], strFileNames[j], true);
+                    // the same name, so later steps work on the copy; one picked in the import folder
+                    // itself is used where it is. Any other extension leaves this slot null.
+                    if (string.Compare(sps.FullName, new System.IO.FileInfo(strFileNames[j]).FullName, true) != 0)
+                        System.IO.File.Copy(argFileNames[j], strFileNames[j], true);
                 }
 			}
 			return strFileNames;

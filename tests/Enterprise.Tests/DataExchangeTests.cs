@@ -178,6 +178,24 @@ namespace Enterprise.Tests
 			Global.ConnTjbb.Close();
 		}
 
+		// The package's database, extracted into dir.
+		static string PackageMdb(string zip, string dir, string code)
+		{
+			new FastZip().ExtractZip(zip, dir, null);
+			return Path.Combine(dir, code + "01.mdb");
+		}
+
+		[Fact]
+		public void PackagePickedInTheImportFolderIsImported()
+		{
+			string code = Ui.NewCode();
+			string mdb = PackageMdb(SubPackage(code), Path.Combine(Application.StartupPath, "DBImport"), code);
+			Ui.Login(code, "00", "pw");
+			Assert.Equal(new[] { "数据导入成功" }, Import(mdb));
+			Assert.Equal(new[] { 1, 1, 1, 1, 0, 1, 1, 1 }, Counts(Global.ConnTjbb));
+			Global.ConnTjbb.Close();
+		}
+
 		[Fact]
 		public void PackageWithAnUpperCaseExtensionIsImported()
 		{
