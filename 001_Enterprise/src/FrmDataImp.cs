@@ -291,13 +291,15 @@ namespace Enterprise
 			}
 			catch
 			{
+				this.DBCheck.Close();
 				return false;
 			}
-			// A package with no export-log row is rejected. With exactly one row, its unit code
-			// must equal the current unit's code, and its four fields are then kept in strInfo for
-			// the delete, register and insert steps.
+			// A package must hold exactly one export-log row, whose unit code equals the current
+			// unit's code; its four fields are then kept in strInfo for the delete, register and
+			// insert steps. Any other package is rejected, its connection closed.
 			if(dtsZQYK.Tables["DBExportLog"].Rows.Count <= 0)
 			{
+				this.DBCheck.Close();
 				return false;
 			}
 			else if(dtsZQYK.Tables["DBExportLog"].Rows.Count == 1)
@@ -313,12 +315,14 @@ namespace Enterprise
 				}
 				else
 				{
+					this.DBCheck.Close();
 					return false;
 				}
 			}
 			else
 			{
-				return true;
+				this.DBCheck.Close();
+				return false;
 			}
 		}
 		/// <summary>

@@ -208,6 +208,27 @@ namespace Enterprise.Tests
 			Global.ConnTjbb.Close();
 		}
 
+		[Fact]
+		public void PackageWithSeveralExportLogRowsIsListedAsFailed()
+		{
+			string code = Ui.NewCode();
+			string dir = Path.Combine(Path.GetTempPath(), "dataimp" + code);
+			string mdb = PackageMdb(SubPackage(code), dir, code);
+			DBOperator pkg = DBOperatorFactory.GetDBOperator("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb);
+			pkg.ExeSql("INSERT INTO DBExportLog (p_qydm, p_qyzdm, p_nd, zqymc) VALUES (?, '02', 2000, '二分公司')", code);
+			pkg.Close();
+
+			Ui.Login(code, "00", "pw");
+			List<string> messages = Import(mdb);
+			Assert.Single(messages);
+			Assert.StartsWith("数据导入出现问题有：\n", messages[0]);
+			Assert.Contains(code + "01,", messages[0]);
+			Assert.Equal(new[] { 0, 0, 0, 0, 0, 0, 0, 0 }, Counts(Global.ConnTjbb));
+			Assert.Equal("0", Global.ConnTjbb.ExeSqlForString("SELECT COUNT(*) FROM zqyk WHERE p_qyzdm <> '00'"));
+			Global.ConnTjbb.Close();
+			Directory.Delete(dir, true);
+		}
+
 		// A value entered into the focused row (the cell's own editor, open since the row got the focus, is closed first).
 		static void Enter(GridView view, string field, string value)
 		{
