@@ -247,9 +247,15 @@ namespace Enterprise
                     ICSharpCode.SharpZipLib.Zip.FastZip fastZip1 = new ICSharpCode.SharpZipLib.Zip.FastZip();
                     // Every archive extracts into the same Temp folder under the import path.
                     fastZip1.ExtractZip(argFileNames[j], strPath + "Temp\\", null);
-                    // Each zip is expected to hold at least one .mdb. The first match in Temp is
-                    // moved up into the import folder, and Temp is deleted afterwards so the next
-                    // archive's search finds only its own files.
+                    // The first .mdb in Temp is moved up into the import folder, and Temp is deleted
+                    // afterwards so the next archive's search finds only its own files. A zip with no
+                    // .mdb keeps its own path, which the check then lists as failed.
+                    if (System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb").Length == 0)
+                    {
+                        strFileNames[j] = argFileNames[j];
+                        System.IO.Directory.Delete(strPath + "Temp\\", true);
+                        continue;
+                    }
                     System.IO.FileInfo sps2 = new System.IO.FileInfo(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb").GetValue(0).ToString());
                     System.IO.File.Move(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb").GetValue(0).ToString(), strPath + sps2.Name);
                     strFileNames[j] = strPath + sps2.Name;
