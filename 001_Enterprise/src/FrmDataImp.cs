@@ -425,11 +425,12 @@ namespace Enterprise
 			try
 			{
 				// WHERE 1=2 supplies the table schema for the update without loading any rows.
-				// Errors from the save are ignored.
+				// A failed save is reported, and the import goes on.
 				Global.ConnTjbb.Update("SELECT * FROM zqyk WHERE 1=2","zqyk",dtsZQYK );
 			}
-			catch
+			catch(Exception e)
 			{
+				MessageBox.Show("下级单位信息保存失败：" + e.Message, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 			
 		}
