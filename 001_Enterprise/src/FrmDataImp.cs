@@ -242,26 +242,33 @@ namespace Enterprise
             for (int j = 0; j < i; j++)
 			{
                 System.IO.FileInfo sps = new System.IO.FileInfo(argFileNames[j]);
-                if (sps.Extension == ".zip")
+                if (sps.Extension.ToLower() == ".zip")
                 {
                     ICSharpCode.SharpZipLib.Zip.FastZip fastZip1 = new ICSharpCode.SharpZipLib.Zip.FastZip();
                     // Every archive extracts into the same Temp folder under the import path.
                     fastZip1.ExtractZip(argFileNames[j], strPath + "Temp\\", null);
-                    // Each zip is expected to hold at least one .mdb. The first match in Temp is
-                    // moved up into the import folder, and Temp is deleted afterwards so the next
-                    // archive's search finds only its own files.
+                    // The first .mdb in Temp is moved up into the import folder, and Temp is deleted
+                    // afterwards so the next archive's search finds only its own files. A zip with no
+                    // .mdb keeps its own path, which the check then lists as failed.
+                    if (System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb").Length == 0)
+                    {
+                        strFileNames[j] = argFileNames[j];
+                        System.IO.Directory.Delete(strPath + "Temp\\", true);
+                        continue;
+                    }
                     System.IO.FileInfo sps2 = new System.IO.FileInfo(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb").GetValue(0).ToString());
                     System.IO.File.Move(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb").GetValue(0).ToString(), strPath + sps2.Name);
                     strFileNames[j] = strPath + sps2.Name;
                     System.IO.Directory.Delete(strPath + "Temp\\", true);
                 }
-                else if (sps.Extension == ".mdb")
+                else if (sps.Extension.ToLower() == ".mdb")
                 {
                     strFileNames[j] = strPath + sps.Name;
                     // Plain .mdb packages are copied into the import folder, overwriting a file of
-                    // the same name, so later steps work on the copy. Any other extension leaves
-                    // this slot null.
-                    System.IO.File.Copy(argFileNames[j], strFileNames[j], true);
+                    // the same name, so later steps work on the copy; one picked in the import folder
+                    // itself is used where it is. Any other extension leaves this slot null.
+                    if (string.Compare(sps.FullName, new System.IO.FileInfo(strFileNames[j]).FullName, true) != 0)
+                        System.IO.File.Copy(argFileNames[j], strFileNames[j], true);
                 }
 			}
 			return strFileNames;
@@ -290,13 +297,15 @@ namespace Enterprise
 			}
 			catch
 			{
+				this.DBCheck.Close();
 				return false;
 			}
-			// A package with no export-log row is rejected. With exactly one row, its unit code
-			// must equal the current unit's code, and its four fields are then kept in strInfo for
-			// the delete, register and insert steps.
+			// A package must hold exactly one export-log row, whose unit code equals the current
+			// unit's code; its four fields are then kept in strInfo for the delete, register and
+			// insert steps. Any other package is rejected, its connection closed.
 			if(dtsZQYK.Tables["DBExportLog"].Rows.Count <= 0)
 			{
+				this.DBCheck.Close();
 				return false;
 			}
 			else if(dtsZQYK.Tables["DBExportLog"].Rows.Count == 1)
@@ -312,12 +321,14 @@ namespace Enterprise
 				}
 				else
 				{
+					this.DBCheck.Close();
 					return false;
 				}
 			}
 			else
 			{
-				return true;
+				this.DBCheck.Close();
+				return false;
 			}
 		}
 		/// <summary>
@@ -414,11 +425,12 @@ namespace Enterprise
 			try
 			{
 				// WHERE 1=2 supplies the table schema for the update without loading any rows.
-				// Errors from the save are ignored.
+				// A failed save is reported, and the import goes on.
 				Global.ConnTjbb.Update("SELECT * FROM zqyk WHERE 1=2","zqyk",dtsZQYK );
 			}
-			catch
+			catch(Exception e)
 			{
+				MessageBox.Show("下级单位信息保存失败：" + e.Message, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 			
 		}

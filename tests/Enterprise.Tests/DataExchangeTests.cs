@@ -178,6 +178,57 @@ namespace Enterprise.Tests
 			Global.ConnTjbb.Close();
 		}
 
+		// The package's database, extracted into dir.
+		static string PackageMdb(string zip, string dir, string code)
+		{
+			new FastZip().ExtractZip(zip, dir, null);
+			return Path.Combine(dir, code + "01.mdb");
+		}
+
+		[Fact]
+		public void PackagePickedInTheImportFolderIsImported()
+		{
+			string code = Ui.NewCode();
+			string mdb = PackageMdb(SubPackage(code), Path.Combine(Application.StartupPath, "DBImport"), code);
+			Ui.Login(code, "00", "pw");
+			Assert.Equal(new[] { "数据导入成功" }, Import(mdb));
+			Assert.Equal(new[] { 1, 1, 1, 1, 0, 1, 1, 1 }, Counts(Global.ConnTjbb));
+			Global.ConnTjbb.Close();
+		}
+
+		[Fact]
+		public void PackageWithAnUpperCaseExtensionIsImported()
+		{
+			string code = Ui.NewCode();
+			string zip = SubPackage(code), upper = Path.ChangeExtension(zip, ".ZIP");
+			File.Move(zip, upper);
+			Ui.Login(code, "00", "pw");
+			Assert.Equal(new[] { "数据导入成功" }, Import(upper));
+			Assert.Equal(new[] { 1, 1, 1, 1, 0, 1, 1, 1 }, Counts(Global.ConnTjbb));
+			Global.ConnTjbb.Close();
+		}
+
+		[Fact]
+		public void PackageWithSeveralExportLogRowsIsListedAsFailed()
+		{
+			string code = Ui.NewCode();
+			string dir = Path.Combine(Path.GetTempPath(), "dataimp" + code);
+			string mdb = PackageMdb(SubPackage(code), dir, code);
+			DBOperator pkg = DBOperatorFactory.GetDBOperator("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mdb);
+			pkg.ExeSql("INSERT INTO DBExportLog (p_qydm, p_qyzdm, p_nd, zqymc) VALUES (?, '02', 2000, '二分公司')", code);
+			pkg.Close();
+
+			Ui.Login(code, "00", "pw");
+			List<string> messages = Import(mdb);
+			Assert.Single(messages);
+			Assert.StartsWith("数据导入出现问题有：\n", messages[0]);
+			Assert.Contains(code + "01,", messages[0]);
+			Assert.Equal(new[] { 0, 0, 0, 0, 0, 0, 0, 0 }, Counts(Global.ConnTjbb));
+			Assert.Equal("0", Global.ConnTjbb.ExeSqlForString("SELECT COUNT(*) FROM zqyk WHERE p_qyzdm <> '00'"));
+			Global.ConnTjbb.Close();
+			Directory.Delete(dir, true);
+		}
+
 		// A value entered into the focused row (the cell's own editor, open since the row got the focus, is closed first).
 		static void Enter(GridView view, string field, string value)
 		{
