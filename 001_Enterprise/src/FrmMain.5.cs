@@ -257,10 +257,10 @@ namespace Enterprise
 			else
 				iPrevYear = Global.giStatYear;
 			
-			string sql = "SELECT p_qydm FROM jtcyqkb WHERE p_nd = " + iPrevYear + " AND (LEN(tzbl) = 0 OR tzbl IS Null)";
-			// Any member row with an empty or null investment ratio blocks the summary and reopens
-			// the member screen for that year.
-			if(Global.ConnTjbb.ExeSqlForString(sql) != String.Empty)
+			string sql = "SELECT p_qydm FROM jtcyqkb WHERE p_nd = " + iPrevYear + " AND p_qydm = ? AND (LEN(tzbl) = 0 OR tzbl IS Null)";
+			// Any row of this group's members with an empty or null investment ratio blocks the
+			// summary and reopens the member screen for that year.
+			if(Global.ConnTjbb.ExeSqlForString(sql,Global.gstrQydm) != String.Empty)
 			{
 				MessageBox.Show("集团成员企业的集团公司投资比例均必须填写！","系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 					

@@ -232,11 +232,11 @@ namespace Enterprise
 		{
 			string strSql,strErrMessage;
 
-			// Any member row for the year with an empty or null tzbl blocks the summary. A
-			// non-empty result means at least one share is missing.
+			// Any row of this group's members for the year with an empty or null tzbl blocks the
+			// summary. A non-empty result means at least one share is missing.
 			strSql = "SELECT p_qydm FROM jtcyqkb WHERE p_nd = " + this.GetSqlYear() 
-				+ " AND (LEN(tzbl) = 0 OR tzbl IS Null)";
-			if(Global.ConnTjbb.ExeSqlForString(strSql) != string.Empty)
+				+ " AND p_qydm = ? AND (LEN(tzbl) = 0 OR tzbl IS Null)";
+			if(Global.ConnTjbb.ExeSqlForString(strSql,Global.gstrQydm) != string.Empty)
 			{
 				MessageBox.Show("集团成员企业的集团公司投资比例均必须填写！","系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				// Any open FrmJtcyqk is closed first, so only one member list is open, and it

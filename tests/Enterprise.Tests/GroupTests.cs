@@ -213,6 +213,22 @@ namespace Enterprise.Tests
 			Global.ConnTjbb.Close();
 		}
 
+		// Another group's member with no ratio in the same database does not concern this group's summary.
+		[Fact]
+		public void AnotherGroupsMissingRatioDoesNotStopTheSummary()
+		{
+			NewEnterprise("集团公司");
+			Member("320000001", 2025, 100.0, 10, 100);
+			Global.ConnTjbb.ExeSql("INSERT INTO jtcyqkb (p_qydm, p_qyid, p_nd, EntpCode) VALUES ('329999999', '320000009', 2025, '320000009')");
+			using (FrmMain main = new FrmMain())
+			{
+				Ui.Run(() => main.Show());
+				Assert.Empty(Ui.Run(() => Ui.Call(main, "bLBtnItem_jtnbhz_ItemClick", main, null)));
+				Assert.NotNull(Array.Find(main.MdiChildren, c => c is GroupReportSummaryForm));
+			}
+			Global.ConnTjbb.Close();
+		}
+
 		// The member fills its report and exports it; the group imports the package.
 		[Fact]
 		public void MemberReportIsSavedExportedAndImportedByTheGroup()
