@@ -274,6 +274,8 @@ namespace Enterprise
 				lblInfo.Text = "正在准备数据...";lblInfo.Refresh();
 				dsCheck = userMngService.JtbbReturnSelect(Global.gstrQydm,Global.gstrEntpCode,Global.gstrQyzdm,
 					Global.gstrLw,Global.gstrPwd,Global.gstrQxdm,Global.gstrDsdm,Global.gstrSjdm,this.iYear,sVerion,Global.gstrTransC);
+				// the check tables are not the report data: an empty select list uploads nothing
+				dsRet = null;
 				if (dsCheck.Tables["table"].Rows.Count>0)
 					dsRet = Global.ConnTjbb.ExeSqlForDataSet(dsCheck.Tables["table"].Rows[0]["SelectSql"].ToString(),
 						dsCheck.Tables["table"].Rows[0]["TableName"].ToString());
