@@ -205,19 +205,25 @@ namespace Enterprise
 		{
 			int intLength = argFileNames.Length;
 			string[] strFilePath = new string[intLength];
+			Directory.CreateDirectory(strPath);
 			for(int i = 0; i < intLength; i ++)
 			{
 				FileInfo fInfo = new FileInfo(argFileNames[i]);
-				if(fInfo.Extension == ".zip")
+				if(fInfo.Extension.ToLower() == ".zip")
 				{
 					FastZip fz = new FastZip();
 					fz.ExtractZip(argFileNames[i],strPath + "Temp\\",null);
-					FileInfo fioInfo = new FileInfo(Directory.GetFiles(strPath + "Temp\\","*.mdb").GetValue(0).ToString());
-					File.Copy(Directory.GetFiles(strPath + "Temp\\","*.mdb").GetValue(0).ToString(),strPath + fioInfo.Name,true);
-					strFilePath[i] = strPath + fioInfo.Name;
+					// A zip that holds no database keeps its own name, which fails the check below.
+					strFilePath[i] = strPath + fInfo.Name;
+					if(Directory.GetFiles(strPath + "Temp\\","*.mdb").Length > 0)
+					{
+						FileInfo fioInfo = new FileInfo(Directory.GetFiles(strPath + "Temp\\","*.mdb").GetValue(0).ToString());
+						File.Copy(Directory.GetFiles(strPath + "Temp\\","*.mdb").GetValue(0).ToString(),strPath + fioInfo.Name,true);
+						strFilePath[i] = strPath + fioInfo.Name;
+					}
 					Directory.Delete(strPath + "Temp\\",true);
 				}
-				else if(fInfo.Extension == ".mdb")
+				else if(fInfo.Extension.ToLower() == ".mdb")
 				{
 					strFilePath[i] = strPath + fInfo.Name;
 					File.Copy(argFileNames[i],strFilePath[i],true);
@@ -248,6 +254,10 @@ namespace Enterprise
 			{
 				return false;
 			}
+			finally
+			{
+				DBCheck.Close();
+			}
 
 			if(ds.Tables["jtcyqkb"].Rows.Count <= 0)
 				return false;
@@ -259,8 +269,9 @@ namespace Enterprise
 				DBCheck.Close();
 				return true;
 			}
+			// A member's package holds its one row of the year.
 			else
-				return true;
+				return false;
 		}
 		private void DeleteData(string argFile,string argQydm,int argNd)
 		{

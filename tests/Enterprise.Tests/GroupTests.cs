@@ -5,6 +5,7 @@ using System.IO;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
+using ICSharpCode.SharpZipLib.Zip;
 using Mono.Data.Sqlite;
 using Xunit;
 
@@ -57,6 +58,29 @@ namespace Enterprise.Tests
 				if (r["p_qyid"].ToString() == qyid && Convert.ToInt32(r["p_nd"]) == nd)
 					return r["tzbl"].ToString();
 			return null;
+		}
+
+		// A member's package database at path: its rows of jtcyqkb, one for each year.
+		static string Package(string path, string member, params int[] years)
+		{
+			File.Copy(Path.Combine(Application.StartupPath, "DB", "JtbbExport.mdb"), path, true);
+			using (SqliteConnection db = new SqliteConnection("Data Source=" + path))
+			{
+				db.Open();
+				foreach (int nd in years)
+					new SqliteCommand("INSERT INTO jtcyqkb (p_qydm, p_qyid, p_nd, EntpCode, qymc, tzbl) VALUES ('" + member + "', '" + member + "', " + nd + ", '" + member + "', '成员企业', 50)", db).ExecuteNonQuery();
+			}
+			return path;
+		}
+
+		// 导入成员企业数据 of the files picked in the dialog; the messages it shows.
+		static List<string> Import(params string[] files)
+		{
+			using (FrmJtbbImp imp = new FrmJtbbImp())
+			{
+				Ui.Set(imp, "strFileName", files);
+				return Ui.Run(() => Ui.Call(imp, "ImportAllData"));
+			}
 		}
 
 		// The main enterprise opens 集团概况 from the group menu on an empty qyjtgk, then 集团成员情况; a member gets the member menu.
@@ -275,6 +299,28 @@ namespace Enterprise.Tests
 			Assert.Equal(2, t.Rows.Count);
 			Assert.Equal(new object[] { group, 2014, 51.0, 1200.0, "成员企业" }, new[] { t.Rows[0]["p_qydm"], t.Rows[0]["p_nd"], t.Rows[0]["tzbl"], t.Rows[0]["sc10231"], t.Rows[0]["qymc"] });
 			Assert.Equal(new object[] { 2015, "成员企业", member }, new[] { t.Rows[1]["p_nd"], t.Rows[1]["qymc"], t.Rows[1]["EntpCode"] });
+			Global.ConnTjbb.Close();
+		}
+
+		[Fact]
+		public void ImportTakesAnUpperCaseExtensionAndRefusesAZipWithoutDatabaseAndAPackageOfSeveralRows()
+		{
+			string group = NewEnterprise("集团公司");
+			string dir = Path.Combine(Path.GetTempPath(), "jtbbimp" + group);
+			Directory.CreateDirectory(dir);
+			Assert.Equal(new[] { "数据导入成功" }, Import(Package(Path.Combine(dir, "32000000100.MDB"), "320000001", 2025)));
+			Assert.Equal("50", Tzbl("320000001", 2025));
+
+			File.WriteAllText(Path.Combine(dir, "说明.txt"), "");
+			new FastZip().CreateZip(Path.Combine(dir, "Jtbb2025x.zip"), dir, false, @"\.txt$");
+			List<string> messages = Import(Path.Combine(dir, "Jtbb2025x.zip"));
+			Assert.StartsWith("数据导入出现问题有：", Assert.Single(messages));
+			Assert.Contains("Jtbb2025x,", messages[0]);
+
+			messages = Import(Package(Path.Combine(dir, "32000000200.mdb"), "320000002", 2024, 2025));
+			Assert.StartsWith("数据导入出现问题有：", Assert.Single(messages));
+			Assert.Null(Tzbl("320000002", 2025));
+			Directory.Delete(dir, true);
 			Global.ConnTjbb.Close();
 		}
 
