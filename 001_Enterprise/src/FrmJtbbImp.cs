@@ -35,7 +35,9 @@ namespace Enterprise
 			// Windows 窗体设计器支持所必需的
 			//
 			InitializeComponent();
-			strPath = Application.StartupPath + "\\DBImport\\";
+			// The packages are copied into DBImport\Temp, which the import empties afterwards; the
+			// files the user keeps in DBImport, where the dialog opens, stay as they are.
+			strPath = Application.StartupPath + "\\DBImport\\Temp\\";
 			btePath.Text = Application.StartupPath + "\\DBImport\\";
 			btnOK.Enabled = false;
 		}

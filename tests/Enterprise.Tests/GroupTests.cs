@@ -324,6 +324,36 @@ namespace Enterprise.Tests
 			Global.ConnTjbb.Close();
 		}
 
+		// The dialog opens in DBImport: the packages kept there, picked or not, stay after the import.
+		[Fact]
+		public void ImportLeavesThePackagesInTheFolderTheDialogOpensIn()
+		{
+			string group = NewEnterprise("集团公司");
+			string dir = Path.Combine(Application.StartupPath, "DBImport"), tmp = Path.Combine(Path.GetTempPath(), "jtbbimp" + group);
+			Directory.CreateDirectory(dir);
+			Directory.CreateDirectory(tmp);
+			Package(Path.Combine(tmp, "32000000100.mdb"), "320000001", 2025);
+			string zip = Path.Combine(dir, "Jtbb202532000000100.zip"), mdb = Package(Path.Combine(dir, "32000000200.mdb"), "320000002", 2025);
+			new FastZip().CreateZip(zip, tmp, false, @"\.mdb$");
+			long size = new FileInfo(mdb).Length;
+			try
+			{
+				Assert.Equal(new[] { "数据导入成功" }, Import(zip));
+				Assert.True(File.Exists(zip));
+				Assert.True(File.Exists(mdb));
+				Assert.Equal(new[] { "数据导入成功" }, Import(mdb));
+				Assert.Equal(size, new FileInfo(mdb).Length);
+				Assert.Equal(new[] { "50", "50" }, new[] { Tzbl("320000001", 2025), Tzbl("320000002", 2025) });
+			}
+			finally
+			{
+				File.Delete(zip);
+				File.Delete(mdb);
+				Directory.Delete(tmp, true);
+			}
+			Global.ConnTjbb.Close();
+		}
+
 		[Fact]
 		public void MemberReportWaitsForTheFinancialReport()
 		{
