@@ -35,7 +35,9 @@ namespace Enterprise
 			// Windows 窗体设计器支持所必需的
 			//
 			InitializeComponent();
-			strPath = Application.StartupPath + "\\DBImport\\";
+			// The packages are copied into DBImport\Temp, which the import empties afterwards; the
+			// files the user keeps in DBImport, where the dialog opens, stay as they are.
+			strPath = Application.StartupPath + "\\DBImport\\Temp\\";
 			btePath.Text = Application.StartupPath + "\\DBImport\\";
 			btnOK.Enabled = false;
 		}
@@ -205,19 +207,25 @@ namespace Enterprise
 		{
 			int intLength = argFileNames.Length;
 			string[] strFilePath = new string[intLength];
+			Directory.CreateDirectory(strPath);
 			for(int i = 0; i < intLength; i ++)
 			{
 				FileInfo fInfo = new FileInfo(argFileNames[i]);
-				if(fInfo.Extension == ".zip")
+				if(fInfo.Extension.ToLower() == ".zip")
 				{
 					FastZip fz = new FastZip();
 					fz.ExtractZip(argFileNames[i],strPath + "Temp\\",null);
-					FileInfo fioInfo = new FileInfo(Directory.GetFiles(strPath + "Temp\\","*.mdb").GetValue(0).ToString());
-					File.Copy(Directory.GetFiles(strPath + "Temp\\","*.mdb").GetValue(0).ToString(),strPath + fioInfo.Name,true);
-					strFilePath[i] = strPath + fioInfo.Name;
+					// A zip that holds no database keeps its own name, which fails the check below.
+					strFilePath[i] = strPath + fInfo.Name;
+					if(Directory.GetFiles(strPath + "Temp\\","*.mdb").Length > 0)
+					{
+						FileInfo fioInfo = new FileInfo(Directory.GetFiles(strPath + "Temp\\","*.mdb").GetValue(0).ToString());
+						File.Copy(Directory.GetFiles(strPath + "Temp\\","*.mdb").GetValue(0).ToString(),strPath + fioInfo.Name,true);
+						strFilePath[i] = strPath + fioInfo.Name;
+					}
 					Directory.Delete(strPath + "Temp\\",true);
 				}
-				else if(fInfo.Extension == ".mdb")
+				else if(fInfo.Extension.ToLower() == ".mdb")
 				{
 					strFilePath[i] = strPath + fInfo.Name;
 					File.Copy(argFileNames[i],strFilePath[i],true);
@@ -248,6 +256,10 @@ namespace Enterprise
 			{
 				return false;
 			}
+			finally
+			{
+				DBCheck.Close();
+			}
 
 			if(ds.Tables["jtcyqkb"].Rows.Count <= 0)
 				return false;
@@ -259,8 +271,9 @@ namespace Enterprise
 				DBCheck.Close();
 				return true;
 			}
+			// A member's package holds its one row of the year.
 			else
-				return true;
+				return false;
 		}
 		private void DeleteData(string argFile,string argQydm,int argNd)
 		{
