@@ -352,6 +352,8 @@ namespace Enterprise
 			int iRowHandle=gridViewJdk.RowCount;
 			if(iRowHandle>0)
 			{
+				if(dsJdk.Tables["gcjssr"].Rows[0]["bcjs"]==System.DBNull.Value)
+					dsJdk.Tables["gcjssr"].Rows[0]["bcjs"]=0;
 				dsJdk.Tables["gcjssr"].Rows[0]["ljjs"]=dsJdk.Tables["gcjssr"].Rows[0]["bcjs"];
 				for(int i=1;i<iRowHandle;i++)
 				{

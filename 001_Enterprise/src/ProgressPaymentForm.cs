@@ -340,11 +340,12 @@ namespace Enterprise
 		private void CalAllSettleMent()
 		{
 			// Fills ljjs as a running total of bcjs in table order. For example, bcjs values 100,
-			// 250 and 50 give ljjs values 100, 350 and 400. An empty bcjs from the second row on
-			// is stored as 0 before it is added.
+			// 250 and 50 give ljjs values 100, 350 and 400. An empty bcjs is stored as 0 before
+			// it is added.
 			int iCount = gridViewJdk.RowCount;
 			if (iCount > 0)
 			{
+				if (dsJdk.Tables["gcjssr_jw"].Rows[0]["bcjs"] == System.DBNull.Value) dsJdk.Tables["gcjssr_jw"].Rows[0]["bcjs"] = 0;
 				dsJdk.Tables["gcjssr_jw"].Rows[0]["ljjs"] = dsJdk.Tables["gcjssr_jw"].Rows[0]["bcjs"];
 				for (int i = 1; i<iCount;i++)
 				{

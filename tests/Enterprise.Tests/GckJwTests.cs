@@ -224,6 +224,30 @@ namespace Enterprise.Tests
 			Close(frm);
 		}
 
+		// 新企业的库里第一个工程的结算信息，可先放入两次结算：200、70
+		ProgressPaymentForm OpenPayment(bool withTwo)
+		{
+			code = Ui.NewCode();
+			Ui.Login(code, "00", "pw");
+			if (withTwo)
+				Global.ConnTjbb.ExeSql("INSERT INTO gcjssr_jw VALUES (?, '0001', '2025-08-31', 200, 200), (?, '0002', '2026-01-31', 70, 270)", code + "000001", code + "000001");
+			ProgressPaymentForm frm = new ProgressPaymentForm(code + "000001");
+			Ui.Run(() => frm.Show());
+			return frm;
+		}
+
+		// 累计结算是结算金额的累加，清空的金额不加
+		[Fact]
+		public void SettlementCountsAnEmptyFirstAmountAsNothing()
+		{
+			ProgressPaymentForm frm = OpenPayment(true);
+			GridView view = (GridView)Ui.Get(frm, "gridViewJdk");
+			view.SetRowCellValue(0, "bcjs", "");
+			Assert.Equal(new object[] { 0, 70 }, new[] { view.GetRowCellValue(0, "ljjs"), view.GetRowCellValue(1, "ljjs") });
+			frm.Dispose();
+			Global.ConnTjbb.Close();
+		}
+
 		[Fact]
 		public void ToolbarMovesTheFocusAndPrintFillsThePrintGrid()
 		{

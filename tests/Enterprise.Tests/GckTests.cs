@@ -243,6 +243,26 @@ namespace Enterprise.Tests
 			}
 		}
 
+		static FrmJdk OpenJdk(string gcbh)
+		{
+			FrmJdk frm = new FrmJdk(gcbh);
+			Ui.Run(() => frm.Show());
+			return frm;
+		}
+
+		// FrmJdk keeps ljjs as the running sum of bcjs; an emptied amount adds nothing
+		[Fact]
+		public void SettlementDialogCountsAnEmptyFirstAmountAsNothing()
+		{
+			Global.ConnTjbb.ExeSql("INSERT INTO gcjssr VALUES (?, '0001', '2024-01-10', 100, 100), (?, '0002', '2024-03-10', 50, 150)", code + "000001", code + "000001");
+			using (FrmJdk frm = OpenJdk(code + "000001"))
+			{
+				GridView view = (GridView)Ui.Get(frm, "gridViewJdk");
+				view.SetRowCellValue(0, "bcjs", "");
+				Assert.Equal(new object[] { 0, 50 }, new[] { view.GetRowCellValue(0, "ljjs"), view.GetRowCellValue(1, "ljjs") });
+			}
+		}
+
 		[Fact]
 		public void ToolbarMovesPrintsAndExports()
 		{
