@@ -428,6 +428,7 @@ namespace Enterprise
 				}
 				catch
 				{
+					MessageBox.Show("数据保存失败！" ,"系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 					return false;
 				}
 				return true;
@@ -462,10 +463,9 @@ namespace Enterprise
 					DialogResult result =MessageBox.Show("是否保存数据？","提示保存",MessageBoxButtons.YesNoCancel,MessageBoxIcon.Question);			
 					if(result==DialogResult.Yes)
 					{					
-						SaveData(e.PrevFocusedRowHandle);
-						// The added row is now either saved or abandoned, so a new one may be
-						// added.
-						FlagAdd=false;
+						// Once the added row is saved, a new one may be added.
+						if(SaveData(e.PrevFocusedRowHandle))
+							FlagAdd=false;
 					}
 					else if(result==DialogResult.Cancel)
 					{
@@ -530,7 +530,8 @@ namespace Enterprise
 						// A single row has no other row to move focus to, so a temporary row with
 						// p_id "9999" is appended. MoveLast then fires FocusedRowChanged, which
 						// saves row 0 without asking because FlagAsk is false. The placeholder is
-						// then removed from the database and from the grid.
+						// then removed from the database and from the grid; FlagChk tells whether
+						// the save succeeded.
 						DataRow drNew=dsJdk.Tables["gcjssr"].NewRow();
 						drNew["p_gcbh"]=strGcbh;
 						drNew["p_id"]="9999";
@@ -538,6 +539,11 @@ namespace Enterprise
 						gridViewJdk.MoveLast();
 						Global.ConnTjbb.ExeSql("DELETE  FROM gcjssr WHERE  p_gcbh = '" + SqlText(strGcbh) + "' AND p_id = '9999'");
 						gridViewJdk.DeleteRow(1);
+						if(!FlagChk)
+						{
+							FlagAsk=true;
+							return;
+						}
 						MessageBox.Show("数据保存成功！" ,"系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 						FlagAdd=false;
 						FlagAsk=true;

@@ -430,8 +430,9 @@ namespace Enterprise
 			}
 			catch 
 			{
-				// Any failure only returns false. FlagChange stays set, so the row is still
-				// treated as edited.
+				// A failure is reported and returns false. FlagChange stays set, so the row is
+				// still treated as edited.
+				System.Windows.Forms.MessageBox.Show("数据保存失败！", "系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				return false;
 			}
 			return true;
@@ -474,8 +475,8 @@ namespace Enterprise
 					DialogResult result = MessageBox.Show("是否保存数据？", "提示保存",MessageBoxButtons.YesNoCancel,MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
 					{
-						SaveData(e.PrevFocusedRowHandle);
-						FlagAdd = false;
+						if (SaveData(e.PrevFocusedRowHandle))
+							FlagAdd = false;
 					}
 					else if (result == DialogResult.Cancel)
 					{
@@ -562,9 +563,15 @@ namespace Enterprise
 						dsJdk.Tables["gcjssr_jw"].Rows.Add(tRow);
 						gridViewJdk.MoveLast();
 						// The save writes the temporary row as well, so it is deleted from the
-						// table and then removed from the grid.
+						// table and then removed from the grid. FlagChk tells whether the save
+						// succeeded.
 						Global.ConnTjbb.ExeSql("DELETE  FROM gcjssr_jw WHERE  p_gcbh = '"+SqlQuote(strGcbh)+"' AND p_id = '9999'");
 						gridViewJdk.DeleteRow(1);
+						if (!FlagChk)
+						{
+							FlagAsk = true;
+							return;
+						}
 						System.Windows.Forms.MessageBox.Show("数据保存成功！", "系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 						FlagAdd = false;
 						FlagAsk = true;

@@ -248,6 +248,26 @@ namespace Enterprise.Tests
 			Global.ConnTjbb.Close();
 		}
 
+		// 数据库拒绝的保存要报失败，行留着待再存
+		[Fact]
+		public void SettlementSaveThatTheDatabaseRefusesIsReportedAndKept()
+		{
+			ProgressPaymentForm frm = OpenPayment(false);
+			GridView view = (GridView)Ui.Get(frm, "gridViewJdk");
+			Ui.Run(() => Ui.Call(frm, "btnAdd_Click", frm, EventArgs.Empty));
+			view.SetRowCellValue(0, "jssj", "2026-03-31");
+			view.SetRowCellValue(0, "bcjs", "80");
+			Global.ConnTjbb.ExeSql("CREATE TRIGGER refuse BEFORE INSERT ON gcjssr_jw BEGIN SELECT RAISE(ABORT, 'refused'); END");
+			Assert.Equal(new[] { "数据保存失败！" }, Ui.Run(() => Ui.Call(frm, "btnSave_Click", frm, EventArgs.Empty)));
+			Assert.Equal(1, view.RowCount);
+			Assert.Equal(80, view.GetRowCellValue(0, "bcjs"));
+			Global.ConnTjbb.ExeSql("DROP TRIGGER refuse");
+			Assert.Equal(new[] { "数据保存成功！" }, Ui.Run(() => Ui.Call(frm, "btnSave_Click", frm, EventArgs.Empty)));
+			Assert.Equal("80", Global.ConnTjbb.ExeSqlForString("SELECT ljjs FROM gcjssr_jw WHERE p_gcbh = ?", code + "000001"));
+			frm.Dispose();
+			Global.ConnTjbb.Close();
+		}
+
 		[Fact]
 		public void ToolbarMovesTheFocusAndPrintFillsThePrintGrid()
 		{

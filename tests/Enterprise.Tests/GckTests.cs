@@ -263,6 +263,34 @@ namespace Enterprise.Tests
 			}
 		}
 
+		// a save that the database refuses is reported, and the row stays unsaved for a later save
+		[Fact]
+		public void SettlementSaveThatTheDatabaseRefusesIsReportedAndKept()
+		{
+			using (FrmJdk frm = OpenJdk(code + "000001"))
+			{
+				GridView view = (GridView)Ui.Get(frm, "gridViewJdk");
+				Ui.Run(() => Ui.Call(frm, "btnAdd_Click", frm, EventArgs.Empty));
+				view.SetRowCellValue(0, "jssj", "2024-04-01");
+				view.SetRowCellValue(0, "bcjs", "100");
+				Global.ConnTjbb.ExeSql("CREATE TRIGGER refuse BEFORE INSERT ON gcjssr BEGIN SELECT RAISE(ABORT, 'refused'); END");
+				Assert.Equal(new[] { "数据保存失败！" }, Ui.Run(() => Ui.Call(frm, "btnSave_Click", frm, EventArgs.Empty)));
+				Assert.Equal(1, view.RowCount);
+				Assert.Equal(100, view.GetRowCellValue(0, "bcjs"));
+				Global.ConnTjbb.ExeSql("DROP TRIGGER refuse");
+				Assert.Equal(new[] { "数据保存成功！" }, Ui.Run(() => Ui.Call(frm, "btnSave_Click", frm, EventArgs.Empty)));
+				Assert.Equal("100", Global.ConnTjbb.ExeSqlForString("SELECT ljjs FROM gcjssr WHERE p_gcbh = ?", code + "000001"));
+
+				// leaving an edited row with 是 to 是否保存数据？
+				Ui.Run(() => Ui.Call(frm, "btnAdd_Click", frm, EventArgs.Empty));
+				view.SetRowCellValue(1, "jssj", "2024-05-01");
+				view.SetRowCellValue(1, "bcjs", "20");
+				Global.ConnTjbb.ExeSql("CREATE TRIGGER refuse BEFORE INSERT ON gcjssr BEGIN SELECT RAISE(ABORT, 'refused'); END");
+				Assert.Equal(new[] { "是否保存数据？", "数据保存失败！" }, Ui.Run(() => view.FocusedRowHandle = 0, null, DialogResult.Yes));
+				Assert.Equal("1", Global.ConnTjbb.ExeSqlForString("SELECT COUNT(*) FROM gcjssr WHERE p_gcbh = ?", code + "000001"));
+			}
+		}
+
 		[Fact]
 		public void ToolbarMovesPrintsAndExports()
 		{
