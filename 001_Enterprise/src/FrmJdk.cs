@@ -655,7 +655,10 @@ namespace Enterprise
 					{
 						Global.ConnTjbb.Update("SELECT * FROM gcjssr WHERE 1=2","gcjssr",dsJdk);
 					}
-					catch{}
+					catch
+					{
+						MessageBox.Show("数据保存失败！" ,"系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
+					}
 					gridControlJdk.DataSource  =dsJdk.Tables["gcjssr"].DefaultView;	
 					FlagAdd=false;		
 					FlagChange=false;

@@ -694,12 +694,13 @@ namespace Enterprise
 					/// 保存数据
 					try
 					{
-						// An empty result set is enough to build the update commands. Errors here
-						// are ignored.
+						// An empty result set is enough to build the update commands.
 						Global.ConnTjbb.Update("SELECT * FROM gcjssr_jw WHERE 1=2", "gcjssr_jw", dsJdk);
 					}
 					catch
-					{}
+					{
+						System.Windows.Forms.MessageBox.Show("数据保存失败！", "系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
+					}
 
 					gridControlJdk.DataSource = dsJdk.Tables["gcjssr_jw"].DefaultView;
 					FlagAdd = false;
