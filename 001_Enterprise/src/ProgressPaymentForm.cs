@@ -340,11 +340,12 @@ namespace Enterprise
 		private void CalAllSettleMent()
 		{
 			// Fills ljjs as a running total of bcjs in table order. For example, bcjs values 100,
-			// 250 and 50 give ljjs values 100, 350 and 400. An empty bcjs from the second row on
-			// is stored as 0 before it is added.
+			// 250 and 50 give ljjs values 100, 350 and 400. An empty bcjs is stored as 0 before
+			// it is added.
 			int iCount = gridViewJdk.RowCount;
 			if (iCount > 0)
 			{
+				if (dsJdk.Tables["gcjssr_jw"].Rows[0]["bcjs"] == System.DBNull.Value) dsJdk.Tables["gcjssr_jw"].Rows[0]["bcjs"] = 0;
 				dsJdk.Tables["gcjssr_jw"].Rows[0]["ljjs"] = dsJdk.Tables["gcjssr_jw"].Rows[0]["bcjs"];
 				for (int i = 1; i<iCount;i++)
 				{
@@ -429,8 +430,9 @@ namespace Enterprise
 			}
 			catch 
 			{
-				// Any failure only returns false. FlagChange stays set, so the row is still
-				// treated as edited.
+				// A failure is reported and returns false. FlagChange stays set, so the row is
+				// still treated as edited.
+				System.Windows.Forms.MessageBox.Show("数据保存失败！", "系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				return false;
 			}
 			return true;
@@ -473,8 +475,8 @@ namespace Enterprise
 					DialogResult result = MessageBox.Show("是否保存数据？", "提示保存",MessageBoxButtons.YesNoCancel,MessageBoxIcon.Question);
                     if (result == DialogResult.Yes)
 					{
-						SaveData(e.PrevFocusedRowHandle);
-						FlagAdd = false;
+						if (SaveData(e.PrevFocusedRowHandle))
+							FlagAdd = false;
 					}
 					else if (result == DialogResult.Cancel)
 					{
@@ -561,9 +563,15 @@ namespace Enterprise
 						dsJdk.Tables["gcjssr_jw"].Rows.Add(tRow);
 						gridViewJdk.MoveLast();
 						// The save writes the temporary row as well, so it is deleted from the
-						// table and then removed from the grid.
+						// table and then removed from the grid. FlagChk tells whether the save
+						// succeeded.
 						Global.ConnTjbb.ExeSql("DELETE  FROM gcjssr_jw WHERE  p_gcbh = '"+SqlQuote(strGcbh)+"' AND p_id = '9999'");
 						gridViewJdk.DeleteRow(1);
+						if (!FlagChk)
+						{
+							FlagAsk = true;
+							return;
+						}
 						System.Windows.Forms.MessageBox.Show("数据保存成功！", "系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 						FlagAdd = false;
 						FlagAsk = true;
@@ -686,12 +694,13 @@ namespace Enterprise
 					/// 保存数据
 					try
 					{
-						// An empty result set is enough to build the update commands. Errors here
-						// are ignored.
+						// An empty result set is enough to build the update commands.
 						Global.ConnTjbb.Update("SELECT * FROM gcjssr_jw WHERE 1=2", "gcjssr_jw", dsJdk);
 					}
 					catch
-					{}
+					{
+						System.Windows.Forms.MessageBox.Show("数据保存失败！", "系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
+					}
 
 					gridControlJdk.DataSource = dsJdk.Tables["gcjssr_jw"].DefaultView;
 					FlagAdd = false;

@@ -243,6 +243,54 @@ namespace Enterprise.Tests
 			}
 		}
 
+		static FrmJdk OpenJdk(string gcbh)
+		{
+			FrmJdk frm = new FrmJdk(gcbh);
+			Ui.Run(() => frm.Show());
+			return frm;
+		}
+
+		// FrmJdk keeps ljjs as the running sum of bcjs; an emptied amount adds nothing
+		[Fact]
+		public void SettlementDialogCountsAnEmptyFirstAmountAsNothing()
+		{
+			Global.ConnTjbb.ExeSql("INSERT INTO gcjssr VALUES (?, '0001', '2024-01-10', 100, 100), (?, '0002', '2024-03-10', 50, 150)", code + "000001", code + "000001");
+			using (FrmJdk frm = OpenJdk(code + "000001"))
+			{
+				GridView view = (GridView)Ui.Get(frm, "gridViewJdk");
+				view.SetRowCellValue(0, "bcjs", "");
+				Assert.Equal(new object[] { 0, 50 }, new[] { view.GetRowCellValue(0, "ljjs"), view.GetRowCellValue(1, "ljjs") });
+			}
+		}
+
+		// a save that the database refuses is reported, and the row stays unsaved for a later save
+		[Fact]
+		public void SettlementSaveThatTheDatabaseRefusesIsReportedAndKept()
+		{
+			using (FrmJdk frm = OpenJdk(code + "000001"))
+			{
+				GridView view = (GridView)Ui.Get(frm, "gridViewJdk");
+				Ui.Run(() => Ui.Call(frm, "btnAdd_Click", frm, EventArgs.Empty));
+				view.SetRowCellValue(0, "jssj", "2024-04-01");
+				view.SetRowCellValue(0, "bcjs", "100");
+				Global.ConnTjbb.ExeSql("CREATE TRIGGER refuse BEFORE INSERT ON gcjssr BEGIN SELECT RAISE(ABORT, 'refused'); END");
+				Assert.Equal(new[] { "数据保存失败！" }, Ui.Run(() => Ui.Call(frm, "btnSave_Click", frm, EventArgs.Empty)));
+				Assert.Equal(1, view.RowCount);
+				Assert.Equal(100, view.GetRowCellValue(0, "bcjs"));
+				Global.ConnTjbb.ExeSql("DROP TRIGGER refuse");
+				Assert.Equal(new[] { "数据保存成功！" }, Ui.Run(() => Ui.Call(frm, "btnSave_Click", frm, EventArgs.Empty)));
+				Assert.Equal("100", Global.ConnTjbb.ExeSqlForString("SELECT ljjs FROM gcjssr WHERE p_gcbh = ?", code + "000001"));
+
+				// leaving an edited row with 是 to 是否保存数据？
+				Ui.Run(() => Ui.Call(frm, "btnAdd_Click", frm, EventArgs.Empty));
+				view.SetRowCellValue(1, "jssj", "2024-05-01");
+				view.SetRowCellValue(1, "bcjs", "20");
+				Global.ConnTjbb.ExeSql("CREATE TRIGGER refuse BEFORE INSERT ON gcjssr BEGIN SELECT RAISE(ABORT, 'refused'); END");
+				Assert.Equal(new[] { "是否保存数据？", "数据保存失败！" }, Ui.Run(() => view.FocusedRowHandle = 0, null, DialogResult.Yes));
+				Assert.Equal("1", Global.ConnTjbb.ExeSqlForString("SELECT COUNT(*) FROM gcjssr WHERE p_gcbh = ?", code + "000001"));
+			}
+		}
+
 		[Fact]
 		public void ToolbarMovesPrintsAndExports()
 		{
