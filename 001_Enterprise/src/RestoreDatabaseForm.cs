@@ -254,9 +254,11 @@ namespace Enterprise
                     fz.ExtractZip(this.bteHy.Text, strTempFile, null);
 
                     // A zip is extracted into the temp folder and its first .mdb is renamed to
-                    // strFileDbName; if the archive holds no .mdb, GetValue(0) throws and the
-                    // handler exits with the temp folder left behind.
-                    System.IO.File.Move(System.IO.Directory.GetFiles(strTempFile, "*.mdb").GetValue(0).ToString(), this.strFileDbName);
+                    // strFileDbName; if the archive holds no .mdb, strFileDbName stays missing and
+                    // CheckDB refuses it like any file that is no database.
+                    string[] strMdbFiles = System.IO.Directory.GetFiles(strTempFile, "*.mdb");
+                    if (strMdbFiles.Length > 0)
+                        System.IO.File.Move(strMdbFiles[0], this.strFileDbName);
                     if (!this.CheckDB(this.strFileDbName))
                     {
                         this.btnOk.Enabled = false;
@@ -350,6 +352,8 @@ namespace Enterprise
                 {
                     MessageBox.Show("数据库还原失败！", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     Global.gbFlagHy = false;
+                    // The temp copy goes below, so nothing is left to restore until a file is picked again.
+                    this.btnOk.Enabled = false;
                 }
                 finally
                 {

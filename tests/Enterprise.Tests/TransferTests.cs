@@ -178,16 +178,26 @@ namespace Enterprise.Tests
 				File.Copy(Path.Combine(Application.StartupPath, "DB", "Data.mdb"), other, true);
 				Assert.Equal(new[] { "所选数据库不是本企业的数据库！" }, Pick(restore, other));
 				File.Copy(Ui.DbFile(code), other, true);
-				using (Mono.Data.Sqlite.SqliteConnection c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + other))
-				{
-					c.Open();
-					new Mono.Data.Sqlite.SqliteCommand("UPDATE a_Version SET Version = '6.3.0.0'", c).ExecuteNonQuery();
-				}
+				Sql("Data Source=" + other, "UPDATE a_Version SET Version = '6.3.0.0'");
 				Assert.Equal(new[] { "所选数据库的版本不正确！" }, Pick(restore, other));
 				File.WriteAllText(other, "no database");
 				Assert.Equal(new[] { "所选的数据库不正确！" }, Pick(restore, other));
 				Assert.False(((Control)Ui.Get(restore, "btnOk")).Enabled);
 				Assert.Equal("", Global.ConnTjbb.ExeSqlForString("SELECT p_gcbh FROM gck"));
+				// a zip that holds no database is refused the same way
+				string empty = Path.Combine(Path.GetTempPath(), code + "x.zip");
+				using (ZipOutputStream z = new ZipOutputStream(File.Create(empty)))
+					z.PutNextEntry(new ZipEntry("readme.txt"));
+				Assert.Equal(new[] { "所选的数据库不正确！" }, Pick(restore, empty));
+				Assert.False(((Control)Ui.Get(restore, "btnOk")).Enabled);
+				File.Delete(empty);
+
+				// a backup that passes the checks but fails while restored: its temp copy is gone, so 确认 is disabled
+				File.Copy(Ui.DbFile(code), other, true);
+				Sql("Data Source=" + other, "DROP TABLE frdwxx");
+				Assert.Empty(Pick(restore, other));
+				Assert.Equal(new[] { "数据库还原失败！" }, Ui.Run(() => Ui.Call(restore, "btnOk_Click", restore, EventArgs.Empty)));
+				Assert.False(((Control)Ui.Get(restore, "btnOk")).Enabled);
 
 				Assert.Empty(Pick(restore, upper));
 				Assert.True(((Control)Ui.Get(restore, "btnOk")).Enabled);
@@ -203,6 +213,16 @@ namespace Enterprise.Tests
 			Assert.Equal(code + "0001", Global.ConnTjbb.ExeSqlForString("SELECT p_gcbh FROM gck"));
 			Assert.Equal("0007", Global.ConnTjbb.ExeSqlForString("SELECT maxgcbh FROM a_MaxGcbh"));
 			Global.ConnTjbb.Close();
+		}
+
+		// Runs sql on the SQLite file of connStr.
+		static void Sql(string connStr, string sql)
+		{
+			using (Mono.Data.Sqlite.SqliteConnection c = new Mono.Data.Sqlite.SqliteConnection(connStr))
+			{
+				c.Open();
+				new Mono.Data.Sqlite.SqliteCommand(sql, c).ExecuteNonQuery();
+			}
 		}
 
 		// Picks file in the restore form's file dialog.
