@@ -283,11 +283,14 @@ namespace Enterprise
 			{
 				MessageBox.Show("新数据下载遇到错误下载失败、请稍后重试！" + e.ToString(),"系统提示",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				this.Cursor = Cursors.Default;
+				timer.Enabled = false;
 				this.Close();
 				return;
 			}
 
 			label_wz.Text = "正在删除原数据...";
+			//删除和写入在同一事务中，写入失败时删除的原数据一并恢复
+			Global.ConnTjbb.BeginTrans();
 			try
 			{
 				//***从单户删除
@@ -307,6 +310,7 @@ namespace Enterprise
 			}
 			catch(Exception e)
 			{
+				Global.ConnTjbb.RollbackTrans();
 				this.Cursor = Cursors.Default;
 				MessageBox.Show("数据删除遇到错误、下载失败！" + e.ToString(),"系统提示",MessageBoxButtons.OK,MessageBoxIcon.Error);
 				this.Close();
@@ -314,7 +318,6 @@ namespace Enterprise
 			}
 
 			//**** 更新数据
-			Global.ConnTjbb.BeginTrans();
 			try
 			{
 				label_wz.Text = "正在写入新数据...";
@@ -356,14 +359,16 @@ namespace Enterprise
 				{
 					for(int i=0;i<dsFjData.Tables["CwbbFj"].Rows.Count;i++)
 					{
-						FjFilesRecovery(dsFjData.Tables["CwbbFj"].Rows[i]);
+						if(!FjFilesRecovery(dsFjData.Tables["CwbbFj"].Rows[i]))
+							throw new Exception("附件" + dsFjData.Tables["CwbbFj"].Rows[i]["Fjmc"] + "下载失败！");
 					}
 				}
 				if(tempUM.IsReceiveGCBB())//是否接受工程报表
 				{
 					for(int i=0;i<dsFjData.Tables["GcbbFj"].Rows.Count;i++)
 					{
-						FjFilesRecovery(dsFjData.Tables["GcbbFj"].Rows[i]);
+						if(!FjFilesRecovery(dsFjData.Tables["GcbbFj"].Rows[i]))
+							throw new Exception("附件" + dsFjData.Tables["GcbbFj"].Rows[i]["Fjmc"] + "下载失败！");
 					}
 				}
 				

@@ -145,12 +145,27 @@ namespace Enterprise.Tests
 			Assert.Equal("00000009", Local(login, "SELECT FjID FROM FjData"));
 
 			centre.Exec("UPDATE users SET Pwd = 'pw' WHERE EntpCode = '" + login + "'");
+			// data the local database refuses (a project twice): the deletes are rolled back with the writes
+			string ent = "Data Source=" + Path.Combine(Path.GetTempPath(), "centre" + centre.Port, "ent", code + "00.db");
+			Sql(ent, "INSERT INTO gck SELECT * FROM gck");
+			Assert.StartsWith("数据写入失败！", centre.Run("recover " + login, Application.StartupPath, centre.Port).Split('|')[1]);
+			Assert.Equal("500", Local(login, "SELECT sc10354 FROM RptData"));
+			Sql(ent, "DELETE FROM gck WHERE rowid > (SELECT MIN(rowid) FROM gck)");
+
 			Assert.Equal("数据下载成功！#True", centre.Run("recover " + login, Application.StartupPath, centre.Port).Split('|')[1]);
 			Assert.Equal(code + "0001", Local(login, "SELECT p_gcbh FROM gck"));
 			Assert.Equal("00000001,00000002", Local(login, "SELECT group_concat(FjID) FROM (SELECT FjID FROM FjData ORDER BY FjID)"));
 			Ui.Login(login, "00", "pw");
 			Assert.Equal(Big, (byte[])Global.ConnTjbb.ExeSqlForDataSet("SELECT FileContent FROM FjData WHERE Fjlx = 'GCBB'", "f").Tables[0].Rows[0][0]);
 			Global.ConnTjbb.Close();
+
+			// an attachment the centre no longer has: the recovery is not reported as done
+			string pdf = Path.Combine(Path.GetTempPath(), "centre" + centre.Port, "UploadFile", "GCBB", code.Substring(0, 4) + "00", code + "g.pdf");
+			File.Move(pdf, pdf + ".x");
+			string shown = centre.Run("recover " + login, Application.StartupPath, centre.Port);
+			File.Move(pdf + ".x", pdf);
+			Assert.StartsWith("附件信息下载遇到错误下载失败", shown.Split('|')[1]);
+			Assert.EndsWith("#False", shown);
 		}
 
 		[Fact]
