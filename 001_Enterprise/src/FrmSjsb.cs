@@ -531,6 +531,7 @@ namespace Enterprise
 			}
 			else
 			{
+				this.Cursor = Cursors.Default;
 				MessageBox.Show("有"+ errorCount +"条异常数据！\r若是生产表请修改工程库、附库一，报表计算后再上传\r若是财务表请修改相关报表再上传", "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
@@ -584,6 +585,8 @@ namespace Enterprise
 
 							bool t_IsSuccessOnly = false;
 							UploadFjFile(iYear.ToString(), _cwbbfjlx, dm_FjMc, dm_FjNewName, mStreamForWrite, ref t_IsSuccessOnly);
+							if (!t_IsSuccessOnly)
+								throw new Exception(dm_FjMc);
 
 							//上传记录表
 							bool status = this.UploadFileTable(dm_ID, string.Empty, Global.gstrQydm, iYear, iMonth,this.p_RptCycle,_cwbbfjlx, string.Empty, dm_FjMc, dm_FjNewName, dm_UploadDate);
@@ -645,6 +648,8 @@ namespace Enterprise
 							bool t_IsSuccessOnly = false;
 
 							UploadFjFile(Global.gstrQydm.Substring(0,4) + "00", _gcbbfjlx, dm_FjMc, dm_FjNewName, mStreamForWrite, ref t_IsSuccessOnly);
+							if (!t_IsSuccessOnly)
+								throw new Exception(dm_FjMc);
 							//上传记录表							
 							bool status = this.UploadFileTable(dm_ID,Global.gstrEntpCode.Substring(0,4) + "00",Global.gstrQydm,  p_nd, p_yf,string.Empty, _gcbbfjlx, p_gcbh,dm_FjMc,dm_FjNewName,dm_UploadDate);
 						
@@ -654,8 +659,9 @@ namespace Enterprise
 					}
 				}
 			}
-			catch
+			catch(Exception exp)
 			{
+				MessageBox.Show("附件上传失败！" + exp.Message, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
 
