@@ -145,12 +145,27 @@ namespace Enterprise.Tests
 			Assert.Equal("00000009", Local(login, "SELECT FjID FROM FjData"));
 
 			centre.Exec("UPDATE users SET Pwd = 'pw' WHERE EntpCode = '" + login + "'");
+			// data the local database refuses (a project twice): the deletes are rolled back with the writes
+			string ent = "Data Source=" + Path.Combine(Path.GetTempPath(), "centre" + centre.Port, "ent", code + "00.db");
+			Sql(ent, "INSERT INTO gck SELECT * FROM gck");
+			Assert.StartsWith("数据写入失败！", centre.Run("recover " + login, Application.StartupPath, centre.Port).Split('|')[1]);
+			Assert.Equal("500", Local(login, "SELECT sc10354 FROM RptData"));
+			Sql(ent, "DELETE FROM gck WHERE rowid > (SELECT MIN(rowid) FROM gck)");
+
 			Assert.Equal("数据下载成功！#True", centre.Run("recover " + login, Application.StartupPath, centre.Port).Split('|')[1]);
 			Assert.Equal(code + "0001", Local(login, "SELECT p_gcbh FROM gck"));
 			Assert.Equal("00000001,00000002", Local(login, "SELECT group_concat(FjID) FROM (SELECT FjID FROM FjData ORDER BY FjID)"));
 			Ui.Login(login, "00", "pw");
 			Assert.Equal(Big, (byte[])Global.ConnTjbb.ExeSqlForDataSet("SELECT FileContent FROM FjData WHERE Fjlx = 'GCBB'", "f").Tables[0].Rows[0][0]);
 			Global.ConnTjbb.Close();
+
+			// an attachment the centre no longer has: the recovery is not reported as done
+			string pdf = Path.Combine(Path.GetTempPath(), "centre" + centre.Port, "UploadFile", "GCBB", code.Substring(0, 4) + "00", code + "g.pdf");
+			File.Move(pdf, pdf + ".x");
+			string shown = centre.Run("recover " + login, Application.StartupPath, centre.Port);
+			File.Move(pdf + ".x", pdf);
+			Assert.StartsWith("附件信息下载遇到错误下载失败", shown.Split('|')[1]);
+			Assert.EndsWith("#False", shown);
 		}
 
 		[Fact]
@@ -178,16 +193,26 @@ namespace Enterprise.Tests
 				File.Copy(Path.Combine(Application.StartupPath, "DB", "Data.mdb"), other, true);
 				Assert.Equal(new[] { "所选数据库不是本企业的数据库！" }, Pick(restore, other));
 				File.Copy(Ui.DbFile(code), other, true);
-				using (Mono.Data.Sqlite.SqliteConnection c = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + other))
-				{
-					c.Open();
-					new Mono.Data.Sqlite.SqliteCommand("UPDATE a_Version SET Version = '6.3.0.0'", c).ExecuteNonQuery();
-				}
+				Sql("Data Source=" + other, "UPDATE a_Version SET Version = '6.3.0.0'");
 				Assert.Equal(new[] { "所选数据库的版本不正确！" }, Pick(restore, other));
 				File.WriteAllText(other, "no database");
 				Assert.Equal(new[] { "所选的数据库不正确！" }, Pick(restore, other));
 				Assert.False(((Control)Ui.Get(restore, "btnOk")).Enabled);
 				Assert.Equal("", Global.ConnTjbb.ExeSqlForString("SELECT p_gcbh FROM gck"));
+				// a zip that holds no database is refused the same way
+				string empty = Path.Combine(Path.GetTempPath(), code + "x.zip");
+				using (ZipOutputStream z = new ZipOutputStream(File.Create(empty)))
+					z.PutNextEntry(new ZipEntry("readme.txt"));
+				Assert.Equal(new[] { "所选的数据库不正确！" }, Pick(restore, empty));
+				Assert.False(((Control)Ui.Get(restore, "btnOk")).Enabled);
+				File.Delete(empty);
+
+				// a backup that passes the checks but fails while restored: its temp copy is gone, so 确认 is disabled
+				File.Copy(Ui.DbFile(code), other, true);
+				Sql("Data Source=" + other, "DROP TABLE frdwxx");
+				Assert.Empty(Pick(restore, other));
+				Assert.Equal(new[] { "数据库还原失败！" }, Ui.Run(() => Ui.Call(restore, "btnOk_Click", restore, EventArgs.Empty)));
+				Assert.False(((Control)Ui.Get(restore, "btnOk")).Enabled);
 
 				Assert.Empty(Pick(restore, upper));
 				Assert.True(((Control)Ui.Get(restore, "btnOk")).Enabled);
@@ -203,6 +228,16 @@ namespace Enterprise.Tests
 			Assert.Equal(code + "0001", Global.ConnTjbb.ExeSqlForString("SELECT p_gcbh FROM gck"));
 			Assert.Equal("0007", Global.ConnTjbb.ExeSqlForString("SELECT maxgcbh FROM a_MaxGcbh"));
 			Global.ConnTjbb.Close();
+		}
+
+		// Runs sql on the SQLite file of connStr.
+		static void Sql(string connStr, string sql)
+		{
+			using (Mono.Data.Sqlite.SqliteConnection c = new Mono.Data.Sqlite.SqliteConnection(connStr))
+			{
+				c.Open();
+				new Mono.Data.Sqlite.SqliteCommand(sql, c).ExecuteNonQuery();
+			}
 		}
 
 		// Picks file in the restore form's file dialog.
