@@ -124,10 +124,10 @@ namespace Enterprise
 		/// </summary>
 		private bool CheckData()
 		{
-			// Each of rows 7 to 34 must have its gender total (col 3) equal to the age total (col
+			// Each of rows 7 to 35 must have its gender total (col 3) equal to the age total (col
 			// 6), the household total (col 13) and the education total (col 18). For example, 10 /
 			// 10 / 10 / 9 fails at col 18.
-			for(int i=0;i<28;i++)
+			for(int i=0;i<29;i++)
 			{
 				if(this.gridDef.Cell(i+7,3).Text != this.gridDef.Cell(i+7,6).Text)
 				{

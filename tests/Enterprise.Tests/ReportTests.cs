@@ -223,6 +223,10 @@ namespace Enterprise.Tests
 			Assert.Equal(new[] { "数据保存成功！" }, Ui.Run(() => Click(main, "btnSave")));
 			Assert.Equal("29", Global.ConnTjbb.ExeSqlForString("SELECT COUNT(*) FROM qyygqkb WHERE p_nd = 2025"));
 			Assert.Equal("5", Global.ConnTjbb.ExeSqlForString("SELECT c1 FROM qyygqkb WHERE p_nd = 2025 AND p_rylx = 3"));
+			// the last detail row (35) is checked like the others
+			Fill(g, 32); Fill(g, 35);
+			g.Cell(35, 7).Text = "4";
+			Assert.Equal(new[] { "第35行“性别、年龄、户籍情况、学历的合计”项均要相等！" }, Ui.Run(() => Click(main, "btnSave")));
 			Close(main);
 		}
 
