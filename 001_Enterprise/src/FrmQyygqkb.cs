@@ -279,9 +279,9 @@ namespace Enterprise
 			int nd;
 			// If the year text does not parse, nd stays 0 and the query looks up year 0.
 			int.TryParse(cmbBoxEdit_nd.Text, out nd);
-            // Ordering by p_rylx ties each category to a fixed grid row: DataTable row k is shown
-            // in grid row k + 7.
-            dsTemp = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM qyygqkb WHERE p_nd = " + nd.ToString() +" ORDER BY p_rylx","qyygqkb");
+            // Only this enterprise's rows; ordering by p_rylx ties each category to a fixed grid
+            // row: DataTable row k is shown in grid row k + 7.
+            dsTemp = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM qyygqkb WHERE p_nd = " + nd.ToString() +" AND p_qydm = ? ORDER BY p_rylx","qyygqkb", Global.gstrQydm);
 			if(dsTemp.Tables["qyygqkb"].Rows.Count>0)
 			{
                 // Grid rows 7 to 35 are 29 category rows, and grid columns 3 to 30 map to fields

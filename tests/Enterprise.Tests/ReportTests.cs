@@ -227,6 +227,13 @@ namespace Enterprise.Tests
 			Fill(g, 32); Fill(g, 35);
 			g.Cell(35, 7).Text = "4";
 			Assert.Equal(new[] { "第35行“性别、年龄、户籍情况、学历的合计”项均要相等！" }, Ui.Run(() => Click(main, "btnSave")));
+			// another enterprise's rows of a year are neither shown nor overwritten
+			for (int i = 1; i <= 29; i++)
+				Global.ConnTjbb.ExeSql("INSERT INTO qyygqkb (p_qydm, p_nd, p_rylx, c2) VALUES ('320000009', 2024, ?, 3)", i);
+			((ComboBoxEdit)Ui.Get(form, "cmbBoxEdit_nd")).Text = "2024";
+			Assert.Equal("", g.Cell(9, 4).Text);
+			Assert.Equal(new[] { "数据保存成功！" }, Ui.Run(() => Click(main, "btnSave")));
+			Assert.Equal("29", Global.ConnTjbb.ExeSqlForString("SELECT COUNT(*) FROM qyygqkb WHERE p_nd = 2024 AND p_qydm = '320000009' AND c2 = 3"));
 			Close(main);
 		}
 
