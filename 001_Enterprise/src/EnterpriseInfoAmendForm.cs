@@ -363,82 +363,91 @@ namespace Enterprise
                 return;
             }
 
-            string checkMessage = userManage.AmendCheckLoad(Global.gstrQydm, Global.gstrEntpCode, Global.gstrQyzdm, Global.gstrPwd, Global.gstrTransC, this.txtQydm.Text, this.txtGldm.Text, this.cbBoxEdit_nd.Text, this.cbBoxEdit_yf.Text, this.txtPwd.Text);
-            if (checkMessage.Length > 0)
+            try
             {
-                MessageBox.Show(checkMessage, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                this.Cursor = Cursors.Default;
-                return;
-            }
-            string amendMessage = userManage.AmendDM(Global.gstrQydm, Global.gstrEntpCode, Global.gstrQyzdm, Global.gstrPwd, Global.gstrTransC, this.txtQydm.Text, this.txtGldm.Text, this.cbBoxEdit_nd.Text, this.cbBoxEdit_yf.Text);
-            if (amendMessage.Length > 0)
-            {
-                MessageBox.Show(amendMessage, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                this.Cursor = Cursors.Default;
-                return;
-            }
+                string checkMessage = userManage.AmendCheckLoad(Global.gstrQydm, Global.gstrEntpCode, Global.gstrQyzdm, Global.gstrPwd, Global.gstrTransC, this.txtQydm.Text, this.txtGldm.Text, this.cbBoxEdit_nd.Text, this.cbBoxEdit_yf.Text, this.txtPwd.Text);
+                if (checkMessage.Length > 0)
+                {
+                    MessageBox.Show(checkMessage, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    this.Cursor = Cursors.Default;
+                    return;
+                }
+                string amendMessage = userManage.AmendDM(Global.gstrQydm, Global.gstrEntpCode, Global.gstrQyzdm, Global.gstrPwd, Global.gstrTransC, this.txtQydm.Text, this.txtGldm.Text, this.cbBoxEdit_nd.Text, this.cbBoxEdit_yf.Text);
+                if (amendMessage.Length > 0)
+                {
+                    MessageBox.Show(amendMessage, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    this.Cursor = Cursors.Default;
+                    return;
+                }
 
-            if (this.txtQydm.Text != Global.gstrEntpCode)
-            {
-                Global.ConnTjbb.ExeSql("UPDATE qyyhb1 SET EntpCode = '" + EscapeSql(this.txtQydm.Text) + "'");
-                Global.ConnTjbb.ExeSql("UPDATE frdwxx SET EntpCode = '" + EscapeSql(this.txtQydm.Text) + "'");
-                Global.ConnTjbb.ExeSql("UPDATE frdwxx SET ssqx_com = '" + EscapeSql(this.txtQydm.Text.Substring(0, 6)) + "'");
-                Global.ConnTjbb.Close();
-                foreach (Process process in Process.GetProcessesByName("MSACCESS"))
+                if (this.txtQydm.Text != Global.gstrEntpCode)
                 {
-                    process.Kill();
+                    Global.ConnTjbb.ExeSql("UPDATE qyyhb1 SET EntpCode = '" + EscapeSql(this.txtQydm.Text) + "'");
+                    Global.ConnTjbb.ExeSql("UPDATE frdwxx SET EntpCode = '" + EscapeSql(this.txtQydm.Text) + "'");
+                    Global.ConnTjbb.ExeSql("UPDATE frdwxx SET ssqx_com = '" + EscapeSql(this.txtQydm.Text.Substring(0, 6)) + "'");
+                    Global.ConnTjbb.Close();
+                    foreach (Process process in Process.GetProcessesByName("MSACCESS"))
+                    {
+                        process.Kill();
+                    }
+                    Thread.CurrentThread.Join(1000);
+                    string oldDbPath = Application.StartupPath + "\\DB\\" + Global.gstrEntpCode + Global.gstrQyzdm + ".mdb";
+                    string newDbPath = Application.StartupPath + "\\DB\\" + this.txtQydm.Text + Global.gstrQyzdm + ".mdb";
+                    File.Copy(oldDbPath, newDbPath, true);
+                    File.Delete(oldDbPath);
+                    Global.gstrConnTjbb = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Application.StartupPath + "\\db\\" + this.txtQydm.Text + Global.gstrQyzdm + ".mdb";
+                    GlobalDB.DBOpen(Global.gstrConnTjbb);
+                    Global.gstrEntpCode = this.txtQydm.Text;
                 }
-                Thread.CurrentThread.Join(1000);
-                string oldDbPath = Application.StartupPath + "\\DB\\" + Global.gstrEntpCode + Global.gstrQyzdm + ".mdb";
-                string newDbPath = Application.StartupPath + "\\DB\\" + this.txtQydm.Text + Global.gstrQyzdm + ".mdb";
-                File.Copy(oldDbPath, newDbPath, true);
-                File.Delete(oldDbPath);
-                Global.gstrConnTjbb = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + Application.StartupPath + "\\db\\" + this.txtQydm.Text + Global.gstrQyzdm + ".mdb";
-                GlobalDB.DBOpen(Global.gstrConnTjbb);
-                Global.gstrEntpCode = this.txtQydm.Text;
-            }
 
-            if (this.txtGldm.Text != Global.gstrTransC)
+                if (this.txtGldm.Text != Global.gstrTransC)
+                {
+                    string sql = "SELECT TOP 1 qyzgbm.p_qydm, qyzgbm.qxdm, qyzgbm.dsdm, qyzgbm.sjdm FROM qyzgbm WHERE qyzgbm.p_qydm = '" + EscapeSql(Global.gstrQydm) + "' ORDER BY p_nd DESC, p_yf DESC";
+                    string key = "CHANGEME";
+                    string entpCode = LocalFunc.DesEncrypt_JS(Global.gstrEntpCode, key);
+                    string qyzdm = LocalFunc.DesEncrypt_JS(Global.gstrQyzdm, key);
+                    string pwd = LocalFunc.DesEncrypt_JS(Global.gstrPwd, key);
+                    string query = LocalFunc.DesEncrypt_JS(sql, key);
+                    string tableName = LocalFunc.DesEncrypt_JS("qyzgbm", key);
+                    DataSet remoteData = userManage.DownData_Gold(entpCode, qyzdm, pwd, query, tableName, 1);
+                    string rptDm = string.Empty;
+                    if ((remoteData != null) && (remoteData.Tables["qyzgbm"].Rows.Count > 0))
+                    {
+                        Global.ConnTjbb.ExeSql("DELETE FROM qyzgbm");
+                        DataSet localData = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM qyzgbm WHERE 1 = 2", "qyzgbm");
+                        DataRow newRow = localData.Tables["qyzgbm"].NewRow();
+                        newRow.ItemArray = remoteData.Tables["qyzgbm"].Rows[0].ItemArray;
+                        newRow["gldm"] = this.txtGldm.Text;
+                        localData.Tables["qyzgbm"].Rows.Add(newRow);
+                        if (remoteData.Tables["qyzgbm"].Rows[0]["dsdm"].ToString().Length > 0)
+                        {
+                            rptDm = remoteData.Tables["qyzgbm"].Rows[0]["dsdm"].ToString();
+                        }
+                        else
+                        {
+                            rptDm = remoteData.Tables["qyzgbm"].Rows[0]["sjdm"].ToString();
+                        }
+                        Global.ConnTjbb.Update("SELECT * FROM qyzgbm WHERE 1 = 2 ", "qyzgbm", localData);
+                    }
+                    if (rptDm != Global.gstrRptDm)
+                    {
+                        if (!File.Exists(Application.StartupPath + "\\DB\\RptConfig" + rptDm + ".mdb"))
+                        {
+                            Global.ConnConfig.Close();
+                            File.Copy(Application.StartupPath + "\\DB\\RptConfig.mdb", Application.StartupPath + "\\DB\\RptConfig" + rptDm + ".mdb", true);
+                        }
+                        Global.gstrCnConfig = ConfigurationSettings.AppSettings["ConnCfg"] + "RptConfig" + rptDm + ".mdb";
+                        GlobalDB.DBConfigOpen(Global.gstrCnConfig);
+                        Global.gstrRptDm = rptDm;
+                    }
+                    Global.gstrTransC = this.txtGldm.Text;
+                }
+            }
+            catch (Exception err)
             {
-                string sql = "SELECT TOP 1 qyzgbm.p_qydm, qyzgbm.qxdm, qyzgbm.dsdm, qyzgbm.sjdm FROM qyzgbm WHERE qyzgbm.p_qydm = '" + EscapeSql(Global.gstrQydm) + "' ORDER BY p_nd DESC, p_yf DESC";
-                string key = "CHANGEME";
-                string entpCode = LocalFunc.DesEncrypt_JS(Global.gstrEntpCode, key);
-                string qyzdm = LocalFunc.DesEncrypt_JS(Global.gstrQyzdm, key);
-                string pwd = LocalFunc.DesEncrypt_JS(Global.gstrPwd, key);
-                string query = LocalFunc.DesEncrypt_JS(sql, key);
-                string tableName = LocalFunc.DesEncrypt_JS("qyzgbm", key);
-                DataSet remoteData = userManage.DownData_Gold(entpCode, qyzdm, pwd, query, tableName, 1);
-                string rptDm = string.Empty;
-                if ((remoteData != null) && (remoteData.Tables["qyzgbm"].Rows.Count > 0))
-                {
-                    Global.ConnTjbb.ExeSql("DELETE FROM qyzgbm");
-                    DataSet localData = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM qyzgbm WHERE 1 = 2", "qyzgbm");
-                    DataRow newRow = localData.Tables["qyzgbm"].NewRow();
-                    newRow.ItemArray = remoteData.Tables["qyzgbm"].Rows[0].ItemArray;
-                    newRow["gldm"] = this.txtGldm.Text;
-                    localData.Tables["qyzgbm"].Rows.Add(newRow);
-                    if (remoteData.Tables["qyzgbm"].Rows[0]["dsdm"].ToString().Length > 0)
-                    {
-                        rptDm = remoteData.Tables["qyzgbm"].Rows[0]["dsdm"].ToString();
-                    }
-                    else
-                    {
-                        rptDm = remoteData.Tables["qyzgbm"].Rows[0]["sjdm"].ToString();
-                    }
-                    Global.ConnTjbb.Update("SELECT * FROM qyzgbm WHERE 1 = 2 ", "qyzgbm", localData);
-                }
-                if (rptDm != Global.gstrRptDm)
-                {
-                    if (!File.Exists(Application.StartupPath + "\\DB\\RptConfig" + rptDm + ".mdb"))
-                    {
-                        Global.ConnConfig.Close();
-                        File.Copy(Application.StartupPath + "\\DB\\RptConfig.mdb", Application.StartupPath + "\\DB\\RptConfig" + rptDm + ".mdb", true);
-                    }
-                    Global.gstrCnConfig = ConfigurationSettings.AppSettings["ConnCfg"] + "RptConfig" + rptDm + ".mdb";
-                    GlobalDB.DBConfigOpen(Global.gstrCnConfig);
-                    Global.gstrRptDm = rptDm;
-                }
-                Global.gstrTransC = this.txtGldm.Text;
+                this.Cursor = Cursors.Default;
+                MessageBox.Show("企业信息修改出错：" + err.Message, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
             }
 
             this.Cursor = Cursors.Default;

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
@@ -229,6 +231,20 @@ namespace Enterprise.Tests
 				centre.Exec("INSERT INTO users VALUES ('" + code + "', '00', '" + code + "', '', 'pw', 1, '320102000')");
 				Assert.Equal("企业信息修改成功！|V6.4（企业版） - " + code2 + "00|RptConfig320100.mdb\nFalse||320104000|320100|320104",
 					centre.Run("amend " + code + " " + code2, Application.StartupPath, centre.Port));
+
+				// the centre fails the calls (every request answered 503): the failure is shown, and the enterprise
+				// keeps its code and its database
+				HttpListener down = new HttpListener();
+				int port = Centre.FreePort();
+				down.Prefixes.Add("http://127.0.0.1:" + port + "/");
+				down.Start();
+				new Thread(() => { try { while (true) { HttpListenerContext c = down.GetContext(); c.Response.StatusCode = 503; c.Response.Close(); } } catch (HttpListenerException) { } }) { IsBackground = true }.Start();
+				string code3 = Ui.NewCode();
+				string[] failed = centre.Run("amend " + code3 + " " + Ui.NewCode(), Application.StartupPath, port).Split('\n');
+				down.Stop();
+				Assert.StartsWith("企业信息修改出错：", failed[0]);
+				Assert.EndsWith("|V6.4（企业版） - " + code3 + "00|RptConfig.mdb", failed[0]);
+				Assert.StartsWith("True|", failed[1]);
 			}
 		}
 
