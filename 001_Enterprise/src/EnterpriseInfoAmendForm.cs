@@ -410,7 +410,7 @@ namespace Enterprise
                     string query = LocalFunc.DesEncrypt_JS(sql, key);
                     string tableName = LocalFunc.DesEncrypt_JS("qyzgbm", key);
                     DataSet remoteData = userManage.DownData_Gold(entpCode, qyzdm, pwd, query, tableName, 1);
-                    string rptDm = string.Empty;
+                    string rptDm = Global.gstrRptDm;
                     if ((remoteData != null) && (remoteData.Tables["qyzgbm"].Rows.Count > 0))
                     {
                         Global.ConnTjbb.ExeSql("DELETE FROM qyzgbm");
