@@ -389,6 +389,7 @@ namespace Enterprise
                     foreach (Process process in Process.GetProcessesByName("MSACCESS"))
                     {
                         process.Kill();
+                        process.Dispose();
                     }
                     Thread.CurrentThread.Join(1000);
                     string oldDbPath = Application.StartupPath + "\\DB\\" + Global.gstrEntpCode + Global.gstrQyzdm + ".mdb";
