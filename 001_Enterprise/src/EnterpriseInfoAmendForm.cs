@@ -316,6 +316,8 @@ namespace Enterprise
 
         private void btnOk_Click(object sender, EventArgs e)
         {
+            this.txtQydm.Text = this.txtQydm.Text.Trim();
+            this.txtGldm.Text = this.txtGldm.Text.Trim();
             if ((Global.gstrQymc == this.txtQymc.Text) && (Global.gstrEntpCode == this.txtQydm.Text) && (Global.gstrTransC == this.txtGldm.Text))
             {
                 return;
