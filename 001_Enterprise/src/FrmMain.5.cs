@@ -109,7 +109,7 @@ namespace Enterprise
 
 			// This button is shown only for annual reports when gstrLw is "0"; any other
 			// combination, including an empty gstrLw, hides it.
-			if(Global.gstrStatRptCycle != "NB" || Global.gstrLw == "1")
+			if(Global.gstrStatRptCycle != "NB" || Global.gstrLw != "0")
 				this.bLBItem_fk2.Visibility = DevExpress.XtraBars.BarItemVisibility.Never ;
 
 			if (Global.gstrLw == "0" && Global.gstrStatRptCycle == "NB") 
