@@ -193,13 +193,15 @@ namespace Enterprise
                     // The updater is started before the kill loop, because the loop also ends this
                     // process.
                     Process.Start(strMsg, strVs);
-                    // Every process named Enterprise is killed, this one included, so code after
+                    // Every other process named Enterprise is killed, then this one, so code after
                     // this point does not run once an update is launched.
                     Process[] processes = Process.GetProcessesByName("Enterprise");
                     foreach (Process proc in processes)
                     {
-                        proc.Kill();
+                        if (proc.Id != Process.GetCurrentProcess().Id)
+                            proc.Kill();
                     }
+                    Process.GetCurrentProcess().Kill();
                 }
             }
             catch { }
