@@ -397,7 +397,7 @@ namespace Enterprise
 					"&kind=Enterprise"
 					);
 			}
-			catch
+			catch (System.ComponentModel.Win32Exception)
 			{
 				MessageBox.Show("没有找到IE，请确定已正确安装！","系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 			}
