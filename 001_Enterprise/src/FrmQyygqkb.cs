@@ -124,10 +124,10 @@ namespace Enterprise
 		/// </summary>
 		private bool CheckData()
 		{
-			// Each of rows 7 to 34 must have its gender total (col 3) equal to the age total (col
+			// Each of rows 7 to 35 must have its gender total (col 3) equal to the age total (col
 			// 6), the household total (col 13) and the education total (col 18). For example, 10 /
 			// 10 / 10 / 9 fails at col 18.
-			for(int i=0;i<28;i++)
+			for(int i=0;i<29;i++)
 			{
 				if(this.gridDef.Cell(i+7,3).Text != this.gridDef.Cell(i+7,6).Text)
 				{
@@ -279,9 +279,9 @@ namespace Enterprise
 			int nd;
 			// If the year text does not parse, nd stays 0 and the query looks up year 0.
 			int.TryParse(cmbBoxEdit_nd.Text, out nd);
-            // Ordering by p_rylx ties each category to a fixed grid row: DataTable row k is shown
-            // in grid row k + 7.
-            dsTemp = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM qyygqkb WHERE p_nd = " + nd.ToString() +" ORDER BY p_rylx","qyygqkb");
+            // Only this enterprise's rows; ordering by p_rylx ties each category to a fixed grid
+            // row: DataTable row k is shown in grid row k + 7.
+            dsTemp = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM qyygqkb WHERE p_nd = " + nd.ToString() +" AND p_qydm = ? ORDER BY p_rylx","qyygqkb", Global.gstrQydm);
 			if(dsTemp.Tables["qyygqkb"].Rows.Count>0)
 			{
                 // Grid rows 7 to 35 are 29 category rows, and grid columns 3 to 30 map to fields
