@@ -41,8 +41,9 @@ namespace Enterprise
 			//
 			InitializeComponent();
 			// The trailing backslash is required because file names are appended directly to this
-			// path.
-			strPath = Application.StartupPath + "\\DBImport\\";
+			// path. The packages are copied into DBImport\Temp, which the import empties afterwards;
+			// the files the user keeps in DBImport, where the dialog opens, stay as they are.
+			strPath = Application.StartupPath + "\\DBImport\\Temp\\";
 			this.btePath.Text = Application.StartupPath + "\\DBImport\\";
             this.btnOK.Enabled = false;
 		}
@@ -239,6 +240,7 @@ namespace Enterprise
 			
 			int i = argFileNames.Length;
 			string[] strFileNames = new string[i];
+			System.IO.Directory.CreateDirectory(strPath);
             for (int j = 0; j < i; j++)
 			{
                 System.IO.FileInfo sps = new System.IO.FileInfo(argFileNames[j]);
@@ -265,10 +267,9 @@ namespace Enterprise
                 {
                     strFileNames[j] = strPath + sps.Name;
                     // Plain .mdb packages are copied into the import folder, overwriting a file of
-                    // the same name, so later steps work on the copy; one picked in the import folder
-                    // itself is used where it is. Any other extension leaves this slot null.
-                    if (string.Compare(sps.FullName, new System.IO.FileInfo(strFileNames[j]).FullName, true) != 0)
-                        System.IO.File.Copy(argFileNames[j], strFileNames[j], true);
+                    // the same name, so later steps work on the copy. Any other extension leaves
+                    // this slot null.
+                    System.IO.File.Copy(argFileNames[j], strFileNames[j], true);
                 }
 			}
 			return strFileNames;
@@ -481,8 +482,8 @@ namespace Enterprise
                 }
                 try
                 {
-                    // The import folder is wiped and recreated so copied and extracted packages do
-                    // not remain after the run.
+                    // The import's Temp folder is wiped and recreated so copied and extracted packages
+                    // do not remain after the run.
                     System.IO.Directory.Delete(strPath, true);
                     System.IO.Directory.CreateDirectory(strPath);
                 }

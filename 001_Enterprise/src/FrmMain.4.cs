@@ -610,10 +610,10 @@ namespace Enterprise
 			DeleteTempFile(Application.StartupPath+"\\DBBackup\\"+Global.gstrEntpCode+Global.gstrQyzdm+"000.mdb");//根据参数，清除临时文件
 			try	//清理数据导入临时文件夹
 			{
-				// The import folder is deleted and recreated empty; if it is locked or missing,
-				// the error is ignored and startup continues.
-				Directory.Delete(Application.StartupPath+"\\DBImport",true);
-				Directory.CreateDirectory(Application.StartupPath+"\\DBImport");
+				// The imports' Temp folder is deleted and recreated empty; if it is locked or missing,
+				// the error is ignored and startup continues. The packages kept in DBImport stay.
+				Directory.Delete(Application.StartupPath+"\\DBImport\\Temp",true);
+				Directory.CreateDirectory(Application.StartupPath+"\\DBImport\\Temp");
 			}
 			catch{}
 

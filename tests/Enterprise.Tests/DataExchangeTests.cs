@@ -129,7 +129,7 @@ namespace Enterprise.Tests
 			Assert.Equal("总部工程", Global.ConnTjbb.ExeSqlForString("SELECT gcmc FROM gck WHERE p_gcbh = ?", own));
 			DataRow zqyk = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM zqyk", "zqyk").Tables[0].Rows[0];
 			Assert.Equal(new object[] { code, "01", "一分公司", "1" }, zqyk.ItemArray);
-			Assert.Empty(Directory.GetFiles(Path.Combine(Application.StartupPath, "DBImport")));
+			Assert.Empty(Directory.GetFiles(Path.Combine(Application.StartupPath, "DBImport", "Temp")));
 			Global.ConnTjbb.Close();
 		}
 
@@ -193,6 +193,9 @@ namespace Enterprise.Tests
 			Ui.Login(code, "00", "pw");
 			Assert.Equal(new[] { "数据导入成功" }, Import(mdb));
 			Assert.Equal(new[] { 1, 1, 1, 1, 0, 1, 1, 1 }, Counts(Global.ConnTjbb));
+			// the picked package stays where the user keeps it
+			Assert.True(File.Exists(mdb));
+			File.Delete(mdb);
 			Global.ConnTjbb.Close();
 		}
 
