@@ -1178,17 +1178,20 @@ namespace Enterprise
 						try
 						{
 							Global.ConnTjbb.Update("SELECT * FROM gczyqk WHERE 1 = 2","gczyqk",dsGczyqk);
+							CellChangeZyk=false;
 						}
 						catch
 						{
 							MessageBox.Show("保存失败","注意！");
 							// On a failed save, focus returns to the row that was being left, so
-							// the user stays on the unsaved data.
+							// the user stays on the unsaved data. The change stays pending for the
+							// next row change or the close, but the refocus itself does not save.
+							CellChangeZyk=false;
 							gridViewGczyk.FocusedRowHandle = e.PrevFocusedRowHandle;
+							CellChangeZyk=true;
 						}
 						// Rebinding refreshes the grid from the dataset after the save attempt.
 						gridControlGczyk.DataSource=dsGczyqk.Tables["gczyqk"].DefaultView;
-						CellChangeZyk=false;
 					}
 					else
 					{

@@ -1174,16 +1174,19 @@ using ICSharpCode.SharpZipLib.Zip;
 					try
 					{
 						Global.ConnTjbb.Update("SELECT * FROM gczyqk_jw WHERE 1 = 2" , "gczyqk_jw" , dsGczyqk);
+						this.CellChangeZyk = false;
 					}
 					catch
 					{
 						MessageBox.Show("保存失败" , "注意！" , MessageBoxButtons.OK);
 						// When the save fails, focus returns to the row, so the edits stay in
-						// dsGczyqk and the save is tried again on the next row change.
+						// dsGczyqk and the save is tried again on the next row change or the
+						// close; the refocus itself does not try it.
+						this.CellChangeZyk = false;
 						gridViewGczyk.FocusedRowHandle = e.PrevFocusedRowHandle;
+						this.CellChangeZyk = true;
 					}
 					gridControlGczyk.DataSource = dsGczyqk.Tables["gczyqk_jw"].DefaultView;
-					this.CellChangeZyk = false;
 				}
 				else if(this.ChangeRow)
 				{

@@ -182,6 +182,39 @@ namespace Enterprise.Tests
 			Close(frm);
 		}
 
+		// 逐月信息对话框：内罗毕公路 2026 年，焦点在 5 月（第 4 行），各月尚无数据
+		FrmGczyk_jw Months()
+		{
+			FrmGczyk_jw frm = null;
+			Ui.Run(() => { frm = new FrmGczyk_jw(code + "000001", 2026, 5, new int[7], ""); frm.Show(); });
+			return frm;
+		}
+
+		string Stored(int yf)
+		{
+			return Global.ConnTjbb.ExeSqlForString("SELECT bycz FROM gczyqk_jw WHERE p_gcbh = ? AND p_nd = 2026 AND p_yf = ?", code + "000001", yf);
+		}
+
+		// 某月保存失败：只提示一次，焦点留在该月，修改仍待保存，关闭时仍问是否保存并保存
+		[Fact]
+		public void MonthDialogKeepsAMonthWhoseSaveFailed()
+		{
+			FrmGck_jw list = Open();
+			using (FrmGczyk_jw frm = Months())
+			{
+				GridView month = (GridView)Ui.Get(frm, "gridViewGczyk");
+				Global.ConnTjbb.ExeSql("CREATE TRIGGER gczyqk_jw_ro BEFORE UPDATE ON gczyqk_jw BEGIN SELECT RAISE(ABORT, 'read only'); END");
+				month.SetRowCellValue(4, "bycz", "70");
+				month.SetRowCellValue(4, "ldsclrs", "8");
+				Assert.Equal(new[] { "保存失败" }, Ui.Run(() => month.FocusedRowHandle = 5));
+				Assert.Equal(4, month.FocusedRowHandle);
+				Global.ConnTjbb.ExeSql("DROP TRIGGER gczyqk_jw_ro");
+				Assert.Equal(new[] { "是否要保存所修改和填写的数据" }, Ui.Run(() => frm.Close(), null, DialogResult.Yes));
+				Assert.Equal("70", Stored(5));
+			}
+			Close(list);
+		}
+
 		[Fact]
 		public void CellButtonsOpenTheMonthAndSettlementDialogsOnTheSavedProject()
 		{

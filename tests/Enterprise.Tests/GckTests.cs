@@ -336,5 +336,35 @@ namespace Enterprise.Tests
 				Assert.Equal(new[] { "10", "13", "10" }, new[] { view.GetRowCellValue(2, view.Columns["ljldsclrs"]).ToString(), view.GetRowCellValue(3, view.Columns["ljldsclrs"]).ToString(), view.GetRowCellValue(4, view.Columns["ljldsclrs"]).ToString() });
 			}
 		}
+
+		// FrmGczyk on the project in progress, May 2024 focused (row 4: 30 and 8 people stored)
+		FrmGczyk Months()
+		{
+			FrmGczyk frm = null;
+			Ui.Run(() => { frm = new FrmGczyk(code + "000001", 2024, 5, new int[7], ""); frm.Show(); });
+			return frm;
+		}
+
+		string Stored(int nd, int yf)
+		{
+			return Global.ConnTjbb.ExeSqlForString("SELECT bycz FROM gczyqk WHERE p_gcbh = ? AND p_nd = ? AND p_yf = ?", code + "000001", nd, yf);
+		}
+
+		// a month whose save fails stays pending with the focus on it, and the next row change saves it
+		[Fact]
+		public void MonthlyDialogKeepsAMonthWhoseSaveFailed()
+		{
+			using (FrmGczyk frm = Months())
+			{
+				GridView view = (GridView)Ui.Get(frm, "gridViewGczyk");
+				Global.ConnTjbb.ExeSql("CREATE TRIGGER gczyqk_ro BEFORE UPDATE ON gczyqk BEGIN SELECT RAISE(ABORT, 'read only'); END");
+				view.SetRowCellValue(4, view.Columns["bycz"], "45");
+				Assert.Equal(new[] { "保存失败" }, Ui.Run(() => view.FocusedRowHandle = 5));
+				Assert.Equal(4, view.FocusedRowHandle);
+				Global.ConnTjbb.ExeSql("DROP TRIGGER gczyqk_ro");
+				Assert.Empty(Ui.Run(() => view.FocusedRowHandle = 5));
+				Assert.Equal("45", Stored(2024, 5));
+			}
+		}
 	}
 }
