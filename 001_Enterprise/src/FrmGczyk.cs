@@ -267,6 +267,7 @@ namespace Enterprise
 			this.cmb_Nf.Size = new System.Drawing.Size(57, 21);
 			this.cmb_Nf.TabIndex = 10;
 			this.cmb_Nf.EditValueChanged += new System.EventHandler(this.cmb_Nf_EditValueChanged);
+			this.cmb_Nf.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.cmb_Nf_EditValueChanging);
 			// 
 			// lbNf
 			// 
@@ -1260,6 +1261,21 @@ namespace Enterprise
 			{
 				ChangePage=true;
 				FormatGridView(iYear);			
+			}
+		}
+		#endregion
+
+		#region cmb_Nf EditValueChanging
+		private void cmb_Nf_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
+		{
+			// Pending edits of the shown year are saved before another year replaces them, as
+			// leaving the row saves them. An incomplete row or a failed save keeps the year.
+			if(CellChangeZyk)
+			{
+				ChangeRow=true;
+				if(gridViewGczyk.FocusedRowHandle==11) gridViewGczyk.FocusedRowHandle=10;
+				else gridViewGczyk.FocusedRowHandle=gridViewGczyk.FocusedRowHandle+1;
+				e.Cancel=CellChangeZyk;
 			}
 		}
 		#endregion

@@ -260,6 +260,7 @@ using ICSharpCode.SharpZipLib.Zip;
 			this.cmb_Nf.Size = new System.Drawing.Size(57, 21);
 			this.cmb_Nf.TabIndex = 10;
 			this.cmb_Nf.EditValueChanged += new System.EventHandler(this.cmb_Nf_EditValueChanged);
+			this.cmb_Nf.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.cmb_Nf_EditValueChanging);
 			// 
 			// lbNf
 			// 
@@ -1226,6 +1227,20 @@ using ICSharpCode.SharpZipLib.Zip;
 		{
 			if(e.KeyCode == System.Windows.Forms.Keys.Enter)
 				System.Windows.Forms.SendKeys.Send("{Tab}");
+		}
+
+		//换年份前保存本年未保存的修改：离开该行即保存；行不完整或保存失败时不换年份
+		private void cmb_Nf_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
+		{
+			if(this.CellChangeZyk)
+			{
+				this.ChangeRow = true;
+				if(gridViewGczyk.FocusedRowHandle == 11)
+					gridViewGczyk.FocusedRowHandle = 10;
+				else
+					gridViewGczyk.FocusedRowHandle = gridViewGczyk.FocusedRowHandle + 1;
+				e.Cancel = this.CellChangeZyk;
+			}
 		}
 
 		//选择年份，表格显示相应的数据

@@ -215,6 +215,23 @@ namespace Enterprise.Tests
 			Close(list);
 		}
 
+		// 换年份前先保存本年修改过的月份
+		[Fact]
+		public void MonthDialogSavesTheYearBeforeShowingAnother()
+		{
+			FrmGck_jw list = Open();
+			using (FrmGczyk_jw frm = Months())
+			{
+				GridView month = (GridView)Ui.Get(frm, "gridViewGczyk");
+				month.SetRowCellValue(4, "bycz", "70");
+				month.SetRowCellValue(4, "ldsclrs", "8");
+				Assert.Empty(Ui.Run(() => ((ComboBoxEdit)Ui.Get(frm, "cmb_Nf")).Text = "2025"));
+				Assert.Equal(2025, Convert.ToInt32(month.GetRowCellValue(0, "p_nd")));
+				Assert.Equal("70", Stored(5));
+			}
+			Close(list);
+		}
+
 		[Fact]
 		public void CellButtonsOpenTheMonthAndSettlementDialogsOnTheSavedProject()
 		{

@@ -366,5 +366,19 @@ namespace Enterprise.Tests
 				Assert.Equal("45", Stored(2024, 5));
 			}
 		}
+
+		// picking another year first saves the shown year's edited month
+		[Fact]
+		public void MonthlyDialogSavesTheYearBeforeShowingAnother()
+		{
+			using (FrmGczyk frm = Months())
+			{
+				GridView view = (GridView)Ui.Get(frm, "gridViewGczyk");
+				view.SetRowCellValue(4, view.Columns["bycz"], "45");
+				Assert.Empty(Ui.Run(() => ((ComboBoxEdit)Ui.Get(frm, "cmb_Nf")).Text = "2023"));
+				Assert.Equal(2023, Convert.ToInt32(view.GetRowCellValue(0, view.Columns["p_nd"])));
+				Assert.Equal("45", Stored(2024, 5));
+			}
+		}
 	}
 }
