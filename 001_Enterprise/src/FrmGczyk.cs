@@ -1291,9 +1291,12 @@ namespace Enterprise
 				{
 					// Changing the focused row raises FocusedRowChanged, which performs the save.
 					// Row 11 is December and has no next row, so focus moves back to November
-					// instead.
+					// instead. An incomplete row is named again and keeps the form open, as a
+					// failed save does.
+					ChangeRow=true;
 					if(gridViewGczyk.FocusedRowHandle==11) gridViewGczyk.FocusedRowHandle=10;
 					else gridViewGczyk.FocusedRowHandle=gridViewGczyk.FocusedRowHandle+1;
+					e.Cancel=CellChangeZyk;
 				}
 			}
 		}

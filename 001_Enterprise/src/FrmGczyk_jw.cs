@@ -1276,10 +1276,16 @@ using ICSharpCode.SharpZipLib.Zip;
 			{
 				DialogResult Dr = MessageBox.Show("是否要保存所修改和填写的数据" , "系统提示!" , MessageBoxButtons.YesNo );
 				if(Dr == DialogResult.Yes)
+				{
+					// Leaving the row saves it; an incomplete row is named again and, like a
+					// failed save, keeps the form open.
+					this.ChangeRow = true;
 					if(gridViewGczyk.FocusedRowHandle == 11)
 						gridViewGczyk.FocusedRowHandle = 10;
 					else
 						gridViewGczyk.FocusedRowHandle = gridViewGczyk.FocusedRowHandle + 1;
+					e.Cancel = this.CellChangeZyk;
+				}
 			}
 		}
 		#endregion

@@ -232,6 +232,25 @@ namespace Enterprise.Tests
 			Close(list);
 		}
 
+		// 关闭时选“是”而该月不完整：提示把数据填写完整，窗体不关；填完后关闭即保存
+		[Fact]
+		public void MonthDialogStaysOpenWhileClosingCannotSave()
+		{
+			FrmGck_jw list = Open();
+			using (FrmGczyk_jw frm = Months())
+			{
+				GridView month = (GridView)Ui.Get(frm, "gridViewGczyk");
+				month.SetRowCellValue(4, "bycz", "70");
+				Assert.Equal(new[] { "是否要保存所修改和填写的数据", "把数据填写完整了" }, Ui.Run(() => frm.Close(), null, DialogResult.Yes));
+				Assert.False(frm.IsDisposed);
+				month.SetRowCellValue(4, "ldsclrs", "8");
+				Ui.Run(() => frm.Close(), null, DialogResult.Yes);
+				Assert.True(frm.IsDisposed);
+				Assert.Equal("70", Stored(5));
+			}
+			Close(list);
+		}
+
 		[Fact]
 		public void CellButtonsOpenTheMonthAndSettlementDialogsOnTheSavedProject()
 		{

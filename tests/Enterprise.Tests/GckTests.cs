@@ -380,5 +380,23 @@ namespace Enterprise.Tests
 				Assert.Equal("45", Stored(2024, 5));
 			}
 		}
+
+		// closing with 是 on an incomplete month names it and keeps the form open until it is complete
+		[Fact]
+		public void MonthlyDialogStaysOpenWhileClosingCannotSave()
+		{
+			using (FrmGczyk frm = Months())
+			{
+				GridView view = (GridView)Ui.Get(frm, "gridViewGczyk");
+				view.FocusedRowHandle = 5;
+				view.SetRowCellValue(5, view.Columns["bycz"], "20");
+				Assert.Equal(new[] { "是否要保存所修改和填写的数据", "把数据填写完整了" }, Ui.Run(() => frm.Close(), null, DialogResult.Yes));
+				Assert.False(frm.IsDisposed);
+				view.SetRowCellValue(5, view.Columns["ldsclrs"], "9");
+				Ui.Run(() => frm.Close(), null, DialogResult.Yes);
+				Assert.True(frm.IsDisposed);
+				Assert.Equal("20", Stored(2024, 6));
+			}
+		}
 	}
 }
