@@ -709,7 +709,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 		internal void Bind()
 		{
 			if (dgv == null) return;
+			// an edit open in a cell of the old list goes unwritten, not into the new list's row
 			HideEditor(false);
+			if (dgvEvent == 0) dgv.CancelEdit();
 			IBindingList old = list as IBindingList;
 			if (old != null) old.ListChanged -= OnListChanged;
 			object src = grid.DataSource;

@@ -367,16 +367,21 @@ namespace Enterprise.Tests
 			}
 		}
 
-		// picking another year first saves the shown year's edited month
+		// picking another year first saves the shown year's edited month, and the new year's
+		// months keep their own values (June 2024 holds 7, June 2023 nothing)
 		[Fact]
 		public void MonthlyDialogSavesTheYearBeforeShowingAnother()
 		{
+			Global.ConnTjbb.ExeSql("UPDATE gczyqk SET bycz = 7, ldsclrs = 5 WHERE p_nd = 2024 AND p_yf = 6");
 			using (FrmGczyk frm = Months())
 			{
 				GridView view = (GridView)Ui.Get(frm, "gridViewGczyk");
-				view.SetRowCellValue(4, view.Columns["bycz"], "45");
-				Assert.Empty(Ui.Run(() => ((ComboBoxEdit)Ui.Get(frm, "cmb_Nf")).Text = "2023"));
+				Ui.Click(Ui.Get(frm, "gridControlGczyk"), 4, "bycz").EditingControl.Text = "45";
+				ComboBoxEdit year = (ComboBoxEdit)Ui.Get(frm, "cmb_Nf");
+				year.Focus();
+				Assert.Empty(Ui.Run(() => year.Text = "2023"));
 				Assert.Equal(2023, Convert.ToInt32(view.GetRowCellValue(0, view.Columns["p_nd"])));
+				Assert.Equal(DBNull.Value, view.GetRowCellValue(5, view.Columns["bycz"]));
 				Assert.Equal("45", Stored(2024, 5));
 			}
 		}
