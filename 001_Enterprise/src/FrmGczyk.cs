@@ -267,6 +267,7 @@ namespace Enterprise
 			this.cmb_Nf.Size = new System.Drawing.Size(57, 21);
 			this.cmb_Nf.TabIndex = 10;
 			this.cmb_Nf.EditValueChanged += new System.EventHandler(this.cmb_Nf_EditValueChanged);
+			this.cmb_Nf.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.cmb_Nf_EditValueChanging);
 			// 
 			// lbNf
 			// 
@@ -1178,17 +1179,20 @@ namespace Enterprise
 						try
 						{
 							Global.ConnTjbb.Update("SELECT * FROM gczyqk WHERE 1 = 2","gczyqk",dsGczyqk);
+							CellChangeZyk=false;
 						}
 						catch
 						{
 							MessageBox.Show("保存失败","注意！");
 							// On a failed save, focus returns to the row that was being left, so
-							// the user stays on the unsaved data.
+							// the user stays on the unsaved data. The change stays pending for the
+							// next row change or the close, but the refocus itself does not save.
+							CellChangeZyk=false;
 							gridViewGczyk.FocusedRowHandle = e.PrevFocusedRowHandle;
+							CellChangeZyk=true;
 						}
 						// Rebinding refreshes the grid from the dataset after the save attempt.
 						gridControlGczyk.DataSource=dsGczyqk.Tables["gczyqk"].DefaultView;
-						CellChangeZyk=false;
 					}
 					else
 					{
@@ -1261,6 +1265,21 @@ namespace Enterprise
 		}
 		#endregion
 
+		#region cmb_Nf EditValueChanging
+		private void cmb_Nf_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
+		{
+			// Pending edits of the shown year are saved before another year replaces them, as
+			// leaving the row saves them. An incomplete row or a failed save keeps the year.
+			if(CellChangeZyk)
+			{
+				ChangeRow=true;
+				if(gridViewGczyk.FocusedRowHandle==11) gridViewGczyk.FocusedRowHandle=10;
+				else gridViewGczyk.FocusedRowHandle=gridViewGczyk.FocusedRowHandle+1;
+				e.Cancel=CellChangeZyk;
+			}
+		}
+		#endregion
+
 		#region FrmGczyk Closing
 		private void FrmGczyk_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
@@ -1272,9 +1291,12 @@ namespace Enterprise
 				{
 					// Changing the focused row raises FocusedRowChanged, which performs the save.
 					// Row 11 is December and has no next row, so focus moves back to November
-					// instead.
+					// instead. An incomplete row is named again and keeps the form open, as a
+					// failed save does.
+					ChangeRow=true;
 					if(gridViewGczyk.FocusedRowHandle==11) gridViewGczyk.FocusedRowHandle=10;
 					else gridViewGczyk.FocusedRowHandle=gridViewGczyk.FocusedRowHandle+1;
+					e.Cancel=CellChangeZyk;
 				}
 			}
 		}

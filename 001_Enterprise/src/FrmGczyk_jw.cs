@@ -260,6 +260,7 @@ using ICSharpCode.SharpZipLib.Zip;
 			this.cmb_Nf.Size = new System.Drawing.Size(57, 21);
 			this.cmb_Nf.TabIndex = 10;
 			this.cmb_Nf.EditValueChanged += new System.EventHandler(this.cmb_Nf_EditValueChanged);
+			this.cmb_Nf.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.cmb_Nf_EditValueChanging);
 			// 
 			// lbNf
 			// 
@@ -1174,16 +1175,19 @@ using ICSharpCode.SharpZipLib.Zip;
 					try
 					{
 						Global.ConnTjbb.Update("SELECT * FROM gczyqk_jw WHERE 1 = 2" , "gczyqk_jw" , dsGczyqk);
+						this.CellChangeZyk = false;
 					}
 					catch
 					{
 						MessageBox.Show("保存失败" , "注意！" , MessageBoxButtons.OK);
 						// When the save fails, focus returns to the row, so the edits stay in
-						// dsGczyqk and the save is tried again on the next row change.
+						// dsGczyqk and the save is tried again on the next row change or the
+						// close; the refocus itself does not try it.
+						this.CellChangeZyk = false;
 						gridViewGczyk.FocusedRowHandle = e.PrevFocusedRowHandle;
+						this.CellChangeZyk = true;
 					}
 					gridControlGczyk.DataSource = dsGczyqk.Tables["gczyqk_jw"].DefaultView;
-					this.CellChangeZyk = false;
 				}
 				else if(this.ChangeRow)
 				{
@@ -1225,6 +1229,20 @@ using ICSharpCode.SharpZipLib.Zip;
 				System.Windows.Forms.SendKeys.Send("{Tab}");
 		}
 
+		//换年份前保存本年未保存的修改：离开该行即保存；行不完整或保存失败时不换年份
+		private void cmb_Nf_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
+		{
+			if(this.CellChangeZyk)
+			{
+				this.ChangeRow = true;
+				if(gridViewGczyk.FocusedRowHandle == 11)
+					gridViewGczyk.FocusedRowHandle = 10;
+				else
+					gridViewGczyk.FocusedRowHandle = gridViewGczyk.FocusedRowHandle + 1;
+				e.Cancel = this.CellChangeZyk;
+			}
+		}
+
 		//选择年份，表格显示相应的数据
 		private void cmb_Nf_EditValueChanged(object sender, System.EventArgs e)
 		{
@@ -1258,10 +1276,16 @@ using ICSharpCode.SharpZipLib.Zip;
 			{
 				DialogResult Dr = MessageBox.Show("是否要保存所修改和填写的数据" , "系统提示!" , MessageBoxButtons.YesNo );
 				if(Dr == DialogResult.Yes)
+				{
+					// Leaving the row saves it; an incomplete row is named again and, like a
+					// failed save, keeps the form open.
+					this.ChangeRow = true;
 					if(gridViewGczyk.FocusedRowHandle == 11)
 						gridViewGczyk.FocusedRowHandle = 10;
 					else
 						gridViewGczyk.FocusedRowHandle = gridViewGczyk.FocusedRowHandle + 1;
+					e.Cancel = this.CellChangeZyk;
+				}
 			}
 		}
 		#endregion

@@ -182,6 +182,75 @@ namespace Enterprise.Tests
 			Close(frm);
 		}
 
+		// 逐月信息对话框：内罗毕公路 2026 年，焦点在 5 月（第 4 行），各月尚无数据
+		FrmGczyk_jw Months()
+		{
+			FrmGczyk_jw frm = null;
+			Ui.Run(() => { frm = new FrmGczyk_jw(code + "000001", 2026, 5, new int[7], ""); frm.Show(); });
+			return frm;
+		}
+
+		string Stored(int yf)
+		{
+			return Global.ConnTjbb.ExeSqlForString("SELECT bycz FROM gczyqk_jw WHERE p_gcbh = ? AND p_nd = 2026 AND p_yf = ?", code + "000001", yf);
+		}
+
+		// 某月保存失败：只提示一次，焦点留在该月，修改仍待保存，关闭时仍问是否保存并保存
+		[Fact]
+		public void MonthDialogKeepsAMonthWhoseSaveFailed()
+		{
+			FrmGck_jw list = Open();
+			using (FrmGczyk_jw frm = Months())
+			{
+				GridView month = (GridView)Ui.Get(frm, "gridViewGczyk");
+				Global.ConnTjbb.ExeSql("CREATE TRIGGER gczyqk_jw_ro BEFORE UPDATE ON gczyqk_jw BEGIN SELECT RAISE(ABORT, 'read only'); END");
+				month.SetRowCellValue(4, "bycz", "70");
+				month.SetRowCellValue(4, "ldsclrs", "8");
+				Assert.Equal(new[] { "保存失败" }, Ui.Run(() => month.FocusedRowHandle = 5));
+				Assert.Equal(4, month.FocusedRowHandle);
+				Global.ConnTjbb.ExeSql("DROP TRIGGER gczyqk_jw_ro");
+				Assert.Equal(new[] { "是否要保存所修改和填写的数据" }, Ui.Run(() => frm.Close(), null, DialogResult.Yes));
+				Assert.Equal("70", Stored(5));
+			}
+			Close(list);
+		}
+
+		// 换年份前先保存本年修改过的月份
+		[Fact]
+		public void MonthDialogSavesTheYearBeforeShowingAnother()
+		{
+			FrmGck_jw list = Open();
+			using (FrmGczyk_jw frm = Months())
+			{
+				GridView month = (GridView)Ui.Get(frm, "gridViewGczyk");
+				month.SetRowCellValue(4, "bycz", "70");
+				month.SetRowCellValue(4, "ldsclrs", "8");
+				Assert.Empty(Ui.Run(() => ((ComboBoxEdit)Ui.Get(frm, "cmb_Nf")).Text = "2025"));
+				Assert.Equal(2025, Convert.ToInt32(month.GetRowCellValue(0, "p_nd")));
+				Assert.Equal("70", Stored(5));
+			}
+			Close(list);
+		}
+
+		// 关闭时选“是”而该月不完整：提示把数据填写完整，窗体不关；填完后关闭即保存
+		[Fact]
+		public void MonthDialogStaysOpenWhileClosingCannotSave()
+		{
+			FrmGck_jw list = Open();
+			using (FrmGczyk_jw frm = Months())
+			{
+				GridView month = (GridView)Ui.Get(frm, "gridViewGczyk");
+				month.SetRowCellValue(4, "bycz", "70");
+				Assert.Equal(new[] { "是否要保存所修改和填写的数据", "把数据填写完整了" }, Ui.Run(() => frm.Close(), null, DialogResult.Yes));
+				Assert.False(frm.IsDisposed);
+				month.SetRowCellValue(4, "ldsclrs", "8");
+				Ui.Run(() => frm.Close(), null, DialogResult.Yes);
+				Assert.True(frm.IsDisposed);
+				Assert.Equal("70", Stored(5));
+			}
+			Close(list);
+		}
+
 		[Fact]
 		public void CellButtonsOpenTheMonthAndSettlementDialogsOnTheSavedProject()
 		{

@@ -384,5 +384,72 @@ namespace Enterprise.Tests
 				Assert.Equal(new[] { "10", "13", "10" }, new[] { view.GetRowCellValue(2, view.Columns["ljldsclrs"]).ToString(), view.GetRowCellValue(3, view.Columns["ljldsclrs"]).ToString(), view.GetRowCellValue(4, view.Columns["ljldsclrs"]).ToString() });
 			}
 		}
+
+		// FrmGczyk on the project in progress, May 2024 focused (row 4: 30 and 8 people stored)
+		FrmGczyk Months()
+		{
+			FrmGczyk frm = null;
+			Ui.Run(() => { frm = new FrmGczyk(code + "000001", 2024, 5, new int[7], ""); frm.Show(); });
+			return frm;
+		}
+
+		string Stored(int nd, int yf)
+		{
+			return Global.ConnTjbb.ExeSqlForString("SELECT bycz FROM gczyqk WHERE p_gcbh = ? AND p_nd = ? AND p_yf = ?", code + "000001", nd, yf);
+		}
+
+		// a month whose save fails stays pending with the focus on it, and the next row change saves it
+		[Fact]
+		public void MonthlyDialogKeepsAMonthWhoseSaveFailed()
+		{
+			using (FrmGczyk frm = Months())
+			{
+				GridView view = (GridView)Ui.Get(frm, "gridViewGczyk");
+				Global.ConnTjbb.ExeSql("CREATE TRIGGER gczyqk_ro BEFORE UPDATE ON gczyqk BEGIN SELECT RAISE(ABORT, 'read only'); END");
+				view.SetRowCellValue(4, view.Columns["bycz"], "45");
+				Assert.Equal(new[] { "保存失败" }, Ui.Run(() => view.FocusedRowHandle = 5));
+				Assert.Equal(4, view.FocusedRowHandle);
+				Global.ConnTjbb.ExeSql("DROP TRIGGER gczyqk_ro");
+				Assert.Empty(Ui.Run(() => view.FocusedRowHandle = 5));
+				Assert.Equal("45", Stored(2024, 5));
+			}
+		}
+
+		// picking another year first saves the shown year's edited month, and the new year's
+		// months keep their own values (June 2024 holds 7, June 2023 nothing)
+		[Fact]
+		public void MonthlyDialogSavesTheYearBeforeShowingAnother()
+		{
+			Global.ConnTjbb.ExeSql("UPDATE gczyqk SET bycz = 7, ldsclrs = 5 WHERE p_nd = 2024 AND p_yf = 6");
+			using (FrmGczyk frm = Months())
+			{
+				GridView view = (GridView)Ui.Get(frm, "gridViewGczyk");
+				Ui.Click(Ui.Get(frm, "gridControlGczyk"), 4, "bycz").EditingControl.Text = "45";
+				ComboBoxEdit year = (ComboBoxEdit)Ui.Get(frm, "cmb_Nf");
+				year.Focus();
+				Assert.Empty(Ui.Run(() => year.Text = "2023"));
+				Assert.Equal(2023, Convert.ToInt32(view.GetRowCellValue(0, view.Columns["p_nd"])));
+				Assert.Equal(DBNull.Value, view.GetRowCellValue(5, view.Columns["bycz"]));
+				Assert.Equal("45", Stored(2024, 5));
+			}
+		}
+
+		// closing with 是 on an incomplete month names it and keeps the form open until it is complete
+		[Fact]
+		public void MonthlyDialogStaysOpenWhileClosingCannotSave()
+		{
+			using (FrmGczyk frm = Months())
+			{
+				GridView view = (GridView)Ui.Get(frm, "gridViewGczyk");
+				view.FocusedRowHandle = 5;
+				view.SetRowCellValue(5, view.Columns["bycz"], "20");
+				Assert.Equal(new[] { "是否要保存所修改和填写的数据", "把数据填写完整了" }, Ui.Run(() => frm.Close(), null, DialogResult.Yes));
+				Assert.False(frm.IsDisposed);
+				view.SetRowCellValue(5, view.Columns["ldsclrs"], "9");
+				Ui.Run(() => frm.Close(), null, DialogResult.Yes);
+				Assert.True(frm.IsDisposed);
+				Assert.Equal("20", Stored(2024, 6));
+			}
+		}
 	}
 }
