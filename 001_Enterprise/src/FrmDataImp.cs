@@ -298,15 +298,17 @@ namespace Enterprise
 			}
 			catch
 			{
-				this.DBCheck.Close();
 				return false;
+			}
+			finally
+			{
+				this.DBCheck.Close();
 			}
 			// A package must hold exactly one export-log row, whose unit code equals the current
 			// unit's code; its four fields are then kept in strInfo for the delete, register and
-			// insert steps. Any other package is rejected, its connection closed.
+			// insert steps. Any other package is rejected.
 			if(dtsZQYK.Tables["DBExportLog"].Rows.Count <= 0)
 			{
-				this.DBCheck.Close();
 				return false;
 			}
 			else if(dtsZQYK.Tables["DBExportLog"].Rows.Count == 1)
@@ -322,13 +324,11 @@ namespace Enterprise
 				}
 				else
 				{
-					this.DBCheck.Close();
 					return false;
 				}
 			}
 			else
 			{
-				this.DBCheck.Close();
 				return false;
 			}
 		}
