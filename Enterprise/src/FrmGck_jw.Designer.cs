@@ -6,13 +6,11 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using ICSharpCode.SharpZipLib.Zip;
 using SparkSoft.Data;
 using SparkSoft.Windows;
-using SparkSoft.ZipExplore;
 
 namespace Enterprise
 {

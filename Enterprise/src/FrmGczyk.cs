@@ -10,7 +10,6 @@ namespace Enterprise
 	using System.Runtime.CompilerServices;
 	using SparkSoft.Data;
 	using SparkSoft.Windows;
-	using DevExpress.XtraTab;
 	using DevExpress.XtraEditors;
 	using DevExpress.Utils;
 	using DevExpress.XtraGrid.Columns;

@@ -14,7 +14,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraEditors.Repository;
 using System.Data.OleDb;
 using FlexCell;
-using PowerFlexCell;
 using SparkSoft.Data;
 using ICSharpCode.SharpZipLib.Zip;
 

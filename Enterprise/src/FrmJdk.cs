@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
-using DevExpress.XtraEditors.Popup;
 using FlexCell ;
 using System.Data ;
 using System.Resources ;

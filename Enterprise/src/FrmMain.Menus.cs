@@ -6,11 +6,8 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraEditors.Repository;
-using FlexCell.PdfExport;
 using FlexCell;
-using SparkSoft.Windows.Net.WinForms;
 using SparkSoft.Security;
 
 namespace Enterprise

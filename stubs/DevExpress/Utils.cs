@@ -82,9 +82,3 @@ namespace DevExpress.Data
 {
 	public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
 }
-
-// Namespaces the files import without using anything from them.
-namespace DevExpress.XtraTab { internal class NamespaceMarker { } }
-namespace DevExpress.XtraEditors.Popup { internal class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Repository { internal class NamespaceMarker { } }
-namespace DevExpress.XtraGrid.Views.Layout { internal class NamespaceMarker { } }

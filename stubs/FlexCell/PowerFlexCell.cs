@@ -1,5 +1,4 @@
-// 代替开发商对 FlexCell 表格的封装 SparkSoft.Windows.Forms.PowerFlexCell（按模板把 DataSet 填进表格），
-// 以及只被 using 引入的命名空间 PowerFlexCell、FlexCell.PdfExport。
+// 代替开发商对 FlexCell 表格的封装 SparkSoft.Windows.Forms.PowerFlexCell（按模板把 DataSet 填进表格）。
 using System;
 using System.Data;
 using System.Text.RegularExpressions;
@@ -50,21 +49,5 @@ namespace SparkSoft.Windows.Forms
 			}
 			return string.Empty;
 		}
-	}
-}
-
-namespace PowerFlexCell
-{
-	// 窗体只 using 此命名空间，未用其中成员
-	internal class NamespaceMarker
-	{
-	}
-}
-
-namespace FlexCell.PdfExport
-{
-	// 窗体只 using 此命名空间，未用其中成员
-	internal class NamespaceMarker
-	{
 	}
 }
