@@ -466,21 +466,19 @@ namespace EnterpriseUpdate
 		}
 		private void UpgradeData(string newConnString, DBOperator oldConn)
 		{
-			// The array size is fixed at 24, so adding a table name also means raising this count
-			// or the code will not compile.
-			string[] locks = new string[24] {    "frdwxx", "cyhddwxx", "cyhdfjb", "gck", "gczyqk", "gcjssr", "gck_jw", "gczyqk_jw", "gcjssr_jw", "fk1", "fk2",
+			string[] tables = new string[] {    "frdwxx", "cyhddwxx", "cyhdfjb", "gck", "gczyqk", "gcjssr", "gck_jw", "gczyqk_jw", "gcjssr_jw", "fk1", "fk2",
 												   "qyzgbm", "qyyhb1", "zqyk", "qyygqkb", "qyjtgk", "jtcyqkb", "RptData", "UserRptData", "UserRptData2", "SC106", "SC202_1",
 												   "NyxfRptData", "EcoRpt" }; //新增ecoRpt
 
 			string strSql = string.Empty;
-			for (int i = 0; i < locks.Length; i++)
+			for (int i = 0; i < tables.Length; i++)
 			{
 				try
 				{
 					// SELECT * maps columns by position, so each table's layout must line up
 					// between the 6.3 and 6.4 files. A failing table is skipped silently and the
 					// rest still copy.
-					strSql = "INSERT INTO " + locks[i] + newConnString + "SELECT * FROM " + locks[i];
+					strSql = "INSERT INTO " + tables[i] + newConnString + "SELECT * FROM " + tables[i];
 					oldConn.ExeSql(strSql);
 				}
 				catch 
