@@ -233,9 +233,9 @@ namespace EnterpriseUpdate
 			// missing source folder throws up to Form1_Load.
 			foreach(string file in Directory.GetFiles(sourceDir, "32*"))
 			{
-				FileInfo FileInfo = new FileInfo(file);
-				string name = FileInfo.Name;
-				File.Copy(FileInfo.DirectoryName + @"\" + name, desDir + name, true);
+				FileInfo fileInfo = new FileInfo(file);
+				string name = fileInfo.Name;
+				File.Copy(fileInfo.DirectoryName + @"" + name, desDir + name, true);
 			}
 		}
 
@@ -406,8 +406,8 @@ namespace EnterpriseUpdate
             // Only .mdb files are upgraded, although the backup copied every 32* file.
             foreach (string file in Directory.GetFiles(oldDataDir, "32*.mdb"))
             {
-                FileInfo FileInfo = new FileInfo(file);
-                string strNewDataFile = FileInfo.Name;
+                FileInfo fileInfo = new FileInfo(file);
+                string strNewDataFile = fileInfo.Name;
                 LblInfo.Text = "正在升级" + strNewDataFile + "...";
                 this.Refresh(); 
 
