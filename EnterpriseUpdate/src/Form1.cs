@@ -350,7 +350,6 @@ namespace EnterpriseUpdate
 
 		private static bool UnZipFile(string zipFilePath)
 		{
-			bool result = true;
 			if (!File.Exists(zipFilePath))
 				return false;
 			ZipInputStream zipInputStream = new ZipInputStream(File.OpenRead(zipFilePath));
@@ -370,7 +369,7 @@ namespace EnterpriseUpdate
 						FileStream streamWriter = File.Create(Path.Combine(crtDir, fileName));
 						try
 						{
-							int size = 2048;
+							int size;
 							byte[] data = new byte[2048];
 							while (true)
 							{
@@ -385,16 +384,16 @@ namespace EnterpriseUpdate
 						}
 						finally
 						{
-							if (streamWriter != null) ((IDisposable)streamWriter).Dispose();
+							if (streamWriter != null) streamWriter.Dispose();
 						}
 					}
 				}
 			}
 			finally
 			{
-				if (zipInputStream != null) ((IDisposable)zipInputStream).Dispose();
+				if (zipInputStream != null) zipInputStream.Dispose();
 			}
-			return result;
+			return true;
 		}
 
 		#endregion
