@@ -146,15 +146,15 @@ namespace EnterpriseUpdate
 				}
 
 				//在Vista或Win7系统上备份写重定向的目录数据库
-				string filePath1 = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\VirtualStore\Program Files (x86)\StatReportEntp";
-				string filePath2 = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\VirtualStore\Program Files\StatReportEntp";
+				string virtualStoreX86Dir = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\VirtualStore\Program Files (x86)\StatReportEntp";
+				string virtualStoreDir = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\VirtualStore\Program Files\StatReportEntp";
 
 				// This runs after the real DB backup, so same-named redirected files overwrite it.
 				// Only one store is copied, and the x86 one is preferred.
-				if (Directory.Exists(filePath1) && Directory.Exists(oldDataDir))
-					CopyMdbFiles(filePath1 + @"\DB", oldDataDir);
-				else if (Directory.Exists(filePath2) && Directory.Exists(oldDataDir))
-					CopyMdbFiles(filePath2 + @"\DB", oldDataDir);
+				if (Directory.Exists(virtualStoreX86Dir) && Directory.Exists(oldDataDir))
+					CopyMdbFiles(virtualStoreX86Dir + @"\DB", oldDataDir);
+				else if (Directory.Exists(virtualStoreDir) && Directory.Exists(oldDataDir))
+					CopyMdbFiles(virtualStoreDir + @"\DB", oldDataDir);
 				
 
 				//写注册表
