@@ -455,15 +455,15 @@ namespace EnterpriseUpdate
                 // inside the literal. The leading and trailing spaces matter because this is
                 // spliced between a table name and SELECT, e.g. "INSERT INTO gck IN
                 // 'C:\...\DB\32x.mdb' SELECT * FROM gck".
-                string newConnString = " IN '" + (newDataDir + strNewDataFile).Replace("'", "''") + "' ";   //前后带空格
+                string newFileInClause = " IN '" + (newDataDir + strNewDataFile).Replace("'", "''") + "' ";   //前后带空格
 
-                UpgradeData(newConnString, oldConn);
+                UpgradeData(newFileInClause, oldConn);
                 UpdateNewData(newConn);
                 oldConn.Close();
                 newConn.Close();
             }
 		}
-		private void UpgradeData(string newConnString, DBOperator oldConn)
+		private void UpgradeData(string newFileInClause, DBOperator oldConn)
 		{
 			string[] tables = new string[] {    "frdwxx", "cyhddwxx", "cyhdfjb", "gck", "gczyqk", "gcjssr", "gck_jw", "gczyqk_jw", "gcjssr_jw", "fk1", "fk2",
 												   "qyzgbm", "qyyhb1", "zqyk", "qyygqkb", "qyjtgk", "jtcyqkb", "RptData", "UserRptData", "UserRptData2", "SC106", "SC202_1",
@@ -477,7 +477,7 @@ namespace EnterpriseUpdate
 					// SELECT * maps columns by position, so each table's layout must line up
 					// between the 6.3 and 6.4 files. A failing table is skipped silently and the
 					// rest still copy.
-					strSql = "INSERT INTO " + tables[i] + newConnString + "SELECT * FROM " + tables[i];
+					strSql = "INSERT INTO " + tables[i] + newFileInClause + "SELECT * FROM " + tables[i];
 					oldConn.ExeSql(strSql);
 				}
 				catch 
