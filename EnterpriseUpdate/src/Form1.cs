@@ -322,7 +322,7 @@ namespace EnterpriseUpdate
 			}
 		}
 
-		public static void DelectDirFiles(string srcPath) 
+		public static void DeleteDirFiles(string srcPath) 
 		{
 			try 
 			{
