@@ -15,8 +15,8 @@ namespace Enterprise
 		// 表样第 4 行起各指标行对应的列
 		private string[] strFields;
 		private string strTable;
-		private DataSet dsTemp;
-		private DataRow drTemp;
+		private DataSet dsFk;
+		private DataRow drFk;
 		private Label label1;
 		private DevExpress.XtraEditors.ComboBoxEdit cmbBoxEdit_nd;
 		private FlexCell.Grid gridDef;
@@ -105,10 +105,10 @@ namespace Enterprise
 
 		private void FrmFk_Load(object sender, System.EventArgs e)
 		{
-			DataSet tempDataSet = Global.ConnTjbb.ExeSqlForDataSet("SELECT nd FROM d_nd","nd");
+			DataSet dsNd = Global.ConnTjbb.ExeSqlForDataSet("SELECT nd FROM d_nd","nd");
 			this.cmbBoxEdit_nd.Properties.Items.Clear();
-			for(int i = 0;i<tempDataSet.Tables["nd"].Rows.Count;i++)
-				this.cmbBoxEdit_nd.Properties.Items.Add(tempDataSet.Tables["nd"].Rows[i]["nd"].ToString());
+			for(int i = 0;i<dsNd.Tables["nd"].Rows.Count;i++)
+				this.cmbBoxEdit_nd.Properties.Items.Add(dsNd.Tables["nd"].Rows[i]["nd"].ToString());
 			// 设年度即触发 SelectedIndexChanged 读出该年数据
 			this.cmbBoxEdit_nd.Text = Global.giStatYear.ToString();
 		}
@@ -123,12 +123,12 @@ namespace Enterprise
 			this.gridDef.OpenFile(Application.StartupPath + "\\Report\\" + strTable + ".flx");
 			int nd = Convert.ToInt32(this.cmbBoxEdit_nd.Text);
 			// 本企业（含企业组代码）该年的一行；没有时保存再新增
-			dsTemp = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM " + strTable, strTable);
-			drTemp = null;
-			foreach (DataRow dr in dsTemp.Tables[strTable].Rows)
+			dsFk = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM " + strTable, strTable);
+			drFk = null;
+			foreach (DataRow dr in dsFk.Tables[strTable].Rows)
 				if (dr["p_qydm"].ToString() == Global.gstrQydm && dr["p_qyzdm"].ToString() == Global.gstrQyzdm && Convert.ToInt32(dr["p_nd"]) == nd)
 				{
-					drTemp = dr;
+					drFk = dr;
 					break;
 				}
 			this.gridDef.Cell(2,1).Text = "企业名称：" + Global.gstrQymc;
@@ -136,27 +136,27 @@ namespace Enterprise
 			for (int i = 0; i < strFields.Length; i++)
 			{
 				// 存的 0 显示为空
-				if (drTemp == null || drTemp[strFields[i]].ToString() == "0")
+				if (drFk == null || drFk[strFields[i]].ToString() == "0")
 					this.gridDef.Cell(i+4,3).Text = string.Empty;
 				else
-					this.gridDef.Cell(i+4,3).Text = drTemp[strFields[i]].ToString();
+					this.gridDef.Cell(i+4,3).Text = drFk[strFields[i]].ToString();
 			}
 		}
 
 		public override void Save(object sender, EventArgs e)
 		{
-			if (drTemp == null)
+			if (drFk == null)
 			{
-				drTemp = dsTemp.Tables[strTable].NewRow();
-				drTemp["p_qydm"] = Global.gstrQydm;
-				drTemp["p_qyzdm"] = Global.gstrQyzdm;
-				drTemp["p_nd"] = Convert.ToInt32(this.cmbBoxEdit_nd.Text);
-				dsTemp.Tables[strTable].Rows.Add(drTemp);
+				drFk = dsFk.Tables[strTable].NewRow();
+				drFk["p_qydm"] = Global.gstrQydm;
+				drFk["p_qyzdm"] = Global.gstrQyzdm;
+				drFk["p_nd"] = Convert.ToInt32(this.cmbBoxEdit_nd.Text);
+				dsFk.Tables[strTable].Rows.Add(drFk);
 			}
 			// IntegerValue 把空格子存为 0
 			for (int i = 0; i < strFields.Length; i++)
-				drTemp[strFields[i]] = this.gridDef.Cell(i+4,3).IntegerValue;
-			Global.ConnTjbb.Update("SELECT * FROM " + strTable + " WHERE 1 = 2", strTable, dsTemp);
+				drFk[strFields[i]] = this.gridDef.Cell(i+4,3).IntegerValue;
+			Global.ConnTjbb.Update("SELECT * FROM " + strTable + " WHERE 1 = 2", strTable, dsFk);
 			MessageBox.Show("数据保存成功！","系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 		}
 
