@@ -122,7 +122,7 @@ namespace Enterprise
 		{
 			this.gridDef.OpenFile(Application.StartupPath + "\\Report\\" + strTable + ".flx");
 			int nd = Convert.ToInt32(this.cmbBoxEdit_nd.Text);
-			// 本企业（含企业组代码）该年的一行；没有时保存再新增
+			// 本企业（含企业子代码）该年的一行；没有时保存再新增
 			dsFk = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM " + strTable, strTable);
 			drFk = null;
 			foreach (DataRow dr in dsFk.Tables[strTable].Rows)
