@@ -34,10 +34,10 @@ namespace Enterprise
 		{
 			InitializeComponent();
 
-			DataSet dsData = Global.ConnTjbb.ExeSqlForDataSet("SELECT nd FROM d_nd","nd");
+			DataSet dsNd = Global.ConnTjbb.ExeSqlForDataSet("SELECT nd FROM d_nd","nd");
 			this.cmbBoxEdit_nd.Properties.Items.Clear();
-			for(int i = 0;i < dsData.Tables["nd"].Rows.Count;i++)
-				this.cmbBoxEdit_nd.Properties.Items.Add(dsData.Tables["nd"].Rows[i]["nd"].ToString());
+			for(int i = 0;i < dsNd.Tables["nd"].Rows.Count;i++)
+				this.cmbBoxEdit_nd.Properties.Items.Add(dsNd.Tables["nd"].Rows[i]["nd"].ToString());
 			// 12 月之前默认上一年度（同集团报表汇总）
 			if(Global.giStatMonth < 12)
 				this.cmbBoxEdit_nd.Text = Convert.ToString(Global.giStatYear - 1);
