@@ -198,22 +198,22 @@ namespace Enterprise
 			string strFile = strDBPath.Replace("'", "''");
 
 			// 导出记录：数据导入据此核对企业代码，并取子企业代码、年度与名称
-			DBOperator DBOp = DBOperatorFactory.GetDBOperator("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strDBPath);
+			DBOperator dbExport = DBOperatorFactory.GetDBOperator("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strDBPath);
 			try
 			{
-				DBOp.Open();
-				DBOp.ExeSql("DELETE FROM DBExportLog");
-				DBOp.ExeSql("INSERT INTO DBExportLog (p_qydm, p_qyzdm, p_nd, zqymc) VALUES (?, ?, ?, ?)",
+				dbExport.Open();
+				dbExport.ExeSql("DELETE FROM DBExportLog");
+				dbExport.ExeSql("INSERT INTO DBExportLog (p_qydm, p_qyzdm, p_nd, zqymc) VALUES (?, ?, ?, ?)",
 					Global.gstrQydm, Global.gstrQyzdm, nyear, Global.gstrQymc);
 			}
 			catch
 			{
-				DBOp.Close();
+				dbExport.Close();
 				Directory.Delete(strPath + @"\DBExport\Temp",true);
 				MessageBox.Show("导出数据库连接出错！","系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				return;
 			}
-			DBOp.Close();
+			dbExport.Close();
 
 			// 本子企业在该年度仍在施工（竣工年度不早于该年）的工程，及其全部月度产值与结算；
 			// 房开表按企业、子企业、年度，与数据导入删除旧数据的条件相同
