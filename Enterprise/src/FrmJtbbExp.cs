@@ -186,7 +186,7 @@ namespace Enterprise
 		#region 检查数据库
 		private void CheckDB()
 		{
-			string strDest = strPath + @"\DB\JtbbExport.mdb"; 
+			string strTemplate = strPath + @"\DB\JtbbExport.mdb"; 
 
 			// Deletes and recreates Temp so leftovers from an earlier export never end up in the
 			// zip.
@@ -200,7 +200,7 @@ namespace Enterprise
 
 			// Overwrites any file of the same name; throws if the template is missing, before the
 			// export starts.
-			File.Copy(strDest,strDBPath,true);
+			File.Copy(strTemplate,strDBPath,true);
 		}
 		#endregion
 
@@ -222,12 +222,12 @@ namespace Enterprise
 		private void ExportData()
 		{
 			SparkSoft.Data.DBOperator DBOp;
-			string strConnTest;
+			string strConnExport;
 			int nyear;
 			string strSql=string.Empty;
 
-			strConnTest = ConfigurationSettings.AppSettings["ConnExport"] + @"Temp\" + Global.gstrEntpCode + Global.gstrQyzdm + ".mdb";
-			DBOp = SparkSoft.Data.DBOperatorFactory.GetDBOperator(strConnTest);
+			strConnExport = ConfigurationSettings.AppSettings["ConnExport"] + @"Temp\" + Global.gstrEntpCode + Global.gstrQyzdm + ".mdb";
+			DBOp = SparkSoft.Data.DBOperatorFactory.GetDBOperator(strConnExport);
 			try
 			{
 				DBOp.Open();
@@ -278,10 +278,10 @@ namespace Enterprise
 				//文件是否存在
 				if(File.Exists(btePath.Text))
 				{			
-					DialogResult ds = MessageBox.Show("导出文件已经存在，是否覆盖?","系统提示",MessageBoxButtons.YesNo,MessageBoxIcon.Question);
+					DialogResult result = MessageBox.Show("导出文件已经存在，是否覆盖?","系统提示",MessageBoxButtons.YesNo,MessageBoxIcon.Question);
 					// Choosing No leaves the existing file untouched and keeps the form open, but
 					// the temp folder is still removed below.
-					if(ds == DialogResult.Yes)
+					if(result == DialogResult.Yes)
 					{
 						File.Copy(strPath + @"\DBExport\Temp\" + ExportName() + ".zip",btePath.Text,true);
 						MessageBox.Show("数据导出成功，路径是 ：\n" + btePath.Text,"系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
