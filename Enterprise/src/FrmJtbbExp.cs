@@ -208,7 +208,7 @@ namespace Enterprise
 		/// <summary>导出文件的名称</summary>
 		private string ExportName()
 		{
-			string strfilename = string.Empty;
+			string strfilename;
 
 			// PadLeft keeps the year four digits wide, e.g. "Jtbb2009".
 			strfilename = "Jtbb" + cmbNd.Text.PadLeft(4,'0');
@@ -224,7 +224,7 @@ namespace Enterprise
 			SparkSoft.Data.DBOperator DBOp;
 			string strConnExport;
 			int nyear;
-			string strSql=string.Empty;
+			string strSql;
 
 			strConnExport = ConfigurationSettings.AppSettings["ConnExport"] + @"Temp\" + Global.gstrEntpCode + Global.gstrQyzdm + ".mdb";
 			DBOp = SparkSoft.Data.DBOperatorFactory.GetDBOperator(strConnExport);
