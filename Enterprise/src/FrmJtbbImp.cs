@@ -182,8 +182,8 @@ namespace Enterprise
 			dlg.InitialDirectory = btePath.Text;
 			if (bFlags)
 			{
-				DialogResult Result = dlg.ShowDialog();
-				if (Result == DialogResult.OK)
+				DialogResult result = dlg.ShowDialog();
+				if (result == DialogResult.OK)
 				{
 					btePath.Text = dlg.FileName;
 					this.strFileName = dlg.FileNames;
@@ -194,8 +194,8 @@ namespace Enterprise
 			else
 			{
 				dlg.Multiselect = true;
-				DialogResult Result = dlg.ShowDialog();
-				if (Result == DialogResult.OK )
+				DialogResult result = dlg.ShowDialog();
+				if (result == DialogResult.OK )
 				{
 					btePath.Text = dlg.FileName;
 					this.strFileName = dlg.FileNames;
@@ -219,9 +219,9 @@ namespace Enterprise
 					strFilePath[i] = strPath + fInfo.Name;
 					if(Directory.GetFiles(strPath + "Temp\\","*.mdb").Length > 0)
 					{
-						FileInfo fioInfo = new FileInfo(Directory.GetFiles(strPath + "Temp\\","*.mdb").GetValue(0).ToString());
-						File.Copy(Directory.GetFiles(strPath + "Temp\\","*.mdb").GetValue(0).ToString(),strPath + fioInfo.Name,true);
-						strFilePath[i] = strPath + fioInfo.Name;
+						FileInfo mdbInfo = new FileInfo(Directory.GetFiles(strPath + "Temp\\","*.mdb").GetValue(0).ToString());
+						File.Copy(Directory.GetFiles(strPath + "Temp\\","*.mdb").GetValue(0).ToString(),strPath + mdbInfo.Name,true);
+						strFilePath[i] = strPath + mdbInfo.Name;
 					}
 					Directory.Delete(strPath + "Temp\\",true);
 				}
@@ -233,13 +233,13 @@ namespace Enterprise
 			}
 			return strFilePath;
 		}
-		private bool ConAndChkDB(string strFileName,int argInt)
+		private bool ConAndChkDB(string argFile,int argIndex)
 		{
 			string strConn = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source= ";
 
 			try
 			{
-				DBCheck = DBOperatorFactory.GetDBOperator(strConn + strFileName);
+				DBCheck = DBOperatorFactory.GetDBOperator(strConn + argFile);
 				DBCheck.Open();
 			}
 			catch
