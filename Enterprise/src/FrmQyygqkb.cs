@@ -103,12 +103,12 @@ namespace Enterprise
 		#endregion
 		private void IntializeNd()
 		{
-			DataSet tempDataSet;
-            tempDataSet = Global.ConnTjbb.ExeSqlForDataSet("SELECT nd FROM d_nd","nd");
+			DataSet dsNd;
+            dsNd = Global.ConnTjbb.ExeSqlForDataSet("SELECT nd FROM d_nd","nd");
             this.cmbBoxEdit_nd.Properties.Items.Clear();
-			for(int i = 0;i<tempDataSet.Tables["nd"].Rows.Count;i++)
+			for(int i = 0;i<dsNd.Tables["nd"].Rows.Count;i++)
 			{
-				this.cmbBoxEdit_nd.Properties.Items.Add(tempDataSet.Tables["nd"].Rows[i]["nd"].ToString());
+				this.cmbBoxEdit_nd.Properties.Items.Add(dsNd.Tables["nd"].Rows[i]["nd"].ToString());
 			}
 			// Before month 11 the form defaults to the previous year, otherwise to the current
 			// year. The text is set even when that year is not among the listed items.
@@ -321,13 +321,13 @@ namespace Enterprise
 
 		private void RptTW()
 		{
-            DataSet dsTemp1 = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM frdwxx WHERE p_qydm = '" + (Global.gstrQydm ?? string.Empty).Replace("'", "''") + "' ","frdwxx");
-			if(dsTemp1.Tables["frdwxx"].Rows.Count>0)
+            DataSet dsFrdwxx = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM frdwxx WHERE p_qydm = '" + (Global.gstrQydm ?? string.Empty).Replace("'", "''") + "' ","frdwxx");
+			if(dsFrdwxx.Tables["frdwxx"].Rows.Count>0)
 			{
-				this.gridDef.Cell(2,2).Text = dsTemp1.Tables["frdwxx"].Rows[0]["qymc"].ToString();
-				this.gridDef.Cell(37,2).Text = dsTemp1.Tables["frdwxx"].Rows[0]["dwfzr"].ToString();
-				this.gridDef.Cell(37,9).Text = dsTemp1.Tables["frdwxx"].Rows[0]["tbr"].ToString();
-				this.gridDef.Cell(37,18).Text = dsTemp1.Tables["frdwxx"].Rows[0]["tbrdh"].ToString();
+				this.gridDef.Cell(2,2).Text = dsFrdwxx.Tables["frdwxx"].Rows[0]["qymc"].ToString();
+				this.gridDef.Cell(37,2).Text = dsFrdwxx.Tables["frdwxx"].Rows[0]["dwfzr"].ToString();
+				this.gridDef.Cell(37,9).Text = dsFrdwxx.Tables["frdwxx"].Rows[0]["tbr"].ToString();
+				this.gridDef.Cell(37,18).Text = dsFrdwxx.Tables["frdwxx"].Rows[0]["tbrdh"].ToString();
 			}
 			this.gridDef.Cell(2,11).Text = cmbBoxEdit_nd.Text+"年1-12月";
 			// Month and day are not zero-padded, so single-digit values print as one digit.
