@@ -275,7 +275,7 @@ namespace Enterprise
 			// Reloading the template resets every cell, so values from a previously selected year
 			// never carry over into the new one.
 			this.gridDef.OpenFile(Application.StartupPath+"\\Report\\qyygqkb.flx");
-			string sFeildName = string.Empty;
+			string sFeildName;
 			int nd;
 			// If the year text does not parse, nd stays 0 and the query looks up year 0.
 			int.TryParse(cmbBoxEdit_nd.Text, out nd);
@@ -387,14 +387,14 @@ namespace Enterprise
 			// Past row 35 it goes back to row 8.
 			if (e.KeyCode==Keys.Enter) 
 			{   
-				int row=0;
-				int col=0;
+				int row;
+				int col;
 				row=this.gridDef.Selection.FirstRow;
 				col=this.gridDef.Selection.FirstCol; 
 				if(col>=30&&row<35)
 				{
 					row=row+1;
-					col=4+0;
+					col=4;
 				}
 				else if(col<30&&row<=35&&row>=8)
 					col++;
@@ -421,7 +421,7 @@ namespace Enterprise
 					if(col>30)   
 					{
 						row=row+1;
-						col=4+0;
+						col=4;
 					}
 				}
 				this.gridDef.Cell(row,col).SetFocus();
