@@ -224,14 +224,14 @@ namespace Enterprise
 			radioGroup_RptCycle.Properties.Columns = 2;
 			radioGroup_RptCycle.Properties.Items.Add(new RadioGroupItem("NB", "年报"));
 			radioGroup_RptCycle.Properties.Items.Add(new RadioGroupItem("JB", "季报"));
-			DataSet dataSet=Global.ConnConfig.ExeSqlForDataSet("SELECT DISTINCT p_Month FROM a_EpRptSortInfo WHERE p_EntpType = '1'", "a_EpRptSortInfo");
+			DataSet dsMonth=Global.ConnConfig.ExeSqlForDataSet("SELECT DISTINCT p_Month FROM a_EpRptSortInfo WHERE p_EntpType = '1'", "a_EpRptSortInfo");
 			if (Global.giStatMonth == 12 && Global.gstrStatRptCycle == "YB" && ((DateTime.Now.Month == 1 && DateTime.Now.Day > 10) || (DateTime.Now.Month == 2 || DateTime.Now.Month == 3 && DateTime.Now.Day <= 10)))
 				radioGroup_RptCycle.EditValue = "NB";
 			else if (Global.gstrStatRptCycle == "YB")
 				radioGroup_RptCycle.EditValue = "JB";
 			cmbYf.Properties.Items.Clear();
-			for (int i = 0; i < dataSet.Tables["a_EpRptSortInfo"].Rows.Count; i++)
-				cmbYf.Properties.Items.Add(dataSet.Tables["a_EpRptSortInfo"].Rows[i]["p_Month"].ToString());
+			for (int i = 0; i < dsMonth.Tables["a_EpRptSortInfo"].Rows.Count; i++)
+				cmbYf.Properties.Items.Add(dsMonth.Tables["a_EpRptSortInfo"].Rows[i]["p_Month"].ToString());
 			// Keep the saved month if it is configured; otherwise use the nearest configured month
 			// below it. For example, saved 8 with configured 3, 6, 9 shows 6.
 			if (cmbYf.Properties.Items.IndexOf(Global.giStatMonth.ToString()) != -1)
