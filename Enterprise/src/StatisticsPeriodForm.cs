@@ -288,7 +288,7 @@ namespace Enterprise
 		}
 
 		/// <summary>
-		/// Each cycle has its own month set: annual only 12, quarterly 3/6/9/12, monthly the rest.
+		/// Each cycle has its own month set: annual only 12, quarterly 3/6/9/12, monthly 4/5/7/8/10/11.
 		/// The month is cleared first so a value from the previous cycle is never kept.
 		/// </summary>
 		private void radioGroup_RptCycle_SelectedIndexChanged(object sender, System.EventArgs e)
