@@ -131,7 +131,7 @@ namespace Enterprise
 			this.cmbBoxEdit_yf.Size = new System.Drawing.Size(75, 21);
 			this.cmbBoxEdit_yf.TabIndex = 5;
 			this.cmbBoxEdit_yf.Visible = false;
-			this.cmbBoxEdit_yf.SelectedIndexChanged += new System.EventHandler(this.cobBoxEdit_lb_SelectedIndexChanged);
+			this.cmbBoxEdit_yf.SelectedIndexChanged += new System.EventHandler(this.cmbBoxEdit_SelectedIndexChanged);
 			// 
 			// label_yf
 			// 
@@ -154,7 +154,7 @@ namespace Enterprise
 			this.cmbBoxEdit_nd.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
 			this.cmbBoxEdit_nd.Size = new System.Drawing.Size(80, 21);
 			this.cmbBoxEdit_nd.TabIndex = 3;
-			this.cmbBoxEdit_nd.SelectedIndexChanged += new System.EventHandler(this.cobBoxEdit_lb_SelectedIndexChanged);
+			this.cmbBoxEdit_nd.SelectedIndexChanged += new System.EventHandler(this.cmbBoxEdit_SelectedIndexChanged);
 			// 
 			// label_nd
 			// 
@@ -175,7 +175,7 @@ namespace Enterprise
 			this.Name = "GroupReportSummaryForm";
 			this.Text = "集团报表汇总";
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-			this.Load += new System.EventHandler(this.FrmRptCol_Load);
+			this.Load += new System.EventHandler(this.GroupReportSummaryForm_Load);
 			((System.ComponentModel.ISupportInitialize)(this.panelControl1)).EndInit();
 			this.panelControl1.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.cmbBoxEdit_yf.Properties)).EndInit();
@@ -414,14 +414,14 @@ namespace Enterprise
 			return dsData;
 		}
 
-		private void cobBoxEdit_lb_SelectedIndexChanged(object sender, System.EventArgs e)
+		private void cmbBoxEdit_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			// Changing the year re-runs the query only after construction has finished.
 			if(this.bChang == true)
 				this.Query(sender,e);
 		}
 
-		private void FrmRptCol_Load(object sender, System.EventArgs e)
+		private void GroupReportSummaryForm_Load(object sender, System.EventArgs e)
 		{
 			// The first query runs on load, which may close this form and open the member list
 			// instead.
