@@ -103,12 +103,12 @@ namespace Enterprise
 		#endregion
 		private void IntializeNd()
 		{
-			DataSet tempDataSet;
-            tempDataSet = Global.ConnTjbb.ExeSqlForDataSet("SELECT nd FROM d_nd","nd");
+			DataSet dsNd;
+            dsNd = Global.ConnTjbb.ExeSqlForDataSet("SELECT nd FROM d_nd","nd");
             this.cmbBoxEdit_nd.Properties.Items.Clear();
-			for(int i = 0;i<tempDataSet.Tables["nd"].Rows.Count;i++)
+			for(int i = 0;i<dsNd.Tables["nd"].Rows.Count;i++)
 			{
-				this.cmbBoxEdit_nd.Properties.Items.Add(tempDataSet.Tables["nd"].Rows[i]["nd"].ToString());
+				this.cmbBoxEdit_nd.Properties.Items.Add(dsNd.Tables["nd"].Rows[i]["nd"].ToString());
 			}
 			// Before month 11 the form defaults to the previous year, otherwise to the current
 			// year. The text is set even when that year is not among the listed items.
@@ -275,7 +275,7 @@ namespace Enterprise
 			// Reloading the template resets every cell, so values from a previously selected year
 			// never carry over into the new one.
 			this.gridDef.OpenFile(Application.StartupPath+"\\Report\\qyygqkb.flx");
-			string sFeildName = string.Empty;
+			string sFeildName;
 			int nd;
 			// If the year text does not parse, nd stays 0 and the query looks up year 0.
 			int.TryParse(cmbBoxEdit_nd.Text, out nd);
@@ -321,13 +321,13 @@ namespace Enterprise
 
 		private void RptTW()
 		{
-            DataSet dsTemp1 = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM frdwxx WHERE p_qydm = '" + (Global.gstrQydm ?? string.Empty).Replace("'", "''") + "' ","frdwxx");
-			if(dsTemp1.Tables["frdwxx"].Rows.Count>0)
+            DataSet dsFrdwxx = Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM frdwxx WHERE p_qydm = '" + (Global.gstrQydm ?? string.Empty).Replace("'", "''") + "' ","frdwxx");
+			if(dsFrdwxx.Tables["frdwxx"].Rows.Count>0)
 			{
-				this.gridDef.Cell(2,2).Text = dsTemp1.Tables["frdwxx"].Rows[0]["qymc"].ToString();
-				this.gridDef.Cell(37,2).Text = dsTemp1.Tables["frdwxx"].Rows[0]["dwfzr"].ToString();
-				this.gridDef.Cell(37,9).Text = dsTemp1.Tables["frdwxx"].Rows[0]["tbr"].ToString();
-				this.gridDef.Cell(37,18).Text = dsTemp1.Tables["frdwxx"].Rows[0]["tbrdh"].ToString();
+				this.gridDef.Cell(2,2).Text = dsFrdwxx.Tables["frdwxx"].Rows[0]["qymc"].ToString();
+				this.gridDef.Cell(37,2).Text = dsFrdwxx.Tables["frdwxx"].Rows[0]["dwfzr"].ToString();
+				this.gridDef.Cell(37,9).Text = dsFrdwxx.Tables["frdwxx"].Rows[0]["tbr"].ToString();
+				this.gridDef.Cell(37,18).Text = dsFrdwxx.Tables["frdwxx"].Rows[0]["tbrdh"].ToString();
 			}
 			this.gridDef.Cell(2,11).Text = cmbBoxEdit_nd.Text+"年1-12月";
 			// Month and day are not zero-padded, so single-digit values print as one digit.
@@ -387,14 +387,14 @@ namespace Enterprise
 			// Past row 35 it goes back to row 8.
 			if (e.KeyCode==Keys.Enter) 
 			{   
-				int row=0;
-				int col=0;
+				int row;
+				int col;
 				row=this.gridDef.Selection.FirstRow;
 				col=this.gridDef.Selection.FirstCol; 
 				if(col>=30&&row<35)
 				{
 					row=row+1;
-					col=4+0;
+					col=4;
 				}
 				else if(col<30&&row<=35&&row>=8)
 					col++;
@@ -421,7 +421,7 @@ namespace Enterprise
 					if(col>30)   
 					{
 						row=row+1;
-						col=4+0;
+						col=4;
 					}
 				}
 				this.gridDef.Cell(row,col).SetFocus();
