@@ -165,34 +165,34 @@ namespace Enterprise
             try
             {
                 string strVersion = System.Configuration.ConfigurationSettings.AppSettings["Version"];
-                UserManage PubManage = new UserManage();
-                PubManage.Timeout = PubManage.TimeOut();
+                UserManage wbUserManage = new UserManage();
+                wbUserManage.Timeout = wbUserManage.TimeOut();
                 DirectoryInfo diFiles = new DirectoryInfo(Application.StartupPath + "\\db\\");
                 // Only .mdb files under the db folder whose names start with "32" are reported to
                 // the service.
                 FileInfo[] fis = diFiles.GetFiles("32*.mdb");
-                string[] IdAndName = new string[fis.Length];
+                string[] strEntpCodes = new string[fis.Length];
                 for (int i = 0; i < fis.Length; i++)
                 {
                     // Each name's first nine characters are sent as its identifier; a name shorter
                     // than nine characters throws here and ends the version check through the
                     // catch below.
-                    IdAndName[i] = fis[i].Name.Substring(0, 9);
+                    strEntpCodes[i] = fis[i].Name.Substring(0, 9);
                 }
                 // The first three elements of the returned array are used: [0] is the offered
                 // version, and [0] to [2] are passed to the updater.
-                string[] strArr = PubManage.CheckExeVersion_New(IdAndName, "Enterprise", strVersion);
+                string[] strArr = wbUserManage.CheckExeVersion_New(strEntpCodes, "Enterprise", strVersion);
                 // The update runs only when the offered version compares greater than the
                 // configured one; an equal or older version falls through to login.
                 if (WinCommonFuns.CompareVersion(strArr[0], strVersion, 4) == ">")
                 {
-                    string strMsg = "AutoUpdate.exe";
+                    string strExeName = "AutoUpdate.exe";
                     // Each argument is quoted separately so values with spaces or quotes reach
                     // AutoUpdate.exe as exactly three arguments.
-                    string strVs = QuoteArgument(strArr[0]) + " " + QuoteArgument(strArr[1]) + " " + QuoteArgument(strArr[2]);
+                    string strArgs = QuoteArgument(strArr[0]) + " " + QuoteArgument(strArr[1]) + " " + QuoteArgument(strArr[2]);
                     // The updater is started before the kill loop, because the loop also ends this
                     // process.
-                    Process.Start(strMsg, strVs);
+                    Process.Start(strExeName, strArgs);
                     // Every other process named Enterprise is killed, then this one, so code after
                     // this point does not run once an update is launched.
                     Process[] processes = Process.GetProcessesByName("Enterprise");
@@ -264,8 +264,8 @@ namespace Enterprise
                 // The report refresh runs only for the user whose Global.gstrQyzdm is "00". The
                 // thread is a foreground thread, so the process keeps running until UpdateRpt
                 // returns, even after the main form closes.
-                System.Threading.Thread UpdateSj = new Thread(new ThreadStart(UpdateRpt));
-                UpdateSj.Start();
+                System.Threading.Thread thUpdateRpt = new Thread(new ThreadStart(UpdateRpt));
+                thUpdateRpt.Start();
             }
         }
 
