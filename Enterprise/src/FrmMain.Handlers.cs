@@ -170,15 +170,15 @@ namespace Enterprise
 			{
 				Enterprise.EpWebReferences.UserManage objCheckRptVersion = new Enterprise.EpWebReferences.UserManage();
 				objCheckRptVersion.Timeout = objCheckRptVersion.TimeOut();
-				string[] strExeVersion = objCheckRptVersion.CheckRptVersion(Global.gstrRptDm);
+				string[] strServerVersion = objCheckRptVersion.CheckRptVersion(Global.gstrRptDm);
 
 				string strRptVersion = Global.ConnConfig.ExeSqlForString("SELECT Version FROM a_Version");
 				// Compares the first four version parts; only a strictly greater server version
 				// triggers the update.
-				if(WinCommonFuns.CompareVersion(strExeVersion[0],strRptVersion,4)==">")
+				if(WinCommonFuns.CompareVersion(strServerVersion[0],strRptVersion,4)==">")
 				{
 					string strExeName = "UpdateRpt.exe";
-					System.Diagnostics.Process.Start(strExeName, strExeVersion[0] + " " + strExeVersion[1] + " " + strExeVersion[2]);  //通过Process类来启动外部应用程序
+					System.Diagnostics.Process.Start(strExeName, strServerVersion[0] + " " + strServerVersion[1] + " " + strServerVersion[2]);  //通过Process类来启动外部应用程序
 				}
 			}
 			catch
@@ -197,14 +197,14 @@ namespace Enterprise
 		{
 			// A result of 5 means the checks passed; any other value is reported by DisPlayIniInfo
 			// instead of opening the form.
-			int iflag = CheckIntegrate();
-			if(iflag == 5)
+			int iResult = CheckIntegrate();
+			if(iResult == 5)
 			{
 				FrmStatPerson frmTemp = new FrmStatPerson();
 				frmTemp.ShowDialog();
 			}
 			else
-				DisPlayIniInfo(iflag);
+				DisPlayIniInfo(iResult);
 		}
 		
 		private void bLBtnItem_jtcyqk_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -251,13 +251,13 @@ namespace Enterprise
 		{
 			// Before December the summary works on the previous year; in December it uses the
 			// current year, e.g. 2023/11 gives 2023-1 = 2022, 2023/12 gives 2023.
-			int iPrevYear = 0;
+			int iYear = 0;
 			if(Global.giStatMonth < 12)
-				iPrevYear = Global.giStatYear- 1 ;
+				iYear = Global.giStatYear- 1 ;
 			else
-				iPrevYear = Global.giStatYear;
+				iYear = Global.giStatYear;
 			
-			string sql = "SELECT p_qydm FROM jtcyqkb WHERE p_nd = " + iPrevYear + " AND p_qydm = ? AND (LEN(tzbl) = 0 OR tzbl IS Null)";
+			string sql = "SELECT p_qydm FROM jtcyqkb WHERE p_nd = " + iYear + " AND p_qydm = ? AND (LEN(tzbl) = 0 OR tzbl IS Null)";
 			// Any row of this group's members with an empty or null investment ratio blocks the
 			// summary and reopens the member screen for that year.
 			if(Global.ConnTjbb.ExeSqlForString(sql,Global.gstrQydm) != String.Empty)
@@ -272,7 +272,7 @@ namespace Enterprise
 						this.MdiChildren[i].Close() ;
 				}
 				
-				FrmJtcyqk objFrmJtcyqk = new FrmJtcyqk(iPrevYear.ToString());
+				FrmJtcyqk objFrmJtcyqk = new FrmJtcyqk(iYear.ToString());
 				objFrmJtcyqk.MdiParent = this;
 				objFrmJtcyqk.Show();
 			}
