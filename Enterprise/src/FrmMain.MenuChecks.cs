@@ -371,8 +371,8 @@ namespace Enterprise
 			if(Global.gstrGroup == "1" && Global.gstrGroupM == "1") Menu_jtbb.Visibility=BarItemVisibility.Always;
 			if(Global.gstrGroup == "1" && Global.gstrGroupM != "1") Menu_jtbbcy.Visibility=BarItemVisibility.Always;	
 			CheckMenuByDwsl();//'菜单显示：单位信息：总企业下属施工单位个数
-			int iRows=CheckIntegrate();	
-			DisPlayIniInfo(iRows);
+			int iResult=CheckIntegrate();	
+			DisPlayIniInfo(iResult);
 		}
 		/// <summary>
 		/// Doubles single quotes so values concatenated into SQL literals cannot end the string
@@ -631,7 +631,7 @@ namespace Enterprise
 		#region 调出工程项目按钮
 		private void btnGck_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			bool blnExist = true;
+			bool blnNotOpen = true;
 			// Only one instance of each form is allowed; an open one is brought to the front
 			// instead.
 			for(int i=0;i<this.MdiChildren.Length;i++)
@@ -639,11 +639,11 @@ namespace Enterprise
 				if(this.MdiChildren[i].Name=="FrmGck")
 				{
 					this.MdiChildren[i].Activate();
-					blnExist = false;
+					blnNotOpen = false;
 					break;
 				}
 			}
-			if(blnExist==true)
+			if(blnNotOpen==true)
 			{
 				Application.DoEvents();
 				FrmGck frmGck=new FrmGck();
@@ -655,17 +655,17 @@ namespace Enterprise
 		#region 调出房开1按钮
 		private void btnFk1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			bool blnExist=true;
+			bool blnNotOpen=true;
 			for(int i=0;i<this.MdiChildren.Length;i++)
 			{
 				if(this.MdiChildren[i].Name=="FrmFk1")
 				{
 					this.MdiChildren[i].Activate();
-					blnExist = false;
+					blnNotOpen = false;
 					break;
 				}
 			}
-			if(blnExist==true)
+			if(blnNotOpen==true)
 			{
 				FrmFk1 frmFk1 = new FrmFk1();
 				frmFk1.MdiParent = this;
