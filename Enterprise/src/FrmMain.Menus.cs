@@ -96,10 +96,10 @@ namespace Enterprise
 			}
 			if(bFlag)
 			{
-				FrmCalIndex frmfk = new FrmCalIndex();
-				frmfk.MdiParent = this;
-				frmfk.WindowState = FormWindowState.Normal;
-				frmfk.Show();
+				FrmCalIndex frmcalindex = new FrmCalIndex();
+				frmcalindex.MdiParent = this;
+				frmcalindex.WindowState = FormWindowState.Normal;
+				frmcalindex.Show();
 			}
 		}
 		// Excel数据导入
