@@ -385,10 +385,9 @@ namespace Enterprise
 		//'此表中的企业有些表是保存在主企业中的，如果部分封库后此处会出问题
 		private bool InSelfInfo()
 		{
-			SparkSoft.Data.DBOperator tjbbDBO=Global.ConnTjbb;
 			DataSet tjbbDataSet;
 			DataRow tjbbRow;
-			tjbbDataSet=tjbbDBO.ExeSqlForDataSet("SELECT * FROM zqyk WHERE p_qydm = '"+QuoteSql(Global.gstrQydm)+"' AND p_qyzdm = '"+QuoteSql(Global.gstrQyzdm)+"'", "zqyk");
+			tjbbDataSet=Global.ConnTjbb.ExeSqlForDataSet("SELECT * FROM zqyk WHERE p_qydm = '"+QuoteSql(Global.gstrQydm)+"' AND p_qyzdm = '"+QuoteSql(Global.gstrQyzdm)+"'", "zqyk");
 			if(tjbbDataSet.Tables["zqyk"].Rows.Count <=0)
 			{
                 tjbbRow = tjbbDataSet.Tables["zqyk"].NewRow();
