@@ -251,7 +251,7 @@ namespace Enterprise
 		{
 			// Before December the summary works on the previous year; in December it uses the
 			// current year, e.g. 2023/11 gives 2023-1 = 2022, 2023/12 gives 2023.
-			int iYear = 0;
+			int iYear;
 			if(Global.giStatMonth < 12)
 				iYear = Global.giStatYear- 1 ;
 			else

@@ -230,7 +230,7 @@ namespace Enterprise
 		// 法人资料修改
 		private void Menu_ModifyReg_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			DialogResult drslt = DialogResult.Cancel;
+			DialogResult drslt;
 			if(Global.gstrQyzdm=="00")
 			{
 				EnterpriseInfoAmendForm frmqyxg=new EnterpriseInfoAmendForm();
@@ -370,8 +370,8 @@ namespace Enterprise
 		// 简易网录入表
 		private void bLBtnItem_jrwlb_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
-			int iYear = 0;
-			int iMonth = 0;
+			int iYear;
+			int iMonth;
 			if(Global.giStatMonth < 3)
 			{
 				iMonth = 12;
@@ -445,7 +445,7 @@ namespace Enterprise
 		{
 			// 先判断是否已经填写了sc103表
 			// 如果没有提示填写，如果已经填写了进行成员户单操作
-			int iYear = 0;
+			int iYear;
 			if(Global.giStatMonth < 12)
 				iYear = Global.giStatYear - 1;
 			else
