@@ -17,7 +17,7 @@ namespace Enterprise
 		// 菜单功能操作
 		#region 【菜单操作】
 
-		// 表格审核制度
+		// 工程库
 		private void Menu_Gck_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			bool bFlag = true;
@@ -39,7 +39,7 @@ namespace Enterprise
 			}
 		}
 
-		// 报表类别管理
+		// 房开1表
 		private void Menu_fk1_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			bool bFlag = true;
@@ -61,7 +61,7 @@ namespace Enterprise
 
 		}
 
-		// 月报类别管理
+		// 房开2表
 		private void Menu_fk2_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			bool bFlag = true;
@@ -102,7 +102,7 @@ namespace Enterprise
 				frmcalindex.Show();
 			}
 		}
-		// Excel数据导入
+		// 数据导入
 		private void Menu_Import_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			FrmDataImp frmdataimp = new FrmDataImp();
@@ -272,7 +272,7 @@ namespace Enterprise
 				this.Close();
 		}
 
-		// 系统基本信息
+		// 企业基础信息
 		private void Menu_EpBaseInfo_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			int iResult = CheckIntegrate();
@@ -324,7 +324,7 @@ namespace Enterprise
 
 		}
 
-		// 异常数据恢复
+		// 远程数据恢复
 		private void bLBtnItem_ycsjhf_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			RemoteDataRecoveryForm frmycsjhf = new RemoteDataRecoveryForm();
@@ -345,7 +345,7 @@ namespace Enterprise
 			}
 		}
 
-		// 企业勾稽关系
+		// 企业用工情况年度汇总表
 		private void bLBtnItem_qyygqkb_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			bool bFlag = true;
@@ -367,7 +367,7 @@ namespace Enterprise
 			}
 		}
 
-		// 简易网录入表
+		// 进入网络版
 		private void bLBtnItem_jrwlb_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			int iYear;
@@ -440,11 +440,11 @@ namespace Enterprise
 			LocalFunc.StartProcess(System.Configuration.ConfigurationSettings.AppSettings["CinMonthRpt"]);	
 		}
 
-		// 集团成员月报
+		// 成员企业年报
 		private void bLBtnItem_cyqynb_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			// 先判断是否已经填写了sc103表
-			// 如果没有提示填写，如果已经填写了进行成员户单操作
+			// 如果没有提示填写，如果已经填写了打开集团成员报表
 			int iYear;
 			if(Global.giStatMonth < 12)
 				iYear = Global.giStatYear - 1;
@@ -536,7 +536,7 @@ namespace Enterprise
 		//快捷按钮模块
 		#region[快捷菜单栏模块]
 		#region[审核]
-		// [经济营务管理] 快捷菜单触发
+		// 查询
 		private void btnQuery_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			if(this.ActiveMdiChild!=null)
@@ -747,8 +747,8 @@ namespace Enterprise
 						btnExport.Enabled = true;
 						btn_Import.Enabled = true;
 						btnQueryRpt.Enabled = true;
-						bLBItem_fk2.Enabled = true; // 月报类别
-						btn_Qyygqkb.Enabled = true; // 企业勾稽关系
+						bLBItem_fk2.Enabled = true; // 房开2表
+						btn_Qyygqkb.Enabled = true; // 用工情况表
 						// 法人信息填写完成，操作菜单可选
 						menu_Tjryxx.Enabled = true;
 						Menu_jtbbcy.Enabled = true;
