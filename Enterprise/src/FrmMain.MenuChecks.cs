@@ -133,7 +133,7 @@ namespace Enterprise
 				} 
 				case "FrmCyhd":
 				{
-					//'船员情况
+					//'成员户单
 					if(bFlagCyhd)
 					{
 						BtnAdd.Enabled=true;
@@ -145,7 +145,7 @@ namespace Enterprise
 				} 
 				case "FrmQyygqkb":
 				{
-					//'企业以上施工企业表
+					//'企业用工情况年度汇总表
 					btnQuery.Enabled=true;
 					btnSave.Enabled=true;
 					btnPrint.Enabled=true;
@@ -153,7 +153,7 @@ namespace Enterprise
 				} 
 				case "FrmJtbbcy":
 				{
-					//'联合体情况
+					//'集团成员报表
 					btnSave.Enabled=true;
 					btnPrint.Enabled=true;
 					btnExpToExcel.Enabled=true;
@@ -161,7 +161,7 @@ namespace Enterprise
 				} 
 				case "FrmJtbb":
 				{
-					//'联合体情况（上报）
+					//'集团报表
 					btnSave.Enabled=true;
 					btnPrint.Enabled=true;
 					btnExpToExcel.Enabled=true;
@@ -169,7 +169,7 @@ namespace Enterprise
 				} 
 				case "GroupReportSummaryForm":
 				{
-					//'联合体情况（汇总）
+					//'集团年报汇总
 					btnQuery.Enabled=true;
 					btnPrint.Enabled=true;
 					btnExpToExcel.Enabled=true;
@@ -184,7 +184,7 @@ namespace Enterprise
 				} 
 				case "FrmCyhdfjqk":
 				{
-					//'船员辅表
+					//'成员户单附加情况
 					btnExpToExcel.Enabled=true;
 					btnSave.Enabled=true;
 					btnPrint.Enabled=true;
@@ -259,10 +259,10 @@ namespace Enterprise
 			btnLast.Enabled=false;
 			btnPrev.Enabled=false;
 			bLBItem_fk2.Enabled=false;	//房开2表按钮
-			btn_Qyygqkb.Enabled=false;		//企业以上施工企业按钮
+			btn_Qyygqkb.Enabled=false;		//用工情况表按钮
 			menu_Tjryxx.Enabled=false;		//'菜单：统计人员信息
-			Menu_jtbbcy.Enabled=false;		//'菜单：联合体成员
-			Menu_jtbb.Enabled=false;		//'菜单：联合体
+			Menu_jtbbcy.Enabled=false;		//'菜单：集团成员报表
+			Menu_jtbb.Enabled=false;		//'菜单：集团报表
 			
 			if (Global.gstrQyzdm == "00")
 			{
@@ -507,7 +507,7 @@ namespace Enterprise
 				if(strCheckTZ.Length>0)
 				{
 					MessageBox.Show(strCheckTZ, "系统提示", MessageBoxButtons.OK, MessageBoxIcon.Information );
-					try	//'内置IE显示
+					try	//'打开通知网页
 					{
 						// The notice page address is the "Gwtz" app setting followed by the
 						// company code; if launching it fails, the user is told to install a
@@ -567,7 +567,7 @@ namespace Enterprise
 			{		//'网络版
 				lbLw.Caption="是 ";
 				bLBItem_fk2.Visibility=BarItemVisibility.Never;
-				// In network mode the above-scale table is shown only for December and enabled
+				// In network mode the employment table is shown only for December and enabled
 				// only when the project button is already enabled.
 				if (Global.giStatMonth!=12) btn_Qyygqkb.Visibility=BarItemVisibility.Never;
 				if (Global.giStatMonth==12 && btnGck.Enabled == true) btn_Qyygqkb.Enabled=true;
@@ -575,7 +575,7 @@ namespace Enterprise
 			else if(Global.gstrLw == "0")
 			{			//'单机版
 				lbLw.Caption="否 ";
-				// In standalone mode the Fk2 and above-scale tables stay visible only for annual
+				// In standalone mode the Fk2 and employment tables stay visible only for annual
 				// reports; they are enabled only in December when project entry is enabled.
 				if(Global.gstrStatRptCycle!="NB")
 				{
