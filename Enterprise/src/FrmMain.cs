@@ -165,8 +165,8 @@ namespace Enterprise
             try
             {
                 string strVersion = System.Configuration.ConfigurationSettings.AppSettings["Version"];
-                UserManage wbUserManage = new UserManage();
-                wbUserManage.Timeout = wbUserManage.TimeOut();
+                UserManage userManage = new UserManage();
+                userManage.Timeout = userManage.TimeOut();
                 DirectoryInfo diFiles = new DirectoryInfo(Application.StartupPath + "\\db\\");
                 // Only .mdb files under the db folder whose names start with "32" are reported to
                 // the service.
@@ -181,7 +181,7 @@ namespace Enterprise
                 }
                 // The first three elements of the returned array are used: [0] is the offered
                 // version, and [0] to [2] are passed to the updater.
-                string[] strArr = wbUserManage.CheckExeVersion_New(strEntpCodes, "Enterprise", strVersion);
+                string[] strArr = userManage.CheckExeVersion_New(strEntpCodes, "Enterprise", strVersion);
                 // The update runs only when the offered version compares greater than the
                 // configured one; an equal or older version falls through to login.
                 if (WinCommonFuns.CompareVersion(strArr[0], strVersion, 4) == ">")
