@@ -27,7 +27,7 @@ namespace Enterprise
         private void InitializeComponent()
         {
             this.components = new Container();
-            System.Resources.ResourceManager manager = new System.Resources.ResourceManager(typeof(FrmGck));
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FrmGck));
             this.panelCtrlMain = new PanelControl();
             this.cmbJzYf = new ComboBoxEdit();
             this.cmbJzNd = new ComboBoxEdit();
@@ -1540,14 +1540,14 @@ namespace Enterprise
             this.ComboBox_sfIM.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
             this.ComboBox_sfIM.Name = "ComboBox_sfIM";
             this.ComboBox_sfIM.TextEditStyle = TextEditStyles.DisableTextEditor;
-            this.gridGck.CheckedImage = (Bitmap) manager.GetObject("gridGck.CheckedImage");
+            this.gridGck.CheckedImage = (Bitmap) resources.GetObject("gridGck.CheckedImage");
             this.gridGck.DefaultFont = new Font("宋体", 9f);
             this.gridGck.Font = new Font("宋体", 9f);
             this.gridGck.Location = new Point(4, 0xc0);
             this.gridGck.Name = "gridGck";
             this.gridGck.Size = new Size(0x84, 0x44);
             this.gridGck.TabIndex = 4;
-            this.gridGck.UncheckedImage = (Bitmap) manager.GetObject("gridGck.UncheckedImage");
+            this.gridGck.UncheckedImage = (Bitmap) resources.GetObject("gridGck.UncheckedImage");
             this.txtZpsjzbl.Location = new Point(0, 0);
             this.txtZpsjzbl.Name = "txtZpsjzbl";
             this.txtZpsjzbl.Size = new Size(0x4b, 0x15);
