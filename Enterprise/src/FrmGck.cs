@@ -228,8 +228,9 @@ namespace Enterprise
         public FrmGck(int argFocusRow, int argNd, int argYf)
         {
             // Opens on a chosen period and row. Unlike the default constructor it skips DoEvents
-            // and does not clear bChange, so change handlers treat these year and month settings
-            // as user changes.
+            // and never sets bChange, which keeps its initial false: change handlers ignore these
+            // year and month settings, and FrmGck_Load, finding it false, queries and moves to
+            // the row.
             InitializeComponent();
             // The FlexCell grid is hidden in both constructors, and only the XtraGrid view shows
             // rows.
