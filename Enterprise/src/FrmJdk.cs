@@ -333,11 +333,11 @@ namespace Enterprise
 			string sNewId=string.Empty;
 			string sSql="SELECT * FROM gcjssr WHERE p_gcbh = '" + SqlText(strGcbh) + "' ORDER BY p_id";			
 			DataSet dsTemp=Global.ConnTjbb.ExeSqlForDataSet(sSql,"gcjssr");
-			int iZje=dsTemp.Tables["gcjssr"].Rows.Count;
-			if(iZje==0) 
+			int iCount=dsTemp.Tables["gcjssr"].Rows.Count;
+			if(iCount==0) 
 				sNewId="0001"; 
 			else
-				sNewId=Convert.ToString(Convert.ToInt32(dsTemp.Tables["gcjssr"].Rows[iZje-1]["p_id"])+1).PadLeft(4,'0');
+				sNewId=Convert.ToString(Convert.ToInt32(dsTemp.Tables["gcjssr"].Rows[iCount-1]["p_id"])+1).PadLeft(4,'0');
 			return sNewId;
 		}
 
@@ -348,13 +348,13 @@ namespace Enterprise
 		/// </summary>
 		private void CalAllSettleMent()
 		{
-			int iRowHandle=gridViewJdk.RowCount;
-			if(iRowHandle>0)
+			int iRowCount=gridViewJdk.RowCount;
+			if(iRowCount>0)
 			{
 				if(dsJdk.Tables["gcjssr"].Rows[0]["bcjs"]==System.DBNull.Value)
 					dsJdk.Tables["gcjssr"].Rows[0]["bcjs"]=0;
 				dsJdk.Tables["gcjssr"].Rows[0]["ljjs"]=dsJdk.Tables["gcjssr"].Rows[0]["bcjs"];
-				for(int i=1;i<iRowHandle;i++)
+				for(int i=1;i<iRowCount;i++)
 				{
 					if(dsJdk.Tables["gcjssr"].Rows[i]["bcjs"]==System.DBNull.Value)
 						dsJdk.Tables["gcjssr"].Rows[i]["bcjs"]=0;
@@ -371,12 +371,12 @@ namespace Enterprise
 
 		private bool CheckTime(int argRowHandle)
 		{			
-			string smztime;
-			smztime =  dsJdk.Tables["gcjssr"].Rows[argRowHandle]["jssj"].ToString();
+			string sJssj;
+			sJssj =  dsJdk.Tables["gcjssr"].Rows[argRowHandle]["jssj"].ToString();
 			// An empty date passes here; CheckEmpty reports it separately.
-			if(smztime != string.Empty)
+			if(sJssj != string.Empty)
 			{
-				if (!LocalFunc.ChkDate(smztime))
+				if (!LocalFunc.ChkDate(sJssj))
 				{
 					MessageBox.Show("时间格式为：\n  4位数字 +‘-’+ 2位数字+ ‘-’2位数字,\n  例如：‘2006-06-02’" ,"系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
 					return false;
