@@ -330,7 +330,7 @@ namespace Enterprise
 		/// </summary>
 		private string GetNewId()
 		{
-			string sNewId=string.Empty;
+			string sNewId;
 			string sSql="SELECT * FROM gcjssr WHERE p_gcbh = '" + SqlText(strGcbh) + "' ORDER BY p_id";			
 			DataSet dsTemp=Global.ConnTjbb.ExeSqlForDataSet(sSql,"gcjssr");
 			int iCount=dsTemp.Tables["gcjssr"].Rows.Count;
