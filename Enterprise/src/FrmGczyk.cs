@@ -968,23 +968,23 @@ namespace Enterprise
 						// In the opening month the cumulative average counts every month since
 						// January, not since opening. Opening in March (row 2) with 30 people
 						// gives 30 / 3 = 10, which is what the warning in label9 describes.
-						int tmpInt = Convert.ToInt32(gridViewGczyk.GetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldSub])) / ( argCurrentRow + 1 );
-						gridViewGczyk.SetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldMain], Convert.ToString( tmpInt ));
+						int iFirstAverage = Convert.ToInt32(gridViewGczyk.GetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldSub])) / ( argCurrentRow + 1 );
+						gridViewGczyk.SetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldMain], Convert.ToString( iFirstAverage ));
 						for (int i=argCurrentRow+1;i<12;i++) 
 						{
-							String str = gridViewGczyk.GetRowCellValue(i-1,gridViewGczyk.Columns[argFieldMain]).ToString();
-							if ( str == string.Empty ) str = "0";
+							String strPrevMain = gridViewGczyk.GetRowCellValue(i-1,gridViewGczyk.Columns[argFieldMain]).ToString();
+							if ( strPrevMain == string.Empty ) strPrevMain = "0";
 							// Running average: the previous cumulative average times i (months
 							// before this row), plus this month, divided by i+1. A March average
 							// of 10 and 22 people in April give (10*3 + 22) / 4 = 13.
-							decimal tmpDec1 = Convert.ToDecimal(str) * i;
-							string tmpStr2 = gridViewGczyk.GetRowCellValue(i,gridViewGczyk.Columns[argFieldSub]).ToString();
-							if ( tmpStr2 == string.Empty ) tmpStr2 = "0";
-							decimal tmpDec2 = Convert.ToDecimal(tmpStr2);
+							decimal decPrevSum = Convert.ToDecimal(strPrevMain) * i;
+							string strSub = gridViewGczyk.GetRowCellValue(i,gridViewGczyk.Columns[argFieldSub]).ToString();
+							if ( strSub == string.Empty ) strSub = "0";
+							decimal decSub = Convert.ToDecimal(strSub);
 							// Each row is rebuilt from the row above, so rows must be recalculated
 							// in ascending order down to December.
-							int iData = LocalFunc.GetInt( (tmpDec1 + tmpDec2) / (i+1) );
-							gridViewGczyk.SetRowCellValue(i,gridViewGczyk.Columns["ljldsclrs"],Convert.ToString(iData));
+							int iAverage = LocalFunc.GetInt( (decPrevSum + decSub) / (i+1) );
+							gridViewGczyk.SetRowCellValue(i,gridViewGczyk.Columns["ljldsclrs"],Convert.ToString(iAverage));
 						}
 					}
 				}
@@ -994,27 +994,27 @@ namespace Enterprise
 					{
 						for (int i=argCurrentRow;i<12;i++) 
 						{
-							string valMain_1 =string.Empty;
-							if (i >= 1)	valMain_1 = gridViewGczyk.GetRowCellValue(i-1,gridViewGczyk.Columns[argFieldMain]).ToString();
-							if ( valMain_1 == string.Empty) valMain_1 = "0";
-							string valSub_curr = gridViewGczyk.GetRowCellValue(i,gridViewGczyk.Columns[argFieldSub]).ToString();
-							if(valSub_curr.Equals("")) valSub_curr="0";
-							gridViewGczyk.SetRowCellValue(i,gridViewGczyk.Columns[argFieldMain],Convert.ToString(Convert.ToDecimal(valMain_1) + Convert.ToDecimal(valSub_curr)));
+							string strPrevMain =string.Empty;
+							if (i >= 1)	strPrevMain = gridViewGczyk.GetRowCellValue(i-1,gridViewGczyk.Columns[argFieldMain]).ToString();
+							if ( strPrevMain == string.Empty) strPrevMain = "0";
+							string strSub = gridViewGczyk.GetRowCellValue(i,gridViewGczyk.Columns[argFieldSub]).ToString();
+							if(strSub.Equals("")) strSub="0";
+							gridViewGczyk.SetRowCellValue(i,gridViewGczyk.Columns[argFieldMain],Convert.ToString(Convert.ToDecimal(strPrevMain) + Convert.ToDecimal(strSub)));
 						}
 					}
 					else if ( argFieldMain == "ljldsclrs" )
 					{
 						for (int i=argCurrentRow;i<12;i++) 
 						{
-							string valMain_1 =string.Empty;
-							if (i >= 1)	valMain_1 = gridViewGczyk.GetRowCellValue(i-1,gridViewGczyk.Columns[argFieldMain]).ToString();
-							if ( valMain_1 == string.Empty) valMain_1 = "0";
-							decimal tmpDec1 = Convert.ToDecimal(valMain_1) * i;
-							string tmpStr2 = gridViewGczyk.GetRowCellValue(i,gridViewGczyk.Columns[argFieldSub]).ToString();
-							if ( tmpStr2 == string.Empty ) tmpStr2 = "0";
-							decimal tmpDec2 = Convert.ToDecimal(tmpStr2);
-							int iData = LocalFunc.GetInt( (tmpDec1 + tmpDec2) / (i+1) );
-							gridViewGczyk.SetRowCellValue(i,gridViewGczyk.Columns["ljldsclrs"],Convert.ToString(iData));
+							string strPrevMain =string.Empty;
+							if (i >= 1)	strPrevMain = gridViewGczyk.GetRowCellValue(i-1,gridViewGczyk.Columns[argFieldMain]).ToString();
+							if ( strPrevMain == string.Empty) strPrevMain = "0";
+							decimal decPrevSum = Convert.ToDecimal(strPrevMain) * i;
+							string strSub = gridViewGczyk.GetRowCellValue(i,gridViewGczyk.Columns[argFieldSub]).ToString();
+							if ( strSub == string.Empty ) strSub = "0";
+							decimal decSub = Convert.ToDecimal(strSub);
+							int iAverage = LocalFunc.GetInt( (decPrevSum + decSub) / (i+1) );
+							gridViewGczyk.SetRowCellValue(i,gridViewGczyk.Columns["ljldsclrs"],Convert.ToString(iAverage));
 						}
 					}
 				}
@@ -1041,18 +1041,18 @@ namespace Enterprise
 					{
 						// For January the divisor works out to 1, so the January cumulative
 						// average equals January's own headcount.
-						int tmpInt = Convert.ToInt32(gridViewGczyk.GetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldSub])) / ( argCurrentRow + 3 - 2 );
-						gridViewGczyk.SetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldMain], Convert.ToString( tmpInt ));
+						int iFirstAverage = Convert.ToInt32(gridViewGczyk.GetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldSub])) / ( argCurrentRow + 3 - 2 );
+						gridViewGczyk.SetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldMain], Convert.ToString( iFirstAverage ));
 						for (int i=argCurrentRow+1;i<12;i++) 
 						{
-							String str = gridViewGczyk.GetRowCellValue(i-1,gridViewGczyk.Columns[argFieldMain]).ToString();
-							if ( str == string.Empty ) str = "0";
-							decimal tmpDec1 = Convert.ToDecimal(str) * i;
-							string tmpStr2 = gridViewGczyk.GetRowCellValue(i,gridViewGczyk.Columns[argFieldSub]).ToString();
-							if ( tmpStr2 == string.Empty ) tmpStr2 = "0";
-							decimal tmpDec2 = Convert.ToDecimal(tmpStr2);
-							int iData = LocalFunc.GetInt( (tmpDec1 + tmpDec2) / (i+1) );
-							gridViewGczyk.SetRowCellValue(i,gridViewGczyk.Columns["ljldsclrs"],Convert.ToString(iData));
+							String strPrevMain = gridViewGczyk.GetRowCellValue(i-1,gridViewGczyk.Columns[argFieldMain]).ToString();
+							if ( strPrevMain == string.Empty ) strPrevMain = "0";
+							decimal decPrevSum = Convert.ToDecimal(strPrevMain) * i;
+							string strSub = gridViewGczyk.GetRowCellValue(i,gridViewGczyk.Columns[argFieldSub]).ToString();
+							if ( strSub == string.Empty ) strSub = "0";
+							decimal decSub = Convert.ToDecimal(strSub);
+							int iAverage = LocalFunc.GetInt( (decPrevSum + decSub) / (i+1) );
+							gridViewGczyk.SetRowCellValue(i,gridViewGczyk.Columns["ljldsclrs"],Convert.ToString(iAverage));
 						}
 					}
 				}
@@ -1062,25 +1062,25 @@ namespace Enterprise
 					{
 						for (int i=argCurrentRow;i<12;i++) 
 						{
-							string valMain_1 =gridViewGczyk.GetRowCellValue(i-1,gridViewGczyk.Columns[argFieldMain]).ToString();
-							if ( valMain_1 == string.Empty) valMain_1 = "0";
-							string valSub_curr =gridViewGczyk.GetRowCellValue(i,gridViewGczyk.Columns[argFieldSub]).ToString();
-							if ( valSub_curr == string.Empty) valSub_curr = "0";
-							gridViewGczyk.SetRowCellValue(i,gridViewGczyk.Columns[argFieldMain],Convert.ToString(Convert.ToDecimal(valMain_1) + Convert.ToDecimal(valSub_curr)));
+							string strPrevMain =gridViewGczyk.GetRowCellValue(i-1,gridViewGczyk.Columns[argFieldMain]).ToString();
+							if ( strPrevMain == string.Empty) strPrevMain = "0";
+							string strSub =gridViewGczyk.GetRowCellValue(i,gridViewGczyk.Columns[argFieldSub]).ToString();
+							if ( strSub == string.Empty) strSub = "0";
+							gridViewGczyk.SetRowCellValue(i,gridViewGczyk.Columns[argFieldMain],Convert.ToString(Convert.ToDecimal(strPrevMain) + Convert.ToDecimal(strSub)));
 						}
 					}
 					else if ( argFieldMain == "ljldsclrs" )
 					{
 						for (int i=argCurrentRow;i<12;i++) 
 						{
-							string valMain_1 = gridViewGczyk.GetRowCellValue(i-1,gridViewGczyk.Columns[argFieldMain]).ToString();
-							if ( valMain_1 == string.Empty ) valMain_1 = "0";
-							decimal tmpDec1 = Convert.ToDecimal(valMain_1) * i;
-							string tmpStr2 = gridViewGczyk.GetRowCellValue(i,gridViewGczyk.Columns[argFieldSub]).ToString();
-							if ( tmpStr2 == string.Empty ) tmpStr2 = "0";
-							decimal tmpDec2 = Convert.ToDecimal(tmpStr2);
-							int iData = LocalFunc.GetInt( (tmpDec1 + tmpDec2) / (i+1) );
-							gridViewGczyk.SetRowCellValue(i,gridViewGczyk.Columns["ljldsclrs"],Convert.ToString(iData));
+							string strPrevMain = gridViewGczyk.GetRowCellValue(i-1,gridViewGczyk.Columns[argFieldMain]).ToString();
+							if ( strPrevMain == string.Empty ) strPrevMain = "0";
+							decimal decPrevSum = Convert.ToDecimal(strPrevMain) * i;
+							string strSub = gridViewGczyk.GetRowCellValue(i,gridViewGczyk.Columns[argFieldSub]).ToString();
+							if ( strSub == string.Empty ) strSub = "0";
+							decimal decSub = Convert.ToDecimal(strSub);
+							int iAverage = LocalFunc.GetInt( (decPrevSum + decSub) / (i+1) );
+							gridViewGczyk.SetRowCellValue(i,gridViewGczyk.Columns["ljldsclrs"],Convert.ToString(iAverage));
 						}
 					}
 				}
