@@ -1041,7 +1041,7 @@ namespace Enterprise
 					{
 						// For January the divisor works out to 1, so the January cumulative
 						// average equals January's own headcount.
-						int iFirstAverage = Convert.ToInt32(gridViewGczyk.GetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldSub])) / ( argCurrentRow + 3 - 2 );
+						int iFirstAverage = Convert.ToInt32(gridViewGczyk.GetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldSub])) / ( argCurrentRow + 1 );
 						gridViewGczyk.SetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldMain], Convert.ToString( iFirstAverage ));
 						for (int i=argCurrentRow+1;i<12;i++) 
 						{
