@@ -1102,11 +1102,11 @@ namespace Enterprise
 					{
 						// Output is parsed as Int32 as well, so a value with decimals is refused
 						// like any non-number.
-						Decimal dtest = Int32.Parse(gridViewGczyk.GetRowCellValue(argCurrentRow,gridViewGczyk.Columns[strField]).ToString());
+						Int32.Parse(gridViewGczyk.GetRowCellValue(argCurrentRow,gridViewGczyk.Columns[strField]).ToString());
 					}
 					if(strField.Equals("ldsclrs"))
 					{
-						int itest = Int32.Parse(gridViewGczyk.GetRowCellValue(argCurrentRow,gridViewGczyk.Columns[strField]).ToString());
+						Int32.Parse(gridViewGczyk.GetRowCellValue(argCurrentRow,gridViewGczyk.Columns[strField]).ToString());
 					}
 				}
 				catch
