@@ -898,10 +898,10 @@ namespace Enterprise
 		#region InitNd 初始化年度
 		private void InitNd()
 		{
-			DataSet dataset=Global.ConnTjbb.ExeSqlForDataSet("SELECT nd FROM d_nd","d_nd");
+			DataSet dsNd=Global.ConnTjbb.ExeSqlForDataSet("SELECT nd FROM d_nd","d_nd");
 			cmb_Nf.Properties.Items.Clear();
-			for (int i=0; i<dataset.Tables["d_nd"].Rows.Count; i++)
-				cmb_Nf.Properties.Items.Add(dataset.Tables["d_nd"].Rows[i][0].ToString());
+			for (int i=0; i<dsNd.Tables["d_nd"].Rows.Count; i++)
+				cmb_Nf.Properties.Items.Add(dsNd.Tables["d_nd"].Rows[i][0].ToString());
 			
 		}
 		#endregion
