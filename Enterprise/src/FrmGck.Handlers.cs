@@ -518,7 +518,7 @@ namespace Enterprise
 			DataRow[] month = new DataRow[12];
 			foreach (DataRow dr in dt.Rows)
 				month[Convert.ToInt32(dr["p_yf"]) - 1] = dr;
-			for (int i = 0; i < 12; i++)
+			for (int i = 0; i < month.Length; i++)
 				if (month[i] == null)
 				{
 					month[i] = dt.NewRow();
@@ -532,7 +532,7 @@ namespace Enterprise
 
 			DateTime kgrq = Convert.ToDateTime(argRow["sjkgrq"].ToString());
 			int iFirst = kgrq.Year == argNd ? kgrq.Month - 1 : 0;
-			for (int i = iFirst; i < 12; i++)
+			for (int i = iFirst; i < month.Length; i++)
 			{
 				int iBycz = ToInt(month[i]["bycz"]), iRs = ToInt(month[i]["ldsclrs"]);
 				if (i == iFirst)
