@@ -956,33 +956,33 @@ using ICSharpCode.SharpZipLib.Zip;
 						// down to December. Empty cells count as 0.
 						for(int i = argCurrentRow+1; i<12; i++)
 						{
-							String strA = gridViewGczyk.GetRowCellValue(i-1 , gridViewGczyk.Columns[argFieldMain]).ToString();
-							if(strA.Equals(""))	strA = "0";
-							String strB = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
-							if(strB.Equals(""))	strB = "0";
-							gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljcz"] , Convert.ToString(Convert.ToInt32(strA)+Convert.ToInt32(strB)));
+							String strPre = gridViewGczyk.GetRowCellValue(i-1 , gridViewGczyk.Columns[argFieldMain]).ToString();
+							if(strPre.Equals(""))	strPre = "0";
+							String strCur = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
+							if(strCur.Equals(""))	strCur = "0";
+							gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljcz"] , Convert.ToString(Convert.ToInt32(strPre)+Convert.ToInt32(strCur)));
 						}
 					}
 					else if(argFieldMain == "ljldsclrs")
 					{
 						//月勞動生產累計平均人員=(當月建築業勞動生產率平均人數÷累計月數)
-						int iA = Convert.ToInt32(gridViewGczyk.GetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldSub]))/(argCurrentRow+1);
-						gridViewGczyk.SetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldMain],Convert.ToString(iA));
+						int iFirstAvg = Convert.ToInt32(gridViewGczyk.GetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldSub]))/(argCurrentRow+1);
+						gridViewGczyk.SetRowCellValue(argCurrentRow,gridViewGczyk.Columns[argFieldMain],Convert.ToString(iFirstAvg));
 						for(int i = argCurrentRow+1; i<12; i++)
 						{
 							String strPre = gridViewGczyk.GetRowCellValue(i-1 , gridViewGczyk.Columns[argFieldMain]).ToString();
 							if(strPre == string.Empty)	strPre = "0";
-							Decimal d = Convert.ToDecimal(strPre)*i;
-							String strA = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
-							if(strA == String.Empty)	strA = "0";
-							Decimal m = Convert.ToDecimal(strA);
+							Decimal dPreSum = Convert.ToDecimal(strPre)*i;
+							String strCur = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
+							if(strCur == String.Empty)	strCur = "0";
+							Decimal dCur = Convert.ToDecimal(strCur);
 							// Running average of headcount: the previous month's cumulative
 							// average is multiplied back by the months already counted, this month
 							// is added, and the sum is divided by the new month count. If March's
 							// average is 30, then April's 45 gives (30*3 + 45)/4 = 33.75, which is
 							// then passed to GetInt.
-							int c = LocalFunc.GetInt((d + m)/(i+1));
-							gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljldsclrs"] , Convert.ToString(c));
+							int iAvg = LocalFunc.GetInt((dPreSum + dCur)/(i+1));
+							gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljldsclrs"] , Convert.ToString(iAvg));
 						}
 					}
 				}
@@ -994,12 +994,12 @@ using ICSharpCode.SharpZipLib.Zip;
 						// holds because the earlier months were filled in by previous edits.
 						for(int i=argCurrentRow ;i<12; i++)
 						{
-							String strA = string.Empty;
-							if(i>=1)strA = gridViewGczyk.GetRowCellValue(i-1 , gridViewGczyk.Columns[argFieldMain]).ToString();
-							if(strA == string.Empty)	strA = "0";
-							String strB = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
-							if(strB.Equals(""))	strB = "0";
-							gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljcz"] , Convert.ToString(Convert.ToDecimal(strA)+Convert.ToDecimal(strB)));
+							String strPre = string.Empty;
+							if(i>=1)strPre = gridViewGczyk.GetRowCellValue(i-1 , gridViewGczyk.Columns[argFieldMain]).ToString();
+							if(strPre == string.Empty)	strPre = "0";
+							String strCur = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
+							if(strCur.Equals(""))	strCur = "0";
+							gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljcz"] , Convert.ToString(Convert.ToDecimal(strPre)+Convert.ToDecimal(strCur)));
 						}
 					}
 					else if(argFieldMain == "ljldsclrs")
@@ -1009,12 +1009,12 @@ using ICSharpCode.SharpZipLib.Zip;
 								String strPre = string.Empty;
 								if(i>=1)strPre = gridViewGczyk.GetRowCellValue(i-1 , gridViewGczyk.Columns[argFieldMain]).ToString();
 								if(strPre == string.Empty)	strPre = "0";
-								decimal d = Convert.ToDecimal(strPre)*i;
-								String strA = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
-								if(strA == string.Empty)	strA = "0";
-								decimal m = Convert.ToDecimal(strA);
-								int c = LocalFunc.GetInt((d + m)/(i+1));
-								gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljldsclrs"] , Convert.ToString(c));
+								decimal dPreSum = Convert.ToDecimal(strPre)*i;
+								String strCur = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
+								if(strCur == string.Empty)	strCur = "0";
+								decimal dCur = Convert.ToDecimal(strCur);
+								int iAvg = LocalFunc.GetInt((dPreSum + dCur)/(i+1));
+								gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljldsclrs"] , Convert.ToString(iAvg));
 							
 						}
 					}
@@ -1031,29 +1031,29 @@ using ICSharpCode.SharpZipLib.Zip;
 						gridViewGczyk.SetRowCellValue(argCurrentRow , gridViewGczyk.Columns[argFieldMain] , gridViewGczyk.GetRowCellValue(argCurrentRow , gridViewGczyk.Columns[argFieldSub]));
 						for(int i = argCurrentRow+1; i<12; i++)
 						{
-							String strA = gridViewGczyk.GetRowCellValue(i-1 , gridViewGczyk.Columns[argFieldMain]).ToString();
-							if(strA.Equals(""))	strA = "0";
-							String strB = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
-							if(strB.Equals(""))	strB = "0";
-							gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljcz"] , Convert.ToString(Convert.ToDecimal(strA)+Convert.ToDecimal(strB)));
+							String strPre = gridViewGczyk.GetRowCellValue(i-1 , gridViewGczyk.Columns[argFieldMain]).ToString();
+							if(strPre.Equals(""))	strPre = "0";
+							String strCur = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
+							if(strCur.Equals(""))	strCur = "0";
+							gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljcz"] , Convert.ToString(Convert.ToDecimal(strPre)+Convert.ToDecimal(strCur)));
 						}
 					}
 					else if(argFieldMain == "ljldsclrs")
 					{
 						// January is month 1, so the division leaves the entered headcount
 						// unchanged.
-						int dA = Convert.ToInt32(gridViewGczyk.GetRowCellValue(argCurrentRow , gridViewGczyk.Columns[argFieldSub]))/(argCurrentRow+1);
-						gridViewGczyk.SetRowCellValue(argCurrentRow , gridViewGczyk.Columns[argFieldMain] , Convert.ToString(dA));
+						int iFirstAvg = Convert.ToInt32(gridViewGczyk.GetRowCellValue(argCurrentRow , gridViewGczyk.Columns[argFieldSub]))/(argCurrentRow+1);
+						gridViewGczyk.SetRowCellValue(argCurrentRow , gridViewGczyk.Columns[argFieldMain] , Convert.ToString(iFirstAvg));
 						for(int i = argCurrentRow+1; i<12; i++)
 						{
 							String strPre = gridViewGczyk.GetRowCellValue(i-1 , gridViewGczyk.Columns[argFieldMain]).ToString();
 							if(strPre == string.Empty)	strPre = "0";
-							Decimal d = Convert.ToDecimal(strPre)*i;
-							String strA = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
-							if(strA == string.Empty)	strA = "0";
-							Decimal m = Convert.ToDecimal(strA);
-							int c = LocalFunc.GetInt((d + m)/(i+1));
-							gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljldsclrs"] , Convert.ToString(c));
+							Decimal dPreSum = Convert.ToDecimal(strPre)*i;
+							String strCur = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
+							if(strCur == string.Empty)	strCur = "0";
+							Decimal dCur = Convert.ToDecimal(strCur);
+							int iAvg = LocalFunc.GetInt((dPreSum + dCur)/(i+1));
+							gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljldsclrs"] , Convert.ToString(iAvg));
 						}
 					}
 				}
@@ -1063,11 +1063,11 @@ using ICSharpCode.SharpZipLib.Zip;
 					{
 						for(int i=argCurrentRow ;i<12; i++)
 						{
-							String strA = gridViewGczyk.GetRowCellValue(i-1 , gridViewGczyk.Columns[argFieldMain]).ToString();
-							if(strA == string.Empty)	strA = "0";
-							String strB = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
-							if(strB == string.Empty)	strB = "0";
-							gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljcz"] , Convert.ToString(Convert.ToDecimal(strA)+Convert.ToDecimal(strB)));
+							String strPre = gridViewGczyk.GetRowCellValue(i-1 , gridViewGczyk.Columns[argFieldMain]).ToString();
+							if(strPre == string.Empty)	strPre = "0";
+							String strCur = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
+							if(strCur == string.Empty)	strCur = "0";
+							gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljcz"] , Convert.ToString(Convert.ToDecimal(strPre)+Convert.ToDecimal(strCur)));
 						}
 					}
 					else if(argFieldMain == "ljldsclrs")
@@ -1076,12 +1076,12 @@ using ICSharpCode.SharpZipLib.Zip;
 						{
 							String strPre = gridViewGczyk.GetRowCellValue(i-1 , gridViewGczyk.Columns[argFieldMain]).ToString();
 							if(strPre == string.Empty)	strPre = "0";
-							decimal d = Convert.ToDecimal(strPre)*i;
-							String strA = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
-							if(strA == string.Empty)	strA = "0";
-							decimal m = Convert.ToDecimal(strA);
-							int c = LocalFunc.GetInt((d + m)/(i+1));
-							gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljldsclrs"] , Convert.ToString(c));
+							decimal dPreSum = Convert.ToDecimal(strPre)*i;
+							String strCur = gridViewGczyk.GetRowCellValue(i , gridViewGczyk.Columns[argFieldSub]).ToString();
+							if(strCur == string.Empty)	strCur = "0";
+							decimal dCur = Convert.ToDecimal(strCur);
+							int iAvg = LocalFunc.GetInt((dPreSum + dCur)/(i+1));
+							gridViewGczyk.SetRowCellValue(i , gridViewGczyk.Columns["ljldsclrs"] , Convert.ToString(iAvg));
 						}
 					}
 				}
