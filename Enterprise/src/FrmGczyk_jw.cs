@@ -85,13 +85,13 @@ using ICSharpCode.SharpZipLib.Zip;
 			// Both the opening date and the closing date must convert to dates. An empty or
 			// malformed value throws here, before the form is shown.
 			strSjkgrq = Global.ConnTjbb.ExeSqlForString("SELECT sjkgrq FROM gck_jw WHERE p_gcbh = '"+EscapeSql(strGcbh)+"'");
-			DateTime dt = Convert.ToDateTime(strSjkgrq);
-			iYearOpen = dt.Year;
-			iMonthOpen = dt.Month;
+			DateTime sjkgrq = Convert.ToDateTime(strSjkgrq);
+			iYearOpen = sjkgrq.Year;
+			iMonthOpen = sjkgrq.Month;
 			String strJgrq = Global.ConnTjbb.ExeSqlForString("SELECT jgrq_hide FROM gck_jw WHERE p_gcbh = '"+EscapeSql(strGcbh)+"'");
-			DateTime djg = Convert.ToDateTime(strJgrq);
-			iYearClosed = djg.Year;
-			iMonthClosed = djg.Month;
+			DateTime jgrq = Convert.ToDateTime(strJgrq);
+			iYearClosed = jgrq.Year;
+			iMonthClosed = jgrq.Month;
 			if(iYearClosed!=9999)
 			{
 				for(int i=iYearOpen;i<=iYearClosed;i++)
