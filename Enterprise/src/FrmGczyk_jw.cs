@@ -1273,8 +1273,8 @@ using ICSharpCode.SharpZipLib.Zip;
 			cmb_Nf.Focus();
 			if(this.CellChangeZyk)
 			{
-				DialogResult Dr = MessageBox.Show("是否要保存所修改和填写的数据" , "系统提示!" , MessageBoxButtons.YesNo );
-				if(Dr == DialogResult.Yes)
+				DialogResult result = MessageBox.Show("是否要保存所修改和填写的数据" , "系统提示!" , MessageBoxButtons.YesNo );
+				if(result == DialogResult.Yes)
 				{
 					// Leaving the row saves it; an incomplete row is named again and, like a
 					// failed save, keeps the form open.
