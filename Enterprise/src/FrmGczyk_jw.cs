@@ -1100,11 +1100,11 @@ using ICSharpCode.SharpZipLib.Zip;
 					{
 						// Output must parse as a whole number. A value like "12.5" is rejected
 						// with a message even though later sums use decimal.
-						decimal b = (Decimal)int.Parse(gridViewGczyk.GetRowCellValue(argCurrentRow , gridViewGczyk.Columns[strField]).ToString());
+						int.Parse(gridViewGczyk.GetRowCellValue(argCurrentRow , gridViewGczyk.Columns[strField]).ToString());
 					}
 					if(strField.Equals("ldsclrs"))
 					{
-						int L = int.Parse(gridViewGczyk.GetRowCellValue(argCurrentRow , gridViewGczyk.Columns[strField]).ToString());
+						int.Parse(gridViewGczyk.GetRowCellValue(argCurrentRow , gridViewGczyk.Columns[strField]).ToString());
 					}
 				}
 				catch
