@@ -67,9 +67,9 @@ using ICSharpCode.SharpZipLib.Zip;
 		DataSet dsGczyqk = null;
 		int iYear = 0;	//财务年度
 		int iYearOpen = 0;	//开工年度
-		int iMonthOpen = 0;	//开工年月
-		int iYearClosed = 0;	//结算年度
-		int iMonthClosed = 0;	//结算年月
+		int iMonthOpen = 0;	//开工月份
+		int iYearClosed = 0;	//竣工年度
+		int iMonthClosed = 0;	//竣工月份
 		int iTzje = 0;
 		int iQdhte = 0;
 		String strGcbh = String.Empty;
