@@ -731,7 +731,7 @@ namespace Enterprise
 			months[iQueryYf - 1]["ldsclrs"] = dr["ldsclrs"];
 			DateTime kg = Convert.ToDateTime(dr["sjkgrq"]);
 			int start = kg.Year == iQueryNd ? kg.Month - 1 : 0;
-			for (int i = start; i < 12; i++)
+			for (int i = start; i < months.Length; i++)
 			{
 				if (months[i] == null)
 					continue;
