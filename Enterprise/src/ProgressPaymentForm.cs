@@ -317,7 +317,7 @@ namespace Enterprise
 		/// </summary>
 		private string GetNewId()
 		{
-			string retValue = string.Empty;
+			string retValue;
 			string sql ="SELECT * FROM gcjssr_jw WHERE p_gcbh = '"+SqlQuote(strGcbh)+"' ORDER BY p_id";
 			System.Data.DataSet ds = Global.ConnTjbb.ExeSqlForDataSet(sql, "gcjssr_jw");
 			int iRow = ds.Tables[0].Rows.Count;
