@@ -320,14 +320,14 @@ namespace Enterprise
 			string retValue;
 			string sql ="SELECT * FROM gcjssr_jw WHERE p_gcbh = '"+SqlQuote(strGcbh)+"' ORDER BY p_id";
 			System.Data.DataSet ds = Global.ConnTjbb.ExeSqlForDataSet(sql, "gcjssr_jw");
-			int iRow = ds.Tables[0].Rows.Count;
-			if (iRow == 0)
+			int iCount = ds.Tables[0].Rows.Count;
+			if (iCount == 0)
 				retValue = "0001";
 			else
 			{
 				// Rows come back ordered by p_id, so the last row holds the largest id.
 				// Convert.ToInt32 throws if that id is not numeric.
-				retValue = Convert.ToString(Convert.ToInt32(ds.Tables[0].Rows[iRow-1]["p_id"])+1).PadLeft(4,'0');
+				retValue = Convert.ToString(Convert.ToInt32(ds.Tables[0].Rows[iCount-1]["p_id"])+1).PadLeft(4,'0');
 			}
 			return retValue;
 		}
