@@ -367,19 +367,19 @@ namespace Enterprise
 		private bool CheckTime(int argRowHandle)
 		{
 			/// 日期格式的检查
-			string dateTime = dsJdk.Tables["gcjssr_jw"].Rows[argRowHandle]["jssj"].ToString();
-            bool bl = true;
+			string strJssj = dsJdk.Tables["gcjssr_jw"].Rows[argRowHandle]["jssj"].ToString();
+            bool bValid = true;
 			// An empty date passes here. CheckEmpty is what rejects a missing date.
-			if (dateTime != string.Empty )
+			if (strJssj != string.Empty )
 			{
-				if (!LocalFunc.ChkDate(dateTime))
+				if (!LocalFunc.ChkDate(strJssj))
 				{
 					System.Windows.Forms.MessageBox.Show("时间格式为：\n  4位数字 +‘-’+ 2位数字+ ‘-’2位数字,\n  例如：‘2006-06-02’", "系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
-					bl =  false;
+					bValid =  false;
 				}
-				else bl = true;
+				else bValid = true;
 			}
-			return bl;
+			return bValid;
 		}
 		#endregion
 
