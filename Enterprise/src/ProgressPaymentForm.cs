@@ -687,7 +687,7 @@ namespace Enterprise
 					if (dsJdk.Tables["gcjssr_jw"].Rows.Count > 0)
 					{
 						dsJdk.Tables["gcjssr_jw"].Rows[0]["ljjs"] = dsJdk.Tables["gcjssr_jw"].Rows[0]["bcjs"];
-						for (int i = 1; i<(int)dsJdk.Tables["gcjssr_jw"].Rows.Count;i++)
+						for (int i = 1; i<dsJdk.Tables["gcjssr_jw"].Rows.Count;i++)
 							dsJdk.Tables["gcjssr_jw"].Rows[i]["ljjs"] = (int)dsJdk.Tables["gcjssr_jw"].Rows[i]["bcjs"] + (int)dsJdk.Tables["gcjssr_jw"].Rows[i-1]["ljjs"];  
 
 					}//if
