@@ -531,7 +531,7 @@ namespace Enterprise
 
 		#endregion 
 		
-		#region 保存按钮事件`
+		#region 保存按钮事件
 		/// <summary>
 		/// 保存按钮
 		/// </summary>
