@@ -401,7 +401,7 @@ namespace Enterprise
 		/// <summary>
 		/// 保存数据
 		/// </summary>
-		/// <param name="argRow">行数</param>
+		/// <param name="argRow">行号</param>
 		private bool SaveData(int argRow)
 		{
 			// FlagChange is cleared around each programmatic focus move so the FocusedRowChanged
