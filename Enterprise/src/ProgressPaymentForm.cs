@@ -317,17 +317,17 @@ namespace Enterprise
 		/// </summary>
 		private string GetNewId()
 		{
-			string retValue = string.Empty;
+			string retValue;
 			string sql ="SELECT * FROM gcjssr_jw WHERE p_gcbh = '"+SqlQuote(strGcbh)+"' ORDER BY p_id";
 			System.Data.DataSet ds = Global.ConnTjbb.ExeSqlForDataSet(sql, "gcjssr_jw");
-			int iRow = ds.Tables[0].Rows.Count;
-			if (iRow == 0)
+			int iCount = ds.Tables[0].Rows.Count;
+			if (iCount == 0)
 				retValue = "0001";
 			else
 			{
 				// Rows come back ordered by p_id, so the last row holds the largest id.
 				// Convert.ToInt32 throws if that id is not numeric.
-				retValue = Convert.ToString(Convert.ToInt32(ds.Tables[0].Rows[iRow-1]["p_id"])+1).PadLeft(4,'0');
+				retValue = Convert.ToString(Convert.ToInt32(ds.Tables[0].Rows[iCount-1]["p_id"])+1).PadLeft(4,'0');
 			}
 			return retValue;
 		}
@@ -367,19 +367,19 @@ namespace Enterprise
 		private bool CheckTime(int argRowHandle)
 		{
 			/// 日期格式的检查
-			string dateTime = dsJdk.Tables["gcjssr_jw"].Rows[argRowHandle]["jssj"].ToString();
-            bool bl = true;
+			string strJssj = dsJdk.Tables["gcjssr_jw"].Rows[argRowHandle]["jssj"].ToString();
+            bool bValid = true;
 			// An empty date passes here. CheckEmpty is what rejects a missing date.
-			if (dateTime != string.Empty )
+			if (strJssj != string.Empty )
 			{
-				if (!LocalFunc.ChkDate(dateTime))
+				if (!LocalFunc.ChkDate(strJssj))
 				{
 					System.Windows.Forms.MessageBox.Show("时间格式为：\n  4位数字 +‘-’+ 2位数字+ ‘-’2位数字,\n  例如：‘2006-06-02’", "系统提示",MessageBoxButtons.OK,MessageBoxIcon.Information);
-					bl =  false;
+					bValid =  false;
 				}
-				else bl = true;
+				else bValid = true;
 			}
-			return bl;
+			return bValid;
 		}
 		#endregion
 
@@ -401,7 +401,7 @@ namespace Enterprise
 		/// <summary>
 		/// 保存数据
 		/// </summary>
-		/// <param name="argRow">行数</param>
+		/// <param name="argRow">行号</param>
 		private bool SaveData(int argRow)
 		{
 			// FlagChange is cleared around each programmatic focus move so the FocusedRowChanged
@@ -531,7 +531,7 @@ namespace Enterprise
 
 		#endregion 
 		
-		#region 保存按钮事件`
+		#region 保存按钮事件
 		/// <summary>
 		/// 保存按钮
 		/// </summary>
@@ -687,7 +687,7 @@ namespace Enterprise
 					if (dsJdk.Tables["gcjssr_jw"].Rows.Count > 0)
 					{
 						dsJdk.Tables["gcjssr_jw"].Rows[0]["ljjs"] = dsJdk.Tables["gcjssr_jw"].Rows[0]["bcjs"];
-						for (int i = 1; i<(int)dsJdk.Tables["gcjssr_jw"].Rows.Count;i++)
+						for (int i = 1; i<dsJdk.Tables["gcjssr_jw"].Rows.Count;i++)
 							dsJdk.Tables["gcjssr_jw"].Rows[i]["ljjs"] = (int)dsJdk.Tables["gcjssr_jw"].Rows[i]["bcjs"] + (int)dsJdk.Tables["gcjssr_jw"].Rows[i-1]["ljjs"];  
 
 					}//if
