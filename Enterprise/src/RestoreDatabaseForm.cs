@@ -144,12 +144,12 @@ namespace Enterprise
             string DBVersion = (string)Global.ConnTjbb.ExeSqlForString("SELECT Version FROM a_Version");
             // The default backup folder is keyed by the live database's version, so backups of
             // other versions do not show up first.
-            string strSrcFile = @"D:\建筑业统计系统数据库备份" + @"\" + DBVersion;
-            if (!Directory.Exists(strSrcFile))
+            string strBackupDir = @"D:\建筑业统计系统数据库备份" + @"\" + DBVersion;
+            if (!Directory.Exists(strBackupDir))
             {
                 try
                 {
-                    Directory.CreateDirectory(strSrcFile);
+                    Directory.CreateDirectory(strBackupDir);
                 }
                 catch
                 {
@@ -158,7 +158,7 @@ namespace Enterprise
                     return;
                 }
             }
-            this.bteHy.Text = strSrcFile;
+            this.bteHy.Text = strBackupDir;
             return;
         }
 
@@ -240,23 +240,23 @@ namespace Enterprise
                 this.bteHy.Text = openFiledlg.FileName;
                 this.btnOk.Enabled = true;
 
-                string strTempFile = System.Windows.Forms.Application.StartupPath + "\\DBBackup\\Temp";
+                string strTempDir = System.Windows.Forms.Application.StartupPath + "\\DBBackup\\Temp";
                 // Any earlier extracted or copied file is cleared first, so only the file just
                 // chosen is checked and restored.
-                if (System.IO.Directory.Exists(strTempFile))
+                if (System.IO.Directory.Exists(strTempDir))
                 {
-                    System.IO.Directory.Delete(strTempFile, true);
+                    System.IO.Directory.Delete(strTempDir, true);
                 }
 
                 if (openFiledlg.FileName.ToLower().EndsWith("zip"))
                 {
                     FastZip fz = new FastZip();
-                    fz.ExtractZip(this.bteHy.Text, strTempFile, null);
+                    fz.ExtractZip(this.bteHy.Text, strTempDir, null);
 
                     // A zip is extracted into the temp folder and its first .mdb is renamed to
                     // strFileDbName; if the archive holds no .mdb, strFileDbName stays missing and
                     // CheckDB refuses it like any file that is no database.
-                    string[] strMdbFiles = System.IO.Directory.GetFiles(strTempFile, "*.mdb");
+                    string[] strMdbFiles = System.IO.Directory.GetFiles(strTempDir, "*.mdb");
                     if (strMdbFiles.Length > 0)
                         System.IO.File.Move(strMdbFiles[0], this.strFileDbName);
                     if (!this.CheckDB(this.strFileDbName))
@@ -266,9 +266,9 @@ namespace Enterprise
                 }
                 else if (openFiledlg.FileName.ToLower().EndsWith("mdb"))
                 {
-                    if (!System.IO.Directory.Exists(strTempFile))
+                    if (!System.IO.Directory.Exists(strTempDir))
                     {
-                        System.IO.Directory.CreateDirectory(strTempFile);
+                        System.IO.Directory.CreateDirectory(strTempDir);
                     }
                     System.IO.File.Copy(this.bteHy.Text, this.strFileDbName, true);
                     if (!this.CheckDB(this.strFileDbName))
