@@ -187,10 +187,10 @@ namespace Enterprise
             // touches the database again.
             Global.ConnTjbb.Close();
 
-            string gstrConnStr = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strFilePath;
+            string strConnStr = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + strFilePath;
             try
             {
-                GlobalDB.DBOpen(gstrConnStr);
+                GlobalDB.DBOpen(strConnStr);
                 string newVersions = (string)Global.ConnTjbb.ExeSqlForString("SELECT Version FROM a_Version");
                 if (newVersions != strOldValue)
                 {
