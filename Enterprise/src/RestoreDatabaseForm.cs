@@ -141,7 +141,7 @@ namespace Enterprise
         private void InitPath()
         {
             //判断目标文件是否存在
-            string DBVersion = (string)Global.ConnTjbb.ExeSqlForString("SELECT Version FROM a_Version");
+            string DBVersion = Global.ConnTjbb.ExeSqlForString("SELECT Version FROM a_Version");
             // The default backup folder is keyed by the live database's version, so backups of
             // other versions do not show up first.
             string strBackupDir = @"D:\建筑业统计系统数据库备份" + @"\" + DBVersion;
