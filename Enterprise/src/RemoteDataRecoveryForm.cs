@@ -501,20 +501,20 @@ namespace Enterprise
 			{
 				//字段名
 				string fjlx = dr["Fjlx"].ToString();	
-				string p_nd = string.Empty;
+				string strChildDir = string.Empty;
 
 				//目录名
 				if(fjlx == "CWBB")
 				{
-					p_nd = dr["p_nd"].ToString();
+					strChildDir = dr["p_nd"].ToString();
 				}
 				else if(fjlx == "GCBB")
 				{
-					p_nd = dr["p_qydm"].ToString().Substring(0,4) + "00";
+					strChildDir = dr["p_qydm"].ToString().Substring(0,4) + "00";
 				}
 				//文件名
 				string newName = dr["FjNewName"].ToString();
-				string url = string.Format(ConfigurationSettings.AppSettings["UploadFile"] + "{0}/{1}/{2}",fjlx,p_nd, newName);
+				string url = string.Format(ConfigurationSettings.AppSettings["UploadFile"] + "{0}/{1}/{2}",fjlx,strChildDir, newName);
 				System.Net.WebClient wc = new System.Net.WebClient();
 				byte[] bfile = wc.DownloadData(url);
 
