@@ -16,7 +16,7 @@ namespace Enterprise
 	{
 		#region 自动编写
         private string[] strFileName;
-        private bool bFlag = true;
+        private bool bOneByOne = true;
         private string strPath = string.Empty;
         string[] strInfo = new string[4];
         private SparkSoft.Data.DBOperator DBCheck;
@@ -199,7 +199,7 @@ namespace Enterprise
 		/// <summary>
 		/// 展示文件名
 		/// </summary>
-		private void DisplayFileName(bool bFlags)
+		private void DisplayFileName(bool argOneByOne)
 		{
 
 			OpenFileDialog ofdlg = new OpenFileDialog() ;
@@ -207,7 +207,7 @@ namespace Enterprise
 			ofdlg.DefaultExt="*.zip";
 			ofdlg.Filter = "Documents (*.zip)|*.zip| (*.mdb)|*.mdb";
 			ofdlg.InitialDirectory = this.btePath .Text ;
-			if (bFlags)
+			if (argOneByOne)
 			{
 				DialogResult dr=ofdlg.ShowDialog();
 				if(dr==DialogResult.OK)
@@ -514,10 +514,10 @@ namespace Enterprise
 		/// </summary>
 		private void btePath_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
 		{
-			// Selecting index 1 raises SelectedIndexChanged, which sets bFlag to false, so the
+			// Selecting index 1 raises SelectedIndexChanged, which sets bOneByOne to false, so the
 			// file dialog always opens with multi-select on.
 			this.rdoGroup.SelectedIndex = 1;
-			this.DisplayFileName(bFlag);
+			this.DisplayFileName(bOneByOne);
 		}
 		/// <summary>
 		/// 确认按钮
@@ -542,11 +542,11 @@ namespace Enterprise
 		{
 			if(rdoGroup.SelectedIndex == 0)
 			{
-				this.bFlag = true;
+				this.bOneByOne = true;
 			}
 			else if(rdoGroup.SelectedIndex == 1)
 			{
-				this.bFlag = false;
+				this.bOneByOne = false;
 			}
 		}
 
