@@ -243,12 +243,12 @@ namespace Enterprise
 			System.IO.Directory.CreateDirectory(strPath);
             for (int j = 0; j < i; j++)
 			{
-                System.IO.FileInfo sps = new System.IO.FileInfo(argFileNames[j]);
-                if (sps.Extension.ToLower() == ".zip")
+                System.IO.FileInfo fileInfo = new System.IO.FileInfo(argFileNames[j]);
+                if (fileInfo.Extension.ToLower() == ".zip")
                 {
-                    ICSharpCode.SharpZipLib.Zip.FastZip fastZip1 = new ICSharpCode.SharpZipLib.Zip.FastZip();
+                    ICSharpCode.SharpZipLib.Zip.FastZip fastZip = new ICSharpCode.SharpZipLib.Zip.FastZip();
                     // Every archive extracts into the same Temp folder under the import path.
-                    fastZip1.ExtractZip(argFileNames[j], strPath + "Temp\\", null);
+                    fastZip.ExtractZip(argFileNames[j], strPath + "Temp\\", null);
                     // The first .mdb in Temp is moved up into the import folder, and Temp is deleted
                     // afterwards so the next archive's search finds only its own files. A zip with no
                     // .mdb keeps its own path, which the check then lists as failed.
@@ -258,14 +258,14 @@ namespace Enterprise
                         System.IO.Directory.Delete(strPath + "Temp\\", true);
                         continue;
                     }
-                    System.IO.FileInfo sps2 = new System.IO.FileInfo(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb").GetValue(0).ToString());
-                    System.IO.File.Move(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb").GetValue(0).ToString(), strPath + sps2.Name);
-                    strFileNames[j] = strPath + sps2.Name;
+                    System.IO.FileInfo mdbInfo = new System.IO.FileInfo(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb").GetValue(0).ToString());
+                    System.IO.File.Move(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb").GetValue(0).ToString(), strPath + mdbInfo.Name);
+                    strFileNames[j] = strPath + mdbInfo.Name;
                     System.IO.Directory.Delete(strPath + "Temp\\", true);
                 }
-                else if (sps.Extension.ToLower() == ".mdb")
+                else if (fileInfo.Extension.ToLower() == ".mdb")
                 {
-                    strFileNames[j] = strPath + sps.Name;
+                    strFileNames[j] = strPath + fileInfo.Name;
                     // Plain .mdb packages are copied into the import folder, overwriting a file of
                     // the same name, so later steps work on the copy. Any other extension leaves
                     // this slot null.
