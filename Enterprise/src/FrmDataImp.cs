@@ -238,10 +238,9 @@ namespace Enterprise
 		private string[] CopyFile(string[] argFileNames)
 		{
 			
-			int i = argFileNames.Length;
-			string[] strFileNames = new string[i];
+			string[] strFileNames = new string[argFileNames.Length];
 			System.IO.Directory.CreateDirectory(strPath);
-            for (int j = 0; j < i; j++)
+            for (int j = 0; j < argFileNames.Length; j++)
 			{
                 System.IO.FileInfo fileInfo = new System.IO.FileInfo(argFileNames[j]);
                 if (fileInfo.Extension.ToLower() == ".zip")
