@@ -257,8 +257,8 @@ namespace Enterprise
                         System.IO.Directory.Delete(strPath + "Temp\\", true);
                         continue;
                     }
-                    System.IO.FileInfo mdbInfo = new System.IO.FileInfo(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb").GetValue(0).ToString());
-                    System.IO.File.Move(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb").GetValue(0).ToString(), strPath + mdbInfo.Name);
+                    System.IO.FileInfo mdbInfo = new System.IO.FileInfo(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb")[0]);
+                    System.IO.File.Move(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb")[0], strPath + mdbInfo.Name);
                     strFileNames[j] = strPath + mdbInfo.Name;
                     System.IO.Directory.Delete(strPath + "Temp\\", true);
                 }
