@@ -277,12 +277,12 @@ namespace Enterprise
 		/// <summary>
 		/// 连接数据库，并查看其中包含的数据
 		/// </summary>
-		private bool ConAndChkDB(string strFileName,int argInt)
+		private bool ConAndChkDB(string argFile,int argIndex)
 		{
-			string strData = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source= ";
+			string strConnPrefix = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source= ";
 			try
 			{
-				DBCheck = DBOperatorFactory.GetDBOperator(strData + strFileName) ;
+				DBCheck = DBOperatorFactory.GetDBOperator(strConnPrefix + argFile) ;
 				DBCheck.Open();
 			}
 			catch
@@ -290,10 +290,10 @@ namespace Enterprise
 				return false;
 			}
 
-			DataSet dtsZQYK = null;			
+			DataSet dtsExportLog = null;			
 			try
 			{
-				dtsZQYK = DBCheck.ExeSqlForDataSet("SELECT * FROM DBExportLog ","DBExportLog");
+				dtsExportLog = DBCheck.ExeSqlForDataSet("SELECT * FROM DBExportLog ","DBExportLog");
 			}
 			catch
 			{
@@ -306,18 +306,18 @@ namespace Enterprise
 			// A package must hold exactly one export-log row, whose unit code equals the current
 			// unit's code; its four fields are then kept in strInfo for the delete, register and
 			// insert steps. Any other package is rejected.
-			if(dtsZQYK.Tables["DBExportLog"].Rows.Count <= 0)
+			if(dtsExportLog.Tables["DBExportLog"].Rows.Count <= 0)
 			{
 				return false;
 			}
-			else if(dtsZQYK.Tables["DBExportLog"].Rows.Count == 1)
+			else if(dtsExportLog.Tables["DBExportLog"].Rows.Count == 1)
 			{
-				if(dtsZQYK.Tables["DBExportLog"].Rows[0]["p_qydm"].ToString() == Global.gstrQydm)
+				if(dtsExportLog.Tables["DBExportLog"].Rows[0]["p_qydm"].ToString() == Global.gstrQydm)
 				{
-					strInfo[0] = dtsZQYK.Tables["DBExportLog"].Rows[0]["p_qydm"].ToString();
-					strInfo[1] = dtsZQYK.Tables["DBExportLog"].Rows[0]["p_qyzdm"].ToString();
-					strInfo[2] = dtsZQYK.Tables["DBExportLog"].Rows[0]["p_nd"].ToString();
-					strInfo[3] = dtsZQYK.Tables["DBExportLog"].Rows[0]["zqymc"].ToString();
+					strInfo[0] = dtsExportLog.Tables["DBExportLog"].Rows[0]["p_qydm"].ToString();
+					strInfo[1] = dtsExportLog.Tables["DBExportLog"].Rows[0]["p_qyzdm"].ToString();
+					strInfo[2] = dtsExportLog.Tables["DBExportLog"].Rows[0]["p_nd"].ToString();
+					strInfo[3] = dtsExportLog.Tables["DBExportLog"].Rows[0]["zqymc"].ToString();
 					this.DBCheck.Close();
 					return true;
 				}
