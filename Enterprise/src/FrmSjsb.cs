@@ -45,9 +45,9 @@ namespace Enterprise
 			for(int i=0; i<this.gridViewCheckData.Columns.Count; i++)
 			{
 				this.gridViewCheckData.Columns[i].OptionsColumn.AllowEdit = true;
-				DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit  xgzb5 = new DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit();
-				this.gridViewCheckData.Columns[i].ColumnEdit = xgzb5;
-				xgzb5.LinesCount = 0;
+				DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit  memoEdit = new DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit();
+				this.gridViewCheckData.Columns[i].ColumnEdit = memoEdit;
+				memoEdit.LinesCount = 0;
 				this.gridViewCheckData.Columns[i].OptionsColumn.AllowEdit = false;
 			}
 
@@ -58,8 +58,8 @@ namespace Enterprise
 			p_RptCycle = RptCycle;
 			this.sfljsc = p_sfljsc; //是否在系统登录时上传
 			this.strSfbb = p_strSfbb;
-			DataSet dsll = sjjyView();
-			this.gridControlCheckData.DataSource = dsll.Tables["a_sjjyData"].DefaultView;
+			DataSet dsSjjy = sjjyView();
+			this.gridControlCheckData.DataSource = dsSjjy.Tables["a_sjjyData"].DefaultView;
 		}
 
 		/// <summary>
