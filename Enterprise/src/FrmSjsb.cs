@@ -477,24 +477,24 @@ namespace Enterprise
 					lblInfo.Text = "正在更新本地数据...";
 					lblInfo.Refresh();
 
-					DataSet tempDS=GlobalDB.GetMaxGcbh(tempUM);
-					DataSet dsTemp=tempDS.Clone();
+					DataSet dsMaxGcbh=GlobalDB.GetMaxGcbh(tempUM);
+					DataSet dsTemp=dsMaxGcbh.Clone();
 					Global.ConnTjbb.ExeSql("DELETE FROM a_MaxGcbh");
-					for (int j=0; j<tempDS.Tables["a_MaxGcbh"].Rows.Count; j++)
+					for (int j=0; j<dsMaxGcbh.Tables["a_MaxGcbh"].Rows.Count; j++)
 					{
 						DataRow dr = dsTemp.Tables["a_MaxGcbh"].NewRow();
-						dr.ItemArray = tempDS.Tables["a_MaxGcbh"].Rows[j].ItemArray;
+						dr.ItemArray = dsMaxGcbh.Tables["a_MaxGcbh"].Rows[j].ItemArray;
 						dsTemp.Tables["a_MaxGcbh"].Rows.Add(dr);
 					}
 					Global.ConnTjbb.Update("SELECT * FROM a_MaxGcbh WHERE 1=2","a_MaxGcbh",dsTemp);
 
-					tempDS=GlobalDB.GetMaxGcbh_jw(tempUM);
-					dsTemp=tempDS.Clone();
+					dsMaxGcbh=GlobalDB.GetMaxGcbh_jw(tempUM);
+					dsTemp=dsMaxGcbh.Clone();
 					Global.ConnTjbb.ExeSql("DELETE FROM a_MaxGcbh_jw");
-					for (int j=0; j<tempDS.Tables["a_MaxGcbh_jw"].Rows.Count; j++)
+					for (int j=0; j<dsMaxGcbh.Tables["a_MaxGcbh_jw"].Rows.Count; j++)
 					{
 						DataRow dr = dsTemp.Tables["a_MaxGcbh_jw"].NewRow();
-						dr.ItemArray = tempDS.Tables["a_MaxGcbh_jw"].Rows[j].ItemArray;
+						dr.ItemArray = dsMaxGcbh.Tables["a_MaxGcbh_jw"].Rows[j].ItemArray;
 						dsTemp.Tables["a_MaxGcbh_jw"].Rows.Add(dr);
 					}
 					Global.ConnTjbb.Update("SELECT * FROM a_MaxGcbh_jw WHERE 1=2","a_MaxGcbh_jw",dsTemp);
