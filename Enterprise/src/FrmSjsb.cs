@@ -840,12 +840,12 @@ namespace Enterprise
                 }
                 else
                 {
-                    int SegmentLength = 1048576;//1M切片大小
+                    int segmentLength = 1048576;//1M切片大小
 
                     //文件比较大，分段传送
-                    if (mStream.Length > SegmentLength)
+                    if (mStream.Length > segmentLength)
                     {
-                        int Position = 0;
+                        int position = 0;
                         int alllen = System.Convert.ToInt32(mStream.Length);
                         int curlen = 0;
                         while (alllen > 0)
@@ -853,9 +853,9 @@ namespace Enterprise
 
                             System.Windows.Forms.Application.DoEvents();
 
-                            mStream.Position = Position;
+                            mStream.Position = position;
                             curlen = 0;
-                            if (alllen < SegmentLength)//即最后一段并且长度小于SegmentLength
+                            if (alllen < segmentLength)//即最后一段并且长度小于segmentLength
                             {
                                 byte[] buffer = new byte[alllen];
                                 curlen = mStream.Read(buffer, 0, alllen);
@@ -867,9 +867,9 @@ namespace Enterprise
                             }
                             else
                             {
-                                byte[] buffer = new byte[SegmentLength];
-                                curlen = mStream.Read(buffer, 0, SegmentLength);
-                                if (Position == 0)
+                                byte[] buffer = new byte[segmentLength];
+                                curlen = mStream.Read(buffer, 0, segmentLength);
+                                if (position == 0)
                                 {
                                     if (!UploadFileContent(childDesdirtory, fileType, newFileName, buffer, false))
                                     {
@@ -883,7 +883,7 @@ namespace Enterprise
                                         isSuccessOnly = false;
                                     }
                                 }
-                                t_Sum = t_Sum + SegmentLength;
+                                t_Sum = t_Sum + segmentLength;
                             }
 
                             if (curlen == 0)
@@ -891,7 +891,7 @@ namespace Enterprise
                                 break;
                             }
 
-                            Position = Position + curlen;
+                            position = position + curlen;
                             alllen = alllen - curlen;
                         }
 
