@@ -826,7 +826,7 @@ namespace Enterprise
 		}
 
         //上传附件文件
-        private void UploadFjFile(string childDesdirtory, string fileType, string fileName, string newFileName, System.IO.MemoryStream mStream, ref bool isSuccessOnly)
+        private void UploadFjFile(string childDirectory, string fileType, string fileName, string newFileName, System.IO.MemoryStream mStream, ref bool isSuccessOnly)
         {
             int t_Sum = 0;
             isSuccessOnly = true;
@@ -859,7 +859,7 @@ namespace Enterprise
                             {
                                 byte[] buffer = new byte[alllen];
                                 curlen = mStream.Read(buffer, 0, alllen);
-                                if (!UploadFileContent(childDesdirtory, fileType, newFileName, buffer, true))
+                                if (!UploadFileContent(childDirectory, fileType, newFileName, buffer, true))
                                 {
                                     isSuccessOnly = false;
                                 }
@@ -871,14 +871,14 @@ namespace Enterprise
                                 curlen = mStream.Read(buffer, 0, segmentLength);
                                 if (position == 0)
                                 {
-                                    if (!UploadFileContent(childDesdirtory, fileType, newFileName, buffer, false))
+                                    if (!UploadFileContent(childDirectory, fileType, newFileName, buffer, false))
                                     {
                                         isSuccessOnly = false;
                                     }
                                 }
                                 else
                                 {
-                                    if (!UploadFileContent(childDesdirtory, fileType, newFileName, buffer, true))
+                                    if (!UploadFileContent(childDirectory, fileType, newFileName, buffer, true))
                                     {
                                         isSuccessOnly = false;
                                     }
@@ -905,7 +905,7 @@ namespace Enterprise
                         //从文件流中获取此流的字节列表
                         byte[] buffer = new byte[mStream.Length];
                         mStream.Read(buffer, 0, buffer.Length);
-                        if (!UploadFileContent(childDesdirtory, fileType, newFileName, buffer, false))
+                        if (!UploadFileContent(childDirectory, fileType, newFileName, buffer, false))
                         {
                             isSuccessOnly = false;
                         }
@@ -925,14 +925,14 @@ namespace Enterprise
         }
 
         //上传附件内容
-        public bool UploadFileContent(string childDesdirtory, string fileType, string newFileName, byte[] pFileContent, bool isAppend)
+        public bool UploadFileContent(string childDirectory, string fileType, string newFileName, byte[] pFileContent, bool isAppend)
         {
             bool status = false;
             try
             {
                 EpWebReferences.UserManage tempUM = new Enterprise.EpWebReferences.UserManage();
                 tempUM.Timeout = tempUM.TimeOut();
-                status = tempUM.HttpUploadFile(childDesdirtory, fileType, newFileName, pFileContent, isAppend);
+                status = tempUM.HttpUploadFile(childDirectory, fileType, newFileName, pFileContent, isAppend);
             }
             catch (Exception)
             {
