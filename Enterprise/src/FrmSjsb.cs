@@ -858,7 +858,7 @@ namespace Enterprise
                             if (alllen < segmentLength)//即最后一段并且长度小于segmentLength
                             {
                                 byte[] buffer = new byte[alllen];
-                                curlen = mStream.Read(buffer, 0, alllen);
+                                curlen = mStream.Read(buffer, 0, buffer.Length);
                                 if (!UploadFileContent(childDirectory, fileType, newFileName, buffer, true))
                                 {
                                     isSuccessOnly = false;
@@ -868,7 +868,7 @@ namespace Enterprise
                             else
                             {
                                 byte[] buffer = new byte[segmentLength];
-                                curlen = mStream.Read(buffer, 0, segmentLength);
+                                curlen = mStream.Read(buffer, 0, buffer.Length);
                                 if (position == 0)
                                 {
                                     if (!UploadFileContent(childDirectory, fileType, newFileName, buffer, false))
