@@ -847,14 +847,13 @@ namespace Enterprise
                     {
                         int position = 0;
                         int alllen = System.Convert.ToInt32(mStream.Length);
-                        int curlen = 0;
+                        int curlen;
                         while (alllen > 0)
                         {
 
                             System.Windows.Forms.Application.DoEvents();
 
                             mStream.Position = position;
-                            curlen = 0;
                             if (alllen < segmentLength)//即最后一段并且长度小于segmentLength
                             {
                                 byte[] buffer = new byte[alllen];
