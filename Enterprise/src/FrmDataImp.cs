@@ -16,7 +16,7 @@ namespace Enterprise
 	{
 		#region 自动编写
         private string[] strFileName;
-        private bool bFlag = true;
+        private bool bOneByOne = true;
         private string strPath = string.Empty;
         string[] strInfo = new string[4];
         private SparkSoft.Data.DBOperator DBCheck;
@@ -199,7 +199,7 @@ namespace Enterprise
 		/// <summary>
 		/// 展示文件名
 		/// </summary>
-		private void DisplayFileName(bool bFlags)
+		private void DisplayFileName(bool argOneByOne)
 		{
 
 			OpenFileDialog ofdlg = new OpenFileDialog() ;
@@ -207,7 +207,7 @@ namespace Enterprise
 			ofdlg.DefaultExt="*.zip";
 			ofdlg.Filter = "Documents (*.zip)|*.zip| (*.mdb)|*.mdb";
 			ofdlg.InitialDirectory = this.btePath .Text ;
-			if (bFlags)
+			if (argOneByOne)
 			{
 				DialogResult dr=ofdlg.ShowDialog();
 				if(dr==DialogResult.OK)
@@ -238,17 +238,16 @@ namespace Enterprise
 		private string[] CopyFile(string[] argFileNames)
 		{
 			
-			int i = argFileNames.Length;
-			string[] strFileNames = new string[i];
+			string[] strFileNames = new string[argFileNames.Length];
 			System.IO.Directory.CreateDirectory(strPath);
-            for (int j = 0; j < i; j++)
+            for (int j = 0; j < argFileNames.Length; j++)
 			{
-                System.IO.FileInfo sps = new System.IO.FileInfo(argFileNames[j]);
-                if (sps.Extension.ToLower() == ".zip")
+                System.IO.FileInfo fileInfo = new System.IO.FileInfo(argFileNames[j]);
+                if (fileInfo.Extension.ToLower() == ".zip")
                 {
-                    ICSharpCode.SharpZipLib.Zip.FastZip fastZip1 = new ICSharpCode.SharpZipLib.Zip.FastZip();
+                    ICSharpCode.SharpZipLib.Zip.FastZip fastZip = new ICSharpCode.SharpZipLib.Zip.FastZip();
                     // Every archive extracts into the same Temp folder under the import path.
-                    fastZip1.ExtractZip(argFileNames[j], strPath + "Temp\\", null);
+                    fastZip.ExtractZip(argFileNames[j], strPath + "Temp\\", null);
                     // The first .mdb in Temp is moved up into the import folder, and Temp is deleted
                     // afterwards so the next archive's search finds only its own files. A zip with no
                     // .mdb keeps its own path, which the check then lists as failed.
@@ -258,14 +257,14 @@ namespace Enterprise
                         System.IO.Directory.Delete(strPath + "Temp\\", true);
                         continue;
                     }
-                    System.IO.FileInfo sps2 = new System.IO.FileInfo(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb").GetValue(0).ToString());
-                    System.IO.File.Move(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb").GetValue(0).ToString(), strPath + sps2.Name);
-                    strFileNames[j] = strPath + sps2.Name;
+                    System.IO.FileInfo mdbInfo = new System.IO.FileInfo(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb")[0]);
+                    System.IO.File.Move(System.IO.Directory.GetFiles(strPath + "Temp\\", "*.mdb")[0], strPath + mdbInfo.Name);
+                    strFileNames[j] = strPath + mdbInfo.Name;
                     System.IO.Directory.Delete(strPath + "Temp\\", true);
                 }
-                else if (sps.Extension.ToLower() == ".mdb")
+                else if (fileInfo.Extension.ToLower() == ".mdb")
                 {
-                    strFileNames[j] = strPath + sps.Name;
+                    strFileNames[j] = strPath + fileInfo.Name;
                     // Plain .mdb packages are copied into the import folder, overwriting a file of
                     // the same name, so later steps work on the copy. Any other extension leaves
                     // this slot null.
@@ -278,12 +277,12 @@ namespace Enterprise
 		/// <summary>
 		/// 连接数据库，并查看其中包含的数据
 		/// </summary>
-		private bool ConAndChkDB(string strFileName,int argInt)
+		private bool ConAndChkDB(string argFile,int argIndex)
 		{
-			string strData = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source= ";
+			string strConnPrefix = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source= ";
 			try
 			{
-				DBCheck = DBOperatorFactory.GetDBOperator(strData + strFileName) ;
+				DBCheck = DBOperatorFactory.GetDBOperator(strConnPrefix + argFile) ;
 				DBCheck.Open();
 			}
 			catch
@@ -291,10 +290,10 @@ namespace Enterprise
 				return false;
 			}
 
-			DataSet dtsZQYK = null;			
+			DataSet dtsExportLog = null;			
 			try
 			{
-				dtsZQYK = DBCheck.ExeSqlForDataSet("SELECT * FROM DBExportLog ","DBExportLog");
+				dtsExportLog = DBCheck.ExeSqlForDataSet("SELECT * FROM DBExportLog ","DBExportLog");
 			}
 			catch
 			{
@@ -307,18 +306,18 @@ namespace Enterprise
 			// A package must hold exactly one export-log row, whose unit code equals the current
 			// unit's code; its four fields are then kept in strInfo for the delete, register and
 			// insert steps. Any other package is rejected.
-			if(dtsZQYK.Tables["DBExportLog"].Rows.Count <= 0)
+			if(dtsExportLog.Tables["DBExportLog"].Rows.Count <= 0)
 			{
 				return false;
 			}
-			else if(dtsZQYK.Tables["DBExportLog"].Rows.Count == 1)
+			else if(dtsExportLog.Tables["DBExportLog"].Rows.Count == 1)
 			{
-				if(dtsZQYK.Tables["DBExportLog"].Rows[0]["p_qydm"].ToString() == Global.gstrQydm)
+				if(dtsExportLog.Tables["DBExportLog"].Rows[0]["p_qydm"].ToString() == Global.gstrQydm)
 				{
-					strInfo[0] = dtsZQYK.Tables["DBExportLog"].Rows[0]["p_qydm"].ToString();
-					strInfo[1] = dtsZQYK.Tables["DBExportLog"].Rows[0]["p_qyzdm"].ToString();
-					strInfo[2] = dtsZQYK.Tables["DBExportLog"].Rows[0]["p_nd"].ToString();
-					strInfo[3] = dtsZQYK.Tables["DBExportLog"].Rows[0]["zqymc"].ToString();
+					strInfo[0] = dtsExportLog.Tables["DBExportLog"].Rows[0]["p_qydm"].ToString();
+					strInfo[1] = dtsExportLog.Tables["DBExportLog"].Rows[0]["p_qyzdm"].ToString();
+					strInfo[2] = dtsExportLog.Tables["DBExportLog"].Rows[0]["p_nd"].ToString();
+					strInfo[3] = dtsExportLog.Tables["DBExportLog"].Rows[0]["zqymc"].ToString();
 					this.DBCheck.Close();
 					return true;
 				}
@@ -514,10 +513,10 @@ namespace Enterprise
 		/// </summary>
 		private void btePath_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
 		{
-			// Selecting index 1 raises SelectedIndexChanged, which sets bFlag to false, so the
+			// Selecting index 1 raises SelectedIndexChanged, which sets bOneByOne to false, so the
 			// file dialog always opens with multi-select on.
 			this.rdoGroup.SelectedIndex = 1;
-			this.DisplayFileName(bFlag);
+			this.DisplayFileName(bOneByOne);
 		}
 		/// <summary>
 		/// 确认按钮
@@ -542,11 +541,11 @@ namespace Enterprise
 		{
 			if(rdoGroup.SelectedIndex == 0)
 			{
-				this.bFlag = true;
+				this.bOneByOne = true;
 			}
 			else if(rdoGroup.SelectedIndex == 1)
 			{
-				this.bFlag = false;
+				this.bOneByOne = false;
 			}
 		}
 

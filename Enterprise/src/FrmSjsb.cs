@@ -45,9 +45,9 @@ namespace Enterprise
 			for(int i=0; i<this.gridViewCheckData.Columns.Count; i++)
 			{
 				this.gridViewCheckData.Columns[i].OptionsColumn.AllowEdit = true;
-				DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit  xgzb5 = new DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit();
-				this.gridViewCheckData.Columns[i].ColumnEdit = xgzb5;
-				xgzb5.LinesCount = 0;
+				DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit  memoEdit = new DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit();
+				this.gridViewCheckData.Columns[i].ColumnEdit = memoEdit;
+				memoEdit.LinesCount = 0;
 				this.gridViewCheckData.Columns[i].OptionsColumn.AllowEdit = false;
 			}
 
@@ -58,8 +58,8 @@ namespace Enterprise
 			p_RptCycle = RptCycle;
 			this.sfljsc = p_sfljsc; //是否在系统登录时上传
 			this.strSfbb = p_strSfbb;
-			DataSet dsll = sjjyView();
-			this.gridControlCheckData.DataSource = dsll.Tables["a_sjjyData"].DefaultView;
+			DataSet dsSjjy = sjjyView();
+			this.gridControlCheckData.DataSource = dsSjjy.Tables["a_sjjyData"].DefaultView;
 		}
 
 		/// <summary>
@@ -477,24 +477,24 @@ namespace Enterprise
 					lblInfo.Text = "正在更新本地数据...";
 					lblInfo.Refresh();
 
-					DataSet tempDS=GlobalDB.GetMaxGcbh(tempUM);
-					DataSet dsTemp=tempDS.Clone();
+					DataSet dsMaxGcbh=GlobalDB.GetMaxGcbh(tempUM);
+					DataSet dsTemp=dsMaxGcbh.Clone();
 					Global.ConnTjbb.ExeSql("DELETE FROM a_MaxGcbh");
-					for (int j=0; j<tempDS.Tables["a_MaxGcbh"].Rows.Count; j++)
+					for (int j=0; j<dsMaxGcbh.Tables["a_MaxGcbh"].Rows.Count; j++)
 					{
 						DataRow dr = dsTemp.Tables["a_MaxGcbh"].NewRow();
-						dr.ItemArray = tempDS.Tables["a_MaxGcbh"].Rows[j].ItemArray;
+						dr.ItemArray = dsMaxGcbh.Tables["a_MaxGcbh"].Rows[j].ItemArray;
 						dsTemp.Tables["a_MaxGcbh"].Rows.Add(dr);
 					}
 					Global.ConnTjbb.Update("SELECT * FROM a_MaxGcbh WHERE 1=2","a_MaxGcbh",dsTemp);
 
-					tempDS=GlobalDB.GetMaxGcbh_jw(tempUM);
-					dsTemp=tempDS.Clone();
+					dsMaxGcbh=GlobalDB.GetMaxGcbh_jw(tempUM);
+					dsTemp=dsMaxGcbh.Clone();
 					Global.ConnTjbb.ExeSql("DELETE FROM a_MaxGcbh_jw");
-					for (int j=0; j<tempDS.Tables["a_MaxGcbh_jw"].Rows.Count; j++)
+					for (int j=0; j<dsMaxGcbh.Tables["a_MaxGcbh_jw"].Rows.Count; j++)
 					{
 						DataRow dr = dsTemp.Tables["a_MaxGcbh_jw"].NewRow();
-						dr.ItemArray = tempDS.Tables["a_MaxGcbh_jw"].Rows[j].ItemArray;
+						dr.ItemArray = dsMaxGcbh.Tables["a_MaxGcbh_jw"].Rows[j].ItemArray;
 						dsTemp.Tables["a_MaxGcbh_jw"].Rows.Add(dr);
 					}
 					Global.ConnTjbb.Update("SELECT * FROM a_MaxGcbh_jw WHERE 1=2","a_MaxGcbh_jw",dsTemp);
@@ -826,7 +826,7 @@ namespace Enterprise
 		}
 
         //上传附件文件
-        private void UploadFjFile(string childDesdirtory, string fileType, string fileName, string newFileName, System.IO.MemoryStream mStream, ref bool isSuccessOnly)
+        private void UploadFjFile(string childDirectory, string fileType, string fileName, string newFileName, System.IO.MemoryStream mStream, ref bool isSuccessOnly)
         {
             int t_Sum = 0;
             isSuccessOnly = true;
@@ -840,26 +840,25 @@ namespace Enterprise
                 }
                 else
                 {
-                    int SegmentLength = 1048576;//1M切片大小
+                    int segmentLength = 1048576;//1M切片大小
 
                     //文件比较大，分段传送
-                    if (mStream.Length > SegmentLength)
+                    if (mStream.Length > segmentLength)
                     {
-                        int Position = 0;
+                        int position = 0;
                         int alllen = System.Convert.ToInt32(mStream.Length);
-                        int curlen = 0;
+                        int curlen;
                         while (alllen > 0)
                         {
 
                             System.Windows.Forms.Application.DoEvents();
 
-                            mStream.Position = Position;
-                            curlen = 0;
-                            if (alllen < SegmentLength)//即最后一段并且长度小于SegmentLength
+                            mStream.Position = position;
+                            if (alllen < segmentLength)//即最后一段并且长度小于segmentLength
                             {
                                 byte[] buffer = new byte[alllen];
-                                curlen = mStream.Read(buffer, 0, alllen);
-                                if (!UploadFileContent(childDesdirtory, fileType, newFileName, buffer, true))
+                                curlen = mStream.Read(buffer, 0, buffer.Length);
+                                if (!UploadFileContent(childDirectory, fileType, newFileName, buffer, true))
                                 {
                                     isSuccessOnly = false;
                                 }
@@ -867,23 +866,23 @@ namespace Enterprise
                             }
                             else
                             {
-                                byte[] buffer = new byte[SegmentLength];
-                                curlen = mStream.Read(buffer, 0, SegmentLength);
-                                if (Position == 0)
+                                byte[] buffer = new byte[segmentLength];
+                                curlen = mStream.Read(buffer, 0, buffer.Length);
+                                if (position == 0)
                                 {
-                                    if (!UploadFileContent(childDesdirtory, fileType, newFileName, buffer, false))
+                                    if (!UploadFileContent(childDirectory, fileType, newFileName, buffer, false))
                                     {
                                         isSuccessOnly = false;
                                     }
                                 }
                                 else
                                 {
-                                    if (!UploadFileContent(childDesdirtory, fileType, newFileName, buffer, true))
+                                    if (!UploadFileContent(childDirectory, fileType, newFileName, buffer, true))
                                     {
                                         isSuccessOnly = false;
                                     }
                                 }
-                                t_Sum = t_Sum + SegmentLength;
+                                t_Sum = t_Sum + segmentLength;
                             }
 
                             if (curlen == 0)
@@ -891,7 +890,7 @@ namespace Enterprise
                                 break;
                             }
 
-                            Position = Position + curlen;
+                            position = position + curlen;
                             alllen = alllen - curlen;
                         }
 
@@ -905,7 +904,7 @@ namespace Enterprise
                         //从文件流中获取此流的字节列表
                         byte[] buffer = new byte[mStream.Length];
                         mStream.Read(buffer, 0, buffer.Length);
-                        if (!UploadFileContent(childDesdirtory, fileType, newFileName, buffer, false))
+                        if (!UploadFileContent(childDirectory, fileType, newFileName, buffer, false))
                         {
                             isSuccessOnly = false;
                         }
@@ -925,14 +924,14 @@ namespace Enterprise
         }
 
         //上传附件内容
-        public bool UploadFileContent(string childDesdirtory, string fileType, string newFileName, byte[] pFileContent, bool isAppend)
+        public bool UploadFileContent(string childDirectory, string fileType, string newFileName, byte[] pFileContent, bool isAppend)
         {
             bool status = false;
             try
             {
                 EpWebReferences.UserManage tempUM = new Enterprise.EpWebReferences.UserManage();
                 tempUM.Timeout = tempUM.TimeOut();
-                status = tempUM.HttpUploadFile(childDesdirtory, fileType, newFileName, pFileContent, isAppend);
+                status = tempUM.HttpUploadFile(childDirectory, fileType, newFileName, pFileContent, isAppend);
             }
             catch (Exception)
             {
