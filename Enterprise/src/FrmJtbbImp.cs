@@ -18,7 +18,7 @@ namespace Enterprise
 		private DevExpress.XtraEditors.ButtonEdit btePath;
 		private System.Windows.Forms.Label label3;
 		private string[] strFileName;
-		private bool bFlag = true;
+		private bool bOneByOne = true;
 		private SparkSoft.Data.DBOperator DBCheck;
 		private string strPath = string.Empty;
 		private string[] strInfo = new string[2];
@@ -173,14 +173,14 @@ namespace Enterprise
 			return value.Replace("'", "''");
 		}
 
-		private void DisplayFileName(bool bFlags)
+		private void DisplayFileName(bool argOneByOne)
 		{
 			OpenFileDialog dlg = new OpenFileDialog();
 			dlg.RestoreDirectory = true;
 			dlg.DefaultExt = "*.zip";
 			dlg.Filter = "Documents (*.zip)|*.zip| (*.mdb)|*.mdb";
 			dlg.InitialDirectory = btePath.Text;
-			if (bFlags)
+			if (argOneByOne)
 			{
 				DialogResult result = dlg.ShowDialog();
 				if (result == DialogResult.OK)
@@ -219,8 +219,8 @@ namespace Enterprise
 					strFilePath[i] = strPath + fInfo.Name;
 					if(Directory.GetFiles(strPath + "Temp\\","*.mdb").Length > 0)
 					{
-						FileInfo mdbInfo = new FileInfo(Directory.GetFiles(strPath + "Temp\\","*.mdb").GetValue(0).ToString());
-						File.Copy(Directory.GetFiles(strPath + "Temp\\","*.mdb").GetValue(0).ToString(),strPath + mdbInfo.Name,true);
+						FileInfo mdbInfo = new FileInfo(Directory.GetFiles(strPath + "Temp\\","*.mdb")[0]);
+						File.Copy(Directory.GetFiles(strPath + "Temp\\","*.mdb")[0],strPath + mdbInfo.Name,true);
 						strFilePath[i] = strPath + mdbInfo.Name;
 					}
 					Directory.Delete(strPath + "Temp\\",true);
@@ -292,7 +292,7 @@ namespace Enterprise
 		private void btePath_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
 		{
 			rdoGroup.SelectedIndex = 1;
-			DisplayFileName(bFlag);
+			DisplayFileName(bOneByOne);
 		}
 
 		private void btnOK_Click(object sender, System.EventArgs e)
@@ -426,9 +426,9 @@ namespace Enterprise
 		private void rdoGroup_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
 			if(rdoGroup.SelectedIndex == 0)
-				bFlag = true;
+				bOneByOne = true;
 			else if(rdoGroup.SelectedIndex == 1)
-				bFlag = false;
+				bOneByOne = false;
 		}
 	}
 }
