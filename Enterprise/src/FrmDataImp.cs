@@ -443,7 +443,7 @@ namespace Enterprise
                 string[] strFileArr = CopyFile(strFileName);
 			//通过选中的数据文件取得文件名数组
 			
-                LocalFunc.SetProcessBar(progressCtr, strFileArr.Length, 1);
+                LocalFunc.SetProgressBar(progressCtr, strFileArr.Length, 1);
                 string[] strFailed = new string[strFileArr.Length];
                 for (int i = 0; i < strFileArr.Length; i++)
                 {

@@ -206,7 +206,7 @@ namespace Enterprise
 		{
 			this.Cursor=Cursors.WaitCursor;
 			//进度条
-			LocalFunc.SetProcessBar(progressCtr,10,1);
+			LocalFunc.SetProgressBar(progressCtr,10,1);
 			progressCtr.Increment(1); progressCtr.Update();
 			
 			progressCtr.Increment(1); progressCtr.Update();

@@ -434,7 +434,7 @@ namespace Enterprise
 		private void btnTrans_Click(object sender, System.EventArgs e)
 		{		
 			this.Cursor = Cursors.WaitCursor;
-			LocalFunc.SetProcessBar(progressCtr, 7, 1);
+			LocalFunc.SetProgressBar(progressCtr, 7, 1);
 
 			EpWebReferences.UserManage tempUM = new Enterprise.EpWebReferences.UserManage();
 			tempUM.Timeout = tempUM.TimeOut();

@@ -15,7 +15,7 @@ namespace Enterprise
 	public static partial class LocalFunc
 	{
 		//进度条从0开始
-		public static void SetProcessBar(ProgressBarControl bar, int maximum, int step)
+		public static void SetProgressBar(ProgressBarControl bar, int maximum, int step)
 		{
 			bar.Properties.Minimum = 0;
 			bar.Properties.Maximum = maximum;
