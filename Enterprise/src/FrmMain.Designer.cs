@@ -49,7 +49,7 @@ namespace Enterprise
             this.Menu_fk1 = new DevExpress.XtraBars.BarButtonItem();
             this.Menu_fk2 = new DevExpress.XtraBars.BarButtonItem();
             this.Menu_StatData = new DevExpress.XtraBars.BarSubItem();
-            this.Munu_IndexCalc = new DevExpress.XtraBars.BarButtonItem();
+            this.Menu_IndexCalc = new DevExpress.XtraBars.BarButtonItem();
             this.Menu_ReportQuery = new DevExpress.XtraBars.BarButtonItem();
             this.bLBtnItem_qyygqkb = new DevExpress.XtraBars.BarLargeButtonItem();
             this.Menu_jtbbcy = new DevExpress.XtraBars.BarSubItem();
@@ -203,7 +203,7 @@ namespace Enterprise
             this.Menu_Gck,
             this.Menu_fk1,
             this.Menu_fk2,
-            this.Munu_IndexCalc,
+            this.Menu_IndexCalc,
             this.Menu_TranData,
             this.Menu_transData,
             this.Menu_Import,
@@ -516,18 +516,18 @@ namespace Enterprise
             this.Menu_StatData.Border = DevExpress.XtraEditors.Controls.BorderStyles.Simple;
             this.Menu_StatData.Id = 2;
             this.Menu_StatData.LinksPersistInfo.AddRange(new DevExpress.XtraBars.LinkPersistInfo[] {
-            new DevExpress.XtraBars.LinkPersistInfo(this.Munu_IndexCalc),
+            new DevExpress.XtraBars.LinkPersistInfo(this.Menu_IndexCalc),
             new DevExpress.XtraBars.LinkPersistInfo(this.Menu_ReportQuery),
             new DevExpress.XtraBars.LinkPersistInfo(DevExpress.XtraBars.BarLinkUserDefines.PaintStyle, this.bLBtnItem_qyygqkb, "", true, true, false, 0, null, DevExpress.XtraBars.BarItemPaintStyle.CaptionGlyph)});
             this.Menu_StatData.Name = "Menu_StatData";
             // 
-            // Munu_IndexCalc
+            // Menu_IndexCalc
             // 
-            resources.ApplyResources(this.Munu_IndexCalc, "Munu_IndexCalc");
-            this.Munu_IndexCalc.Id = 25;
-            this.Munu_IndexCalc.ImageIndex = 46;
-            this.Munu_IndexCalc.Name = "Munu_IndexCalc";
-            this.Munu_IndexCalc.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.Munu_IndexCalc_ItemClick);
+            resources.ApplyResources(this.Menu_IndexCalc, "Menu_IndexCalc");
+            this.Menu_IndexCalc.Id = 25;
+            this.Menu_IndexCalc.ImageIndex = 46;
+            this.Menu_IndexCalc.Name = "Menu_IndexCalc";
+            this.Menu_IndexCalc.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.Menu_IndexCalc_ItemClick);
             // 
             // Menu_ReportQuery
             // 
@@ -1137,7 +1137,7 @@ namespace Enterprise
             this.btnCalRpt.Id = 58;
             this.btnCalRpt.ImageIndex = 46;
             this.btnCalRpt.Name = "btnCalRpt";
-            this.btnCalRpt.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.Munu_IndexCalc_ItemClick);
+            this.btnCalRpt.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.Menu_IndexCalc_ItemClick);
             // 
             // btnQueryRpt
             // 

@@ -298,7 +298,7 @@ namespace Enterprise
 			if (Global.gstrLw == "1")	//'联网
 			{
 				Menu_Setup.Visibility=BarItemVisibility.Never;
-				Munu_IndexCalc.Visibility=BarItemVisibility.Never;
+				Menu_IndexCalc.Visibility=BarItemVisibility.Never;
 				Menu_Export.Visibility=BarItemVisibility.Never;
 				Menu_Import.Visibility=BarItemVisibility.Never;
 				Menu_Operation.Visibility=BarItemVisibility.Never;
@@ -312,7 +312,7 @@ namespace Enterprise
 			else 
 			{
 				Menu_Setup.Visibility=BarItemVisibility.Always;
-				Munu_IndexCalc.Visibility=BarItemVisibility.Always;
+				Menu_IndexCalc.Visibility=BarItemVisibility.Always;
 				
 				if (Global.gstrQyzdm == "00")
 				{

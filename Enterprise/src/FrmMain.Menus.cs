@@ -82,7 +82,7 @@ namespace Enterprise
 			}
 		}
 
-		private void Munu_IndexCalc_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+		private void Menu_IndexCalc_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
 		{
 			bool bFlag = true;
 			for(int i=0;i<this.MdiChildren.Length;i++)

@@ -63,7 +63,7 @@ namespace Enterprise
         private BarButtonItem Menu_ModifyReg;
         private BarButtonItem Menu_DataBackup;
         private BarButtonItem Menu_DataRestore;
-        private BarButtonItem Munu_IndexCalc;
+        private BarButtonItem Menu_IndexCalc;
         private BarButtonItem Menu_ReportQuery;
         private Bar FifthBar;
         private BarButtonItem barButtonItem11;
