@@ -237,10 +237,10 @@ namespace Enterprise
 			lblInfo.Text = "正在检测数据...";lblInfo.Refresh();
 			try
 			{
-				string sVerion=System.Configuration.ConfigurationSettings.AppSettings["Version"];
+				string sVersion=System.Configuration.ConfigurationSettings.AppSettings["Version"];
 				DataSet dsCheck;
 				dsCheck = userMngService.JtbbReturnCheckSelect(Global.gstrQydm,Global.gstrEntpCode,Global.gstrQyzdm,
-					Global.gstrLw,Global.gstrPwd,Global.gstrQxdm,Global.gstrDsdm,Global.gstrSjdm,this.iYear,sVerion,Global.gstrTransC);
+					Global.gstrLw,Global.gstrPwd,Global.gstrQxdm,Global.gstrDsdm,Global.gstrSjdm,this.iYear,sVersion,Global.gstrTransC);
 
 				DataSet dsRet = null;
 				if (dsCheck.Tables["a_CheckData"].Rows.Count>0)
@@ -251,7 +251,7 @@ namespace Enterprise
 						dsCheck.Tables["a_CheckData"].Rows[i]["TableName"].ToString(),dsRet);
 				progressCtr.Position = 4;progressCtr.Update();
 				string checkStr = userMngService.JtbbUpCheckData(dsRet,Global.gstrQydm,Global.gstrEntpCode,Global.gstrQyzdm,
-					Global.gstrLw,Global.gstrPwd,Global.gstrQxdm,Global.gstrDsdm,Global.gstrSjdm,this.iYear,sVerion,Global.gstrTransC);
+					Global.gstrLw,Global.gstrPwd,Global.gstrQxdm,Global.gstrDsdm,Global.gstrSjdm,this.iYear,sVersion,Global.gstrTransC);
 				if (checkStr.Length>0)
 				{
 					this.Cursor=Cursors.Default;
@@ -262,7 +262,7 @@ namespace Enterprise
 				progressCtr.Position = 5;progressCtr.Update();
 				lblInfo.Text = "正在验证用户信息...";lblInfo.Refresh();
 				checkStr = userMngService.JtbbDataCheck(Global.gstrQydm,Global.gstrEntpCode,Global.gstrQyzdm,
-					Global.gstrLw,Global.gstrPwd,Global.gstrQxdm,Global.gstrDsdm,Global.gstrSjdm,this.iYear,sVerion,Global.gstrTransC);
+					Global.gstrLw,Global.gstrPwd,Global.gstrQxdm,Global.gstrDsdm,Global.gstrSjdm,this.iYear,sVersion,Global.gstrTransC);
 				if (checkStr.Length > 0)
 				{
 					this.Cursor=Cursors.Default;
@@ -273,7 +273,7 @@ namespace Enterprise
 				progressCtr.Position = 6;progressCtr.Update();
 				lblInfo.Text = "正在准备数据...";lblInfo.Refresh();
 				dsCheck = userMngService.JtbbReturnSelect(Global.gstrQydm,Global.gstrEntpCode,Global.gstrQyzdm,
-					Global.gstrLw,Global.gstrPwd,Global.gstrQxdm,Global.gstrDsdm,Global.gstrSjdm,this.iYear,sVerion,Global.gstrTransC);
+					Global.gstrLw,Global.gstrPwd,Global.gstrQxdm,Global.gstrDsdm,Global.gstrSjdm,this.iYear,sVersion,Global.gstrTransC);
 				// the check tables are not the report data: an empty select list uploads nothing
 				dsRet = null;
 				if (dsCheck.Tables["table"].Rows.Count>0)
@@ -286,7 +286,7 @@ namespace Enterprise
 				progressCtr.Position = 7;progressCtr.Update();
 				lblInfo.Text = "正在上传数据...";lblInfo.Refresh();
 				checkStr = userMngService.JtbbUpData(dsRet,Global.gstrRptDm,Global.gstrQydm,Global.gstrEntpCode,Global.gstrQyzdm,
-					Global.gstrLw,Global.gstrPwd,Global.gstrQxdm,Global.gstrDsdm,Global.gstrSjdm,this.iYear,sVerion,Global.gstrTransC);
+					Global.gstrLw,Global.gstrPwd,Global.gstrQxdm,Global.gstrDsdm,Global.gstrSjdm,this.iYear,sVersion,Global.gstrTransC);
 				if (checkStr.Length > 0)
 				{
 					this.Cursor=Cursors.Default;

@@ -243,13 +243,13 @@ namespace Enterprise
 			tempUM.Timeout=tempUM.TimeOut();
 
 			//Web版本自动升级代码
-			string strLocalVesion=ConfigurationSettings.AppSettings["Version"];
+			string strLocalVersion=ConfigurationSettings.AppSettings["Version"];
 			string[] svEntpCode = {Global.gstrEntpCode};
 			try
 			{
-				string[] strArr=tempUM.CheckExeVersion_New(svEntpCode,"Enterprise",strLocalVesion);
+				string[] strArr=tempUM.CheckExeVersion_New(svEntpCode,"Enterprise",strLocalVersion);
 
-				if(SparkSoft.Windows.WinCommonFuns.CompareVersion(strArr[0],strLocalVesion,4)==">")
+				if(SparkSoft.Windows.WinCommonFuns.CompareVersion(strArr[0],strLocalVersion,4)==">")
 				{
 					//启动升级程序
 					System.Diagnostics.Process.Start("AutoUpdate.exe",strArr[0]+" "+strArr[1]+" "+strArr[2]);
