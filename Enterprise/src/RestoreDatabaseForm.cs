@@ -181,7 +181,7 @@ namespace Enterprise
         /// </summary>
         private bool CheckDB(string strFilePath)
         {
-            string strOldValue = (string)Global.ConnTjbb.ExeSqlForString("SELECT Version FROM a_Version");
+            string strOldValue = Global.ConnTjbb.ExeSqlForString("SELECT Version FROM a_Version");
             // CheckDB swaps the shared Global.ConnTjbb over to the candidate file, so every exit
             // path must close it and reopen Global.gstrConnTjbb before the rest of the program
             // touches the database again.
@@ -191,7 +191,7 @@ namespace Enterprise
             try
             {
                 GlobalDB.DBOpen(strConnStr);
-                string newVersions = (string)Global.ConnTjbb.ExeSqlForString("SELECT Version FROM a_Version");
+                string newVersions = Global.ConnTjbb.ExeSqlForString("SELECT Version FROM a_Version");
                 if (newVersions != strOldValue)
                 {
                     Global.ConnTjbb.Close();
