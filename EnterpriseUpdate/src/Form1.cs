@@ -235,7 +235,7 @@ namespace EnterpriseUpdate
 			{
 				FileInfo fileInfo = new FileInfo(file);
 				string name = fileInfo.Name;
-				File.Copy(fileInfo.DirectoryName + @"" + name, desDir + name, true);
+				File.Copy(fileInfo.DirectoryName + @"\" + name, desDir + name, true);
 			}
 		}
 

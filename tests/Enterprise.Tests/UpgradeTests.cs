@@ -58,8 +58,15 @@ namespace Enterprise.Tests
 				old.ExeSql("INSERT INTO RptData (p_qydm, p_nd, p_yf, p_RptCycle, sc10354) VALUES ('320102001', 2024, 6, 'YB', 7)");
 				old.Close();
 
+				// the backup step of Form1_Load copies the 32* databases of the setup folder
+				string bakDir = Path.Combine(dir, "bak");
+				Directory.CreateDirectory(bakDir);
 				using (EnterpriseUpdate.Form1 form = new EnterpriseUpdate.Form1())
+				{
+					Assert.Empty(Ui.Run(() => Ui.Call(form, "CopyMdbFiles", newDir, bakDir + "\\")));
+					Assert.Equal(new[] { name }, Array.ConvertAll(Directory.GetFiles(bakDir), Path.GetFileName));
 					Assert.Empty(Ui.Run(() => Ui.Call(form, "Upgrade", oldDir + "\\", newDir + "\\")));
+				}
 
 				DBOperator db = Open(Path.Combine(newDir, name));
 				try
